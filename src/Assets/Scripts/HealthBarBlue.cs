@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class HealthBarBlue : MonoBehaviour
+{
+    public static int PlayerHP;
+}

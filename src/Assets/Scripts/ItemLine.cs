@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ItemLine : MonoBehaviour
+{
+    public static int indicator;
+}

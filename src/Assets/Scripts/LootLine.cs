@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class LootLine : MonoBehaviour
+{
+    public static int indicator;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MobHp2 : MonoBehaviour
+{
+    public static int indicator;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Rage : MonoBehaviour
+{
+    public static int indicator;
+}

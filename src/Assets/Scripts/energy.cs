@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class energy : MonoBehaviour
+{
+    public static int indicator;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class php4 : MonoBehaviour
+{
+    public static int indicator;
+}

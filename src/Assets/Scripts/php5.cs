@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class php5 : MonoBehaviour
+{
+    public static int indicator;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class repair : MonoBehaviour
+{
+    public static int indicator;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class useLine : MonoBehaviour
+{
+    public static int indicator;
+}
