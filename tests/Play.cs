@@ -1,0 +1,39 @@
+// Test helper: starts the game from a fresh state (own PlayerPrefs file, new server, static fields as at
+// launch) through the host's scene builders, and drives it with the host's own commands.
+using System;
+using System.IO;
+using System.Reflection;
+using Photon.Pun;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public static class Play
+{
+    public static void Start(bool classic = false, string prefs = null)
+    {
+        Engine.Reset();
+        PhotonNetwork.Reset();
+        foreach (var type in typeof(MenuManager2).Assembly.GetTypes())
+        {
+            foreach (var f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+            type.TypeInitializer?.Invoke(null, null);
+        }
+        EventSystem.current = null;
+        PlayerPrefs.FilePath = Path.GetTempFileName();
+        File.WriteAllText(PlayerPrefs.FilePath, prefs ?? "");
+        Scenes.Register(classic);
+        Engine.LoadSceneNow(0);
+    }
+
+    public static void Do(params string[] commands)
+    {
+        foreach (var c in commands) Program.Command(c);
+    }
+
+    public static GameObject Obj(string path) => GameObject.Find(path);
+    public static string Text(string path) => Obj(path).GetComponentInChildren<UnityEngine.UI.Text>().text;
+}
