@@ -55,5 +55,33 @@ public static class Scenes
         cam.player1 = Make("newMain/char1"); cam.player2 = Make("newMain/char2"); cam.player3 = Make("newMain/char3");
         cam.player4 = Make("newMain/char4"); cam.player5 = Make("newMain/char5"); cam.player6 = Make("newMain/char6");
         Make("skillsB").AddComponent<actions2>();
+
+        // Combat (A5–A9, A12): the characters, mobs, mob timers and the effect templates the clips clone.
+        var mm = Make("MenuManager2").GetComponent<MenuManager2>();
+        mm.Player1 = Make("newMain/char1"); mm.Player2 = Make("newMain/char2"); mm.Player3 = Make("newMain/char3");
+        mm.Player4 = Make("newMain/char4"); mm.Player5 = Make("newMain/char5"); mm.Player6 = Make("newMain/char6");
+        for (int n = 1; n <= 2; n++)
+        {
+            var mob = Make("newMain/mob" + n);
+            mob.tag = "mob";
+            mob.transform.position = Make("newMain/spawnPoint" + n).transform.position = new Vector3(20 * n, 0, 0);
+            mob.AddComponent<CapsuleCollider2D>();
+            mob.AddComponent<PhotonView>();
+            mob.AddComponent<actions>();
+            Make("newMain/timerM" + n).AddComponent<PhotonView>();
+            Make("newMain/timerM" + n).AddComponent<actions>();
+            mob.SetActive(false);
+        }
+        mm.mob1 = Make("newMain/mob1"); mm.mob2 = Make("newMain/mob2");
+        mm.spawnPoint1 = Make("newMain/spawnPoint1"); mm.spawnPoint2 = Make("newMain/spawnPoint2");
+        mm.mobHP1 = Make("UI/hpMob1"); mm.mobHP2 = Make("UI/hpMob2");
+        foreach (var name in new[] { "bullet", "needle", "toxic bomb", "blast" })
+        {
+            var fx = Make("newMain/" + name);
+            fx.AddComponent<PolygonCollider2D>();
+            fx.AddComponent<PhotonView>();
+            fx.AddComponent<actions>();
+            fx.SetActive(false);
+        }
     }
 }

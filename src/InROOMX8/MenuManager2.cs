@@ -533,6 +533,24 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
         }
     }
 
+    public override void OnRoomPropertiesUpdate(ExitGames.Client.Photon.Hashtable propertiesThatChanged)
+    {
+        for (int n = 1; n < 7; n++)
+        {
+            if (propertiesThatChanged.ContainsKey("p" + n + "HP"))
+            {
+                typeof(MenuManager2).GetField("hp" + n).SetValue(null, (int)propertiesThatChanged["p" + n + "HP"]);
+            }
+        }
+        for (int n = 1; n < 3; n++)
+        {
+            if (propertiesThatChanged.ContainsKey("mobHP0" + n))
+            {
+                typeof(MenuManager2).GetField("mobHP0" + n).SetValue(null, (int)propertiesThatChanged["mobHP0" + n]);
+            }
+        }
+    }
+
     public void Leave()
     {
 

@@ -238,7 +238,7 @@ public partial class actions : MonoBehaviourPunCallbacks
                 tempParameter = MenuManager2.myKills+1;
                 photonView.RPC("Kills",RpcTarget.All,tempMe,tempParameter);
 
-                if(tempTargetHP < tempDMG && MenuManager2.myPlace == tempDamager)
+                if(tempTargetHP <= tempDMG && MenuManager2.myPlace == tempDamager)
                 {
                     MenuManager2.killsChecker = 1;
                 }
@@ -366,12 +366,13 @@ public partial class actions : MonoBehaviourPunCallbacks
         currentBoomEff.SetActive(true);
         
         /////////////////////////
-        if(MenuManager2.myPlace.ToString() == "0"+this.gameObject.tag)
+        if(MenuManager2.myPlace.ToString() == this.gameObject.tag)
         {
             photonView.RPC("viewRPC", RpcTarget.All, viewN);
 
             tempSdmg = MenuManager2.skillAddDMG;
             tempDMG = tempSdmg + 10;
+            tempDamager = MenuManager2.myPlace;
             GameObject bulletO = newMain.transform.Find("char"+this.gameObject.tag).gameObject;
             GameObject char1 = newMain.transform.Find("char1").gameObject;
             GameObject char2 = newMain.transform.Find("char2").gameObject;
@@ -400,7 +401,7 @@ public partial class actions : MonoBehaviourPunCallbacks
                     tempHP = damageEnemyHP - tempDMG;
                     tempTarget = 6+mobNumber;
                     
-                    photonView.RPC("bulletRPC", RpcTarget.All, tempHP, tempDMG, tempTarget);
+                    photonView.RPC("bulletRPC", RpcTarget.All, tempHP, tempDMG, tempTarget, tempDamager);
                     rushCheck = 0;
                 }
 
@@ -411,7 +412,7 @@ public partial class actions : MonoBehaviourPunCallbacks
                     {
                         tempHP = MenuManager2.hp4 - tempDMG;
                         tempTarget = 4;
-                        photonView.RPC("bulletRPC", RpcTarget.All, tempHP, tempDMG, tempTarget);
+                        photonView.RPC("bulletRPC", RpcTarget.All, tempHP, tempDMG, tempTarget, tempDamager);
                     }
 
                     if(tempC.gameObject == char5)
@@ -419,7 +420,7 @@ public partial class actions : MonoBehaviourPunCallbacks
                         tempHpBar = UI.transform.Find("hpBar5").gameObject;
                         tempHP = MenuManager2.hp5 - tempDMG;
                         tempTarget = 5;
-                        photonView.RPC("bulletRPC", RpcTarget.All, tempHP, tempDMG, tempTarget);
+                        photonView.RPC("bulletRPC", RpcTarget.All, tempHP, tempDMG, tempTarget, tempDamager);
                     }
 
                     if(tempC.gameObject == char6)
@@ -427,7 +428,7 @@ public partial class actions : MonoBehaviourPunCallbacks
                         tempHpBar = UI.transform.Find("hpBar6").gameObject;
                         tempHP = MenuManager2.hp6 - tempDMG;
                         tempTarget = 6;
-                        photonView.RPC("bulletRPC", RpcTarget.All, tempHP, tempDMG, tempTarget);
+                        photonView.RPC("bulletRPC", RpcTarget.All, tempHP, tempDMG, tempTarget, tempDamager);
                     }
 
                     rushCheck = 0;
@@ -441,21 +442,21 @@ public partial class actions : MonoBehaviourPunCallbacks
                         tempHpBar = UI.transform.Find("hpBar1").gameObject;
                         tempHP = MenuManager2.hp1 - tempDMG;
                         tempTarget = 1;
-                        photonView.RPC("bulletRPC", RpcTarget.All, tempHP, tempDMG, tempTarget);
+                        photonView.RPC("bulletRPC", RpcTarget.All, tempHP, tempDMG, tempTarget, tempDamager);
                     }
                     if(tempC.gameObject == char2)
                     {
                         tempHpBar = UI.transform.Find("hpBar2").gameObject;
                         tempHP = MenuManager2.hp2 - tempDMG;
                         tempTarget = 2;
-                        photonView.RPC("bulletRPC", RpcTarget.All, tempHP, tempDMG, tempTarget);
+                        photonView.RPC("bulletRPC", RpcTarget.All, tempHP, tempDMG, tempTarget, tempDamager);
                     }
                     if(tempC.gameObject == char3)
                     {
                         tempHpBar = UI.transform.Find("hpBar3").gameObject;
                         tempHP = MenuManager2.hp3 - tempDMG;
                         tempTarget = 3;
-                        photonView.RPC("bulletRPC", RpcTarget.All, tempHP, tempDMG, tempTarget);
+                        photonView.RPC("bulletRPC", RpcTarget.All, tempHP, tempDMG, tempTarget, tempDamager);
                     }
                     rushCheck = 0;
                 }

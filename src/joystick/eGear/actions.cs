@@ -163,7 +163,7 @@ public partial class actions : MonoBehaviourPunCallbacks {
                 tempMe = MenuManager2.myPlace;
                 tempParameter = MenuManager2.myKills + 1;
                 photonView.RPC ("Kills", RpcTarget.All, tempMe, tempParameter);
-                if (tempKHP < tempDMG && MenuManager2.myPlace == tempDamager) {
+                if (tempKHP <= tempDMG && MenuManager2.myPlace == tempDamager) {
                     MenuManager2.killsChecker = 1;
                 }
             }

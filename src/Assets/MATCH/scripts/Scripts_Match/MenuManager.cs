@@ -484,7 +484,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks {
 				if(dead1 != "none" ){d1.SetActive(true);d1.GetComponentInChildren<Text>().text = dead1;}
 				if(dead2 != "none" ){d2.SetActive(true);d2.GetComponentInChildren<Text>().text = dead2;}
 				if(dead3 != "none" ){d3.SetActive(true);d3.GetComponentInChildren<Text>().text = dead3;}
-				if(dead4 != "none" ){d1.SetActive(true);d1.GetComponentInChildren<Text>().text = dead4;}
+				if(dead4 != "none" ){d4.SetActive(true);d4.GetComponentInChildren<Text>().text = dead4;}
 				if(dead5 != "none" ){d5.SetActive(true);d5.GetComponentInChildren<Text>().text = dead5;}
 				if(dead6 != "none" ){d6.SetActive(true);d6.GetComponentInChildren<Text>().text = dead6;}
 
