@@ -855,4 +855,19 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
         StartCoroutine(addSoundxC());
 
     }
+
+    IEnumerator myCharC()
+    {
+        yield return new WaitForSeconds(0f);
+        myCore = LoadScore2("core" + myCorePos + "a");
+        if (myCorePos != 0 && myCore != 0)
+        {
+            coreb.SetActive(true);
+            coreb.GetComponent<Animator>().Play("core");
+        }
+        else
+        {
+            coreb.SetActive(false);
+        }
+    }
 }

@@ -843,4 +843,79 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
         soundX = "s" + 4;
         StartCoroutine(addSoundxC());
     }
+
+    IEnumerator inventoryA()
+    {
+        yield return new WaitForSeconds(0f);
+        myWeaponPos = LoadScore2("myWeaponPos");
+        myBodyPos = LoadScore2("myBodyPos");
+        myHeadPos = LoadScore2("myHeadPos");
+        myHandsPos = LoadScore2("myHandsPos");
+        boxCount = LoadScore2("boxCell");
+        gearCount = LoadScore2("gearCell");
+        chipCount = LoadScore2("chipCell");
+        handCount = LoadScore2("handCell");
+        cellN = 0;
+        for (int n = 16; n > 0; n--)
+        {
+            int a = LoadScore2("cell" + n + "a");
+            int count = LoadScore2("cell" + n + "b");
+            if (n == 13) { a = 1; count = boxCount; }
+            if (n == 14) { a = 2; count = gearCount; }
+            if (n == 15) { a = 4; count = handCount; }
+            if (n == 16) { a = 3; count = chipCount; }
+            if (a == 0 && n < 13)
+            {
+                cellN = n;
+            }
+            GameObject cell = inventory.transform.Find(n.ToString()).gameObject;
+            cell.transform.Find("item").gameObject.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("items/item" + a);
+            cell.transform.Find("count").gameObject.GetComponentInChildren<Text>().text = (n > 12 || count > 1) ? count + "" : "";
+            cell.transform.Find("used").gameObject.SetActive(n == myWeaponPos || n == myBodyPos || n == myHeadPos || n == myHandsPos);
+        }
+    }
+
+    IEnumerator openBox()
+    {
+        yield return new WaitForSeconds(0f);
+        int n = cellN;
+        int item;
+        int bonus;
+        rarity2 = 0;
+        rarity3 = 0;
+        StartCoroutine(rarity1C());
+        using (var rng = new System.Security.Cryptography.RNGCryptoServiceProvider())
+        {
+            var randomNumber = new byte[4];
+            rng.GetBytes(randomNumber);
+            item = Mathf.Abs(System.BitConverter.ToInt32(randomNumber, 0)) % 20 + 7;
+            rng.GetBytes(randomNumber);
+            bonus = Mathf.Abs(System.BitConverter.ToInt32(randomNumber, 0)) % 5 + 1;
+        }
+        yield return new WaitForSeconds(0.5f);
+
+        int type = 1;
+        if (item < 22) { type = 4; }
+        if (item < 17) { type = 3; }
+        if (item < 12) { type = 2; }
+        if (type > 1) { bonus *= 10; }
+
+        SaveScore2("cell" + n + "a", item);
+        SaveScore2("cell" + n + "b", 1);
+        SaveScore2("cell" + n + "c", rarity1);
+        SaveScore2("cell" + n + "d", rarity2);
+        SaveScore2("cell" + n + "e", rarity3);
+        SaveScore2("cell" + n + "f", type);
+        SaveScore2("cell" + n + "g", bonus);
+        StartCoroutine(inventoryA());
+
+        pickA.transform.parent = newMain.transform;
+        GameObject pick = newMain.transform.Find("pick").gameObject;
+        GameObject pickC = newMain.transform.Find("pick/pick anim").gameObject;
+        pickC.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("items/item" + item);
+        pick.transform.position = inventory.transform.Find(n + "/cell").gameObject.transform.position;
+        pickC.SetActive(true);
+        pickC.GetComponent<Animator>().Play("pick anim", 0, 0f);
+        useCheck = 0;
+    }
 }

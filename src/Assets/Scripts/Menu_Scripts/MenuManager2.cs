@@ -1678,4 +1678,70 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
             }
         }
     }
+
+    IEnumerator gearLoot()
+    {
+        return pickLoot("gearCell", 2);
+    }
+
+    IEnumerator chipLoot()
+    {
+        return pickLoot("chipCell", 3);
+    }
+
+    IEnumerator handLoot()
+    {
+        return pickLoot("handCell", 4);
+    }
+
+    IEnumerator getLoot()
+    {
+        return pickLoot("boxCell", 1);
+    }
+
+    IEnumerator pickLoot(string cellKey, int item)
+    {
+        yield return new WaitForSeconds(0f);
+        int count = LoadScore2(cellKey) + 1;
+        if (count > 99)
+        {
+            count = 99;
+        }
+        SaveScore2(cellKey, count);
+        StartCoroutine(inventoryA());
+
+        pickA.transform.parent = newMain.transform;
+        GameObject pick = newMain.transform.Find("pick").gameObject;
+        GameObject pickC = newMain.transform.Find("pick/pick anim").gameObject;
+        pickC.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("items/item" + item);
+        pick.transform.position = newMain.transform.Find("char" + myPlace).gameObject.transform.position + Vector3.up * 0.7f;
+        pickC.SetActive(true);
+        pickC.GetComponent<Animator>().Play("pick anim", 0, 0f);
+    }
+
+    IEnumerator lootRefresh1()
+    {
+        return lootRefresh(1);
+    }
+
+    IEnumerator lootRefresh2()
+    {
+        return lootRefresh(2);
+    }
+
+    IEnumerator lootRefresh(int n)
+    {
+        yield return new WaitForSeconds(1f);
+        newMain.transform.Find("lootBox" + n).gameObject.SetActive(false);
+        ExitGames.Client.Photon.Hashtable set = new ExitGames.Client.Photon.Hashtable();
+        set["loot" + n] = 0;
+        PhotonNetwork.CurrentRoom.SetCustomProperties(set);
+        int taken = 1;
+        while (PhotonNetwork.InRoom && (taken == 1 || taken == 2))
+        {
+            yield return new WaitForSeconds(0.1f);
+            taken = (int)PhotonNetwork.CurrentRoom.CustomProperties["loot" + n];
+        }
+        lootCheck = 0;
+    }
 }
