@@ -98,12 +98,15 @@ public static class Program
     static object Parse(string word)
         => int.TryParse(word, out int i) ? i : float.TryParse(word, NumberStyles.Float, CultureInfo.InvariantCulture, out float f) ? f : word;
 
+    static System.Collections.Generic.IEnumerable<Text> Texts(GameObject go)
+        => go.GetComponents<Text>().Concat(go.transform.Cast<Transform>().SelectMany(c => Texts(c.gameObject)));
+
     public static string Show(GameObject go)
     {
         string s = go.name + (go.activeInHierarchy ? " active" : go.activeSelf ? " inactive (parent)" : " inactive")
             + " at " + go.transform.position;
-        var text = go.GetComponentInChildren<Text>();
-        if (go.GetComponents<Text>().Length > 0 || go.transform.childCount > 0 && text != null && text.text != "") s += " text \"" + text.text + "\"";
+        var text = Texts(go).FirstOrDefault();
+        if (text != null) s += " text \"" + text.text + "\"";
         foreach (var f in go.GetComponents<TMP_InputField>()) s += " input \"" + f.text + "\"" + (f.isFocused ? " focused" : "");
         foreach (var i in go.GetComponents<Image>()) s += " image " + i.sprite?.name;
         foreach (var r in go.GetComponents<SpriteRenderer>()) s += " sprite " + r.sprite?.name;

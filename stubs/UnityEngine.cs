@@ -134,6 +134,7 @@ namespace UnityEngine
             string[] parts = path.Trim('/').Split('/');
             var root = Engine.Objects.FirstOrDefault(g => g.name == parts[0] && g.transform.parent == null && g.activeInHierarchy)
                 ?? Engine.Objects.FirstOrDefault(g => g.name == parts[0] && g.activeInHierarchy)
+                ?? Engine.Objects.FirstOrDefault(g => g.name == parts[0] && g.transform.parent == null)
                 ?? new GameObject(parts[0]);
             return parts.Length == 1 ? root : root.transform.Find(string.Join("/", parts.Skip(1))).gameObject;
         }
