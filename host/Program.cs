@@ -96,7 +96,8 @@ public static class Program
     }
 
     static object Parse(string word)
-        => int.TryParse(word, out int i) ? i : float.TryParse(word, NumberStyles.Float, CultureInfo.InvariantCulture, out float f) ? f : word;
+        => int.TryParse(word, out int i) ? i : float.TryParse(word, NumberStyles.Float, CultureInfo.InvariantCulture, out float f) ? f
+            : bool.TryParse(word, out bool b) ? b : word;
 
     static System.Collections.Generic.IEnumerable<Text> Texts(GameObject go)
         => go.GetComponents<Text>().Concat(go.transform.Cast<Transform>().SelectMany(c => Texts(c.gameObject)));
