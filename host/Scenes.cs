@@ -50,16 +50,15 @@ public static class Scenes
             Make("newMain/char" + n + "/col" + n).AddComponent<col>();
         }
         Make("MenuManager2").AddComponent<PhotonView>();
-        Make("MenuManager2").AddComponent<MenuManager2>();
+        var mm = Make("MenuManager2").AddComponent<MenuManager2>();
+        mm.Player1 = Make("newMain/char1"); mm.Player2 = Make("newMain/char2"); mm.Player3 = Make("newMain/char3");
+        mm.Player4 = Make("newMain/char4"); mm.Player5 = Make("newMain/char5"); mm.Player6 = Make("newMain/char6");
         var cam = Make("CameraController").AddComponent<CameraController>();
         cam.player1 = Make("newMain/char1"); cam.player2 = Make("newMain/char2"); cam.player3 = Make("newMain/char3");
         cam.player4 = Make("newMain/char4"); cam.player5 = Make("newMain/char5"); cam.player6 = Make("newMain/char6");
         Make("skillsB").AddComponent<actions2>();
 
-        // Combat (A5–A9, A12): the characters, mobs, mob timers and the effect templates the clips clone.
-        var mm = Make("MenuManager2").GetComponent<MenuManager2>();
-        mm.Player1 = Make("newMain/char1"); mm.Player2 = Make("newMain/char2"); mm.Player3 = Make("newMain/char3");
-        mm.Player4 = Make("newMain/char4"); mm.Player5 = Make("newMain/char5"); mm.Player6 = Make("newMain/char6");
+        // Combat (A5–A9, A12): the mobs, mob timers and the effect templates the clips clone.
         for (int n = 1; n <= 2; n++)
         {
             var mob = Make("newMain/mob" + n);

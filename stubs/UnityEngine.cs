@@ -165,7 +165,9 @@ namespace UnityEngine
     {
         readonly List<Transform> children = new List<Transform>();
         Transform parentT;
-        public Vector3 position;
+        Vector3 pos;
+        // Setting the position moves the children with it, as in Unity.
+        public Vector3 position { get => pos; set => Move(value - pos); }
         public Quaternion rotation = Quaternion.identity;
         public Vector3 localScale = Vector3.one;
 
@@ -194,7 +196,7 @@ namespace UnityEngine
         public void Rotate(float x, float y, float z, Space relativeTo) => Rotate(new Vector3(x, y, z));
         void Move(Vector3 d)
         {
-            position += d;
+            pos += d;
             foreach (var c in children) c.Move(d);
         }
         internal void MoveTo(Vector3 p) => Move(p - position);
@@ -205,7 +207,7 @@ namespace UnityEngine
             Transform t = this;
             foreach (var part in path.Split('/'))
             {
-                var next = t.children.FirstOrDefault(c => c.name == part);
+                var next = t.children.FirstOrDefault(c => c.gameObject.name == part);
                 if (next == null)
                 {
                     var go = new GameObject(part);
