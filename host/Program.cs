@@ -30,7 +30,8 @@ public static class Program
 
     public static void Command(string line)
     {
-        var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        // Words are split at spaces; a name with spaces is written in double quotes ("toxic bomb(Clone)").
+        var words = System.Text.RegularExpressions.Regex.Matches(line, "\"[^\"]*\"|\\S+").Select(m => m.Value.Trim('"')).ToArray();
         string rest(int i) => string.Join(" ", words.Skip(i));
         switch (words[0])
         {

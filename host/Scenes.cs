@@ -58,7 +58,9 @@ public static class Scenes
         cam.player4 = Make("newMain/char4"); cam.player5 = Make("newMain/char5"); cam.player6 = Make("newMain/char6");
         Make("skillsB").AddComponent<actions2>();
 
-        // Combat (A5–A9, A12): the mobs, mob timers and the effect templates the clips clone.
+        // Combat (A5–A9, A12): the characters wait inactive for their players (their scripts start when they
+        // appear), the mobs, mob timers and the effect templates the clips clone.
+        for (int n = 1; n <= 6; n++) Make("newMain/char" + n).SetActive(false);
         for (int n = 1; n <= 2; n++)
         {
             var mob = Make("newMain/mob" + n);

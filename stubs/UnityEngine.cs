@@ -207,7 +207,7 @@ namespace UnityEngine
             Transform t = this;
             foreach (var part in path.Split('/'))
             {
-                var next = t.children.FirstOrDefault(c => c.gameObject.name == part);
+                var next = t.children.FirstOrDefault(c => c.name == part);
                 if (next == null)
                 {
                     var go = new GameObject(part);

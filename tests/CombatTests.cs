@@ -1,0 +1,47 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// Arena combat (A5–A9, A12): slot 1 taken, Bob joined in slot 4 (his client's RPCs are sent as host calls).
+public class CombatTests
+{
+    static void Match(float bobX)
+    {
+        Play.Start();
+        Play.Do("wait 2", "call MenuManager2 Connect", "wait 7", "call MenuManager2 PlaceChoice1", "wait 3", "join Bob",
+            "call MenuManager2 names Bob 4 1 0", "call MenuManager2 HPreg 4 200 200", "call MenuManager2 position4 " + bobX, "wait 2");
+    }
+
+    static string LastDamage() => Engine.Objects.Last(g => g.name == "dmg01(Clone)").GetComponentInChildren<UnityEngine.UI.Text>().text;
+
+    [Fact]
+    public void A5_EachKindOfHitLowersTheTargetsHpShowsTheNumberAndTheBar()
+    {
+        Match(-25.2f);
+        Play.Do("call newMain/char1 attackDMG");
+        Assert.Equal(192, MenuManager2.hp4);
+        Assert.Equal("<color=#B27EFF>-8 dmg</color>", LastDamage());
+        Play.Do("wait 0.2");
+        Assert.Equal(96, php4.indicator);
+
+        Play.Do("call newMain/char1 shoot", "touch newMain/char4 newMain/bullet(Clone)");
+        Assert.Equal(182, MenuManager2.hp4);
+        Play.Do("call newMain/bullet(Clone) bulletDMG");
+        Assert.Equal(172, MenuManager2.hp4);
+
+        Play.Do("call newMain/char1 rushDMG", "wait 0.2");
+        Assert.Equal(142, MenuManager2.hp4);
+
+        Play.Do("call newMain/char1 targetMove", "call newMain/char1 toxicBomb", "call \"newMain/toxic bomb(Clone)\" toxicDropDMG");
+        Assert.Equal(112, MenuManager2.hp4);
+        Assert.Equal("<color=#B27EFF>-30 dmg</color>", LastDamage());
+
+        Play.Do("call MenuManager2 disc 4 0", "call MenuManager2 position4 -32.5",
+            "call newMain/char1 needles", "call newMain/char1 needles", "call newMain/char1 needles", "call newMain/char1 needles", "wait 3");
+        Assert.Equal(52, MenuManager2.hp4);
+
+        Play.Do("call MenuManager2 disc 4 0", "call MenuManager2 HPreg 4 200 0", "call MenuManager2 position4 20", "wait 2", "call newMain/mob1 MobAttackDMG");
+        Assert.Equal(120, MenuManager2.hp4);
+        Assert.Equal("<color=#B27EFF>-80 dmg</color>", LastDamage());
+    }
+}
