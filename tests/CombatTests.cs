@@ -44,4 +44,31 @@ public class CombatTests
         Assert.Equal(120, MenuManager2.hp4);
         Assert.Equal("<color=#B27EFF>-80 dmg</color>", LastDamage());
     }
+
+    [Fact]
+    public void A5_ExactlyLethalHitCountsTheKillOnceAndSavesIt_TeammateUntouched()
+    {
+        Match(-25.2f);
+        Play.Do("join Carl", "call MenuManager2 names Carl 2 1 0", "call MenuManager2 HPreg 2 200 200", "call MenuManager2 position2 -26",
+            "call MenuManager2 HPreg 4 8 0", "wait 1", "call newMain/char1 attackDMG");
+        Assert.Equal(0, MenuManager2.hp4);
+        Assert.Equal(200, MenuManager2.hp2);
+        Assert.Equal("1", Play.Text("UI/hpBar1/kills"));
+        Play.Do("call newMain/char1 attackDMG", "wait 1.1");
+        Assert.Equal(1, PlayerPrefs.GetInt("myKills"));
+    }
+
+    [Fact]
+    public void A9_HpBelowOneShowsLoseScreenThenBackToTheMenu()
+    {
+        Match(20);
+        Play.Do("call MenuManager2 position1 20", "wait 2", "call newMain/mob1 MobAttackDMG", "call newMain/mob1 MobAttackDMG");
+        Assert.Equal(40, MenuManager2.hp1);
+        Play.Do("call newMain/mob1 MobAttackDMG", "wait 0.2");
+        Assert.True(Play.Obj("LoseScreen").activeSelf);
+        Assert.Equal(0, MenuManager2.myPlace);
+        Play.Do("wait 3");
+        Assert.Equal(0, Engine.CurrentScene);
+        Assert.Equal(0, LootMaker.menuXgame);
+    }
 }
