@@ -31,12 +31,65 @@ public static class Scenes
     {
         Make("MenuManager").AddComponent<PhotonView>();
         Make("MenuManager").AddComponent<MenuManager>();
+        Make("ConnectToServer").AddComponent<ConnectToServer>();
+        // panels the buttons open start closed
+        foreach (var panel in new[] { "RobotRoom", "BOSSES", "Lobby", "x" }) Make(panel).SetActive(false);
     }
 
+    // Scene 1 (boss fight / duel) and scene 2 (NPC fight): the arena between point01 and point02, the player,
+    // the boss, its hazards and templates (parked off-stage), the bonuses, the player's shot, the duel robot.
     static void Fight()
     {
-        Make("BossMoves").AddComponent<BossMoves>();
-        Make("BossMoves2").AddComponent<BossMoves2>();
+        At("point01", -6, 0); At("point02", 6, 0); At("point04", 0, 0);
+        At("point01a", -1, 2); At("point01b", -1, -2);
+        var player = At("Player", -3.5f, 0, "MainChar");
+        player.AddComponent<CapsuleCollider2D>();
+        At("PlayerHP", -3.5f, 1).AddComponent<HealthBarBlue>();
+        var boss = At("Boss", 6, 0, "enemy");
+        boss.AddComponent<Rigidbody2D>();
+        At("BossAttack", 4.5f, 0);                   // the boss's arm, ahead of it
+        At("Player2", 5, 0.7f, "player2");
+        At("Tcol", 2, 0);
+        At("MainBlock", 0, -4);
+        At("dinamicBlock1", -1, 0); At("dinamicBlock2", -1, 0);
+        At("attack", -3, 0);
+        At("bonus1", -6, 3, "bonus"); At("bonus2", 0, 3, "bonus"); At("bonus3", 4, 3, "bonus");
+        foreach (var t in new[] { "bulletPrefab", "needlePrefab", "toxicMissile", "droneMissile", "mob1", "mob2", "dmg2", "deathEffect", "TeleportEffect", "Chest" })
+            At(t, 0, -100);
+        var duel = At("BossMoves2", -5, 0.7f, "player1");
+        duel.AddComponent<Rigidbody2D>();
+        duel.AddComponent<BossMoves2>();
+        boss.AddComponent<BossMoves>();
+        Hazard(player);
+        Hazard(At("Tcol", 2, 0));
+        Hazard(At("bulletPrefab", 0, -100, "missile")).bullet = Make("bulletPrefab");
+        Hazard(At("needlePrefab", 0, -100)).needle = Make("needlePrefab");
+        Hazard(At("toxicMissile", 0, -100)).trap = Make("toxicMissile");
+        Hazard(At("droneMissile", 0, -100)).bomb = Make("droneMissile");
+        Hazard(Make("MainBlock")).MainBlock = Make("MainBlock");
+        Hazard(Make("dinamicBlock1"));
+        Make("BossAttack").transform.SetParent(boss.transform);
+        Make("PlayerHP").transform.SetParent(player.transform);
+        foreach (var b in new[] { "bonus1", "bonus2", "bonus3" }) Make(b).AddComponent<bActions>();
+        Make("attack").AddComponent<attack>();
+        foreach (var e in new[] { "dmg2", "deathEffect", "TeleportEffect" }) Make(e).AddComponent<ChestX>();
+        foreach (var c in new[] { "card1", "card2", "rush1", "rush2" }) Make(c).AddComponent<actions3>();
+        At("missile1", -6, 0.7f, "missiles").AddComponent<actions3>();
+    }
+
+    static GameObject At(string name, float x, float y, string tag = null)
+    {
+        var go = Make(name);
+        go.transform.position = new Vector3(x, y);
+        if (tag != null) go.tag = tag;
+        return go;
+    }
+
+    static actions Hazard(GameObject go)
+    {
+        var a = go.AddComponent<actions>();
+        a.MainChar = Make("Player");
+        return a;
     }
 
     static void Arena()

@@ -164,7 +164,9 @@ namespace UnityEngine
     {
         readonly List<Transform> children = new List<Transform>();
         Transform parentT;
-        public Vector3 position;
+        Vector3 pos;
+        // As in Unity, moving an object moves its children with it.
+        public Vector3 position { get => pos; set => Move(value - pos); }
         public Quaternion rotation = Quaternion.identity;
         public Vector3 localScale = Vector3.one;
 
@@ -193,7 +195,7 @@ namespace UnityEngine
         public void Rotate(float x, float y, float z, Space relativeTo) => Rotate(new Vector3(x, y, z));
         void Move(Vector3 d)
         {
-            position += d;
+            pos += d;
             foreach (var c in children) c.Move(d);
         }
         internal void MoveTo(Vector3 p) => Move(p - position);

@@ -1736,6 +1736,12 @@ public class MenuManager : MonoBehaviourPunCallbacks
 
     }
 
+    [PunRPC]
+    void UpdateObjectData(Vector3 position)
+    {
+        transform.position = position;
+    }
+
 
     public void Update()
     {
@@ -1743,7 +1749,7 @@ public class MenuManager : MonoBehaviourPunCallbacks
     }
 
 
-    private void OnRoomPropertiesUpdate(System.Collections.Hashtable propertiesThatChanged)
+    public override void OnRoomPropertiesUpdate(ExitGames.Client.Photon.Hashtable propertiesThatChanged)
     {
         // Перевіряємо, чи була зміна значення "Bdestroy" в хеш-таблиці
         if (propertiesThatChanged.ContainsKey("Bdestroy"))

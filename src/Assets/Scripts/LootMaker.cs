@@ -13,8 +13,8 @@ public class LootMaker : MonoBehaviour
     public static int item1, item2, item3, item4, item5, item6, item7, item8, item9, item10, item11, item12;
     public static int lvlDone;
     public static int progress;
-    public static int cryptogram;
-    public static int headP, handRP, handLP, bodyP;
+    public static int cryptogram = 11111111;
+    public static int headP = 2222, handRP = 2222, handLP = 2222, bodyP = 2222;
     public static int targetCheck;
     public static int pChoiceSave;
     public static int skillsBcheck;

@@ -1,0 +1,186 @@
+// The classic game (host argument "classic"): menu, robot room, bosses, lobby (scene 0), fights (scenes 1, 2).
+using System.Linq;
+using Photon.Pun;
+using UnityEngine;
+using Xunit;
+
+public class ClassicTests
+{
+    static GameObject Any(string name) => Engine.Objects.First(g => g.name == name);
+    static string Sprite(string path) => Play.Obj(path).GetComponent<SpriteRenderer>().sprite?.name;
+    static string Anim(string path) => Play.Obj(path).GetComponent<Animator>().state;
+
+    [Fact]
+    public void C1_NicknameIsSavedAndShown()
+    {
+        Play.Start(classic: true, prefs: "ScoreNick=s:Ann\n");
+        Play.Do("wait 0.1");
+        Assert.Equal("Ann", Play.Text("Name"));
+        Play.Do("type inputField Bob", "call MenuManager NicknameOk0");
+        Assert.Equal("Bob", Play.Text("Name"));
+        Assert.Equal("Ann", PlayerPrefs.GetString("ScoreNick"));
+        Play.Do("call MenuManager NicknameOk");
+        Assert.Equal("Bob", PlayerPrefs.GetString("ScoreNick"));
+        Play.Do("type inputField ", "call MenuManager NicknameOk");
+        Assert.Equal("xxx", Play.Text("Name"));
+    }
+
+    [Fact]
+    public void C2_RobotRoomPartButtonsChangeThePartsAndTheCryptogram()
+    {
+        Play.Start(classic: true);
+        Play.Do("call MenuManager RobotRoomButton", "wait 1");
+        Assert.True(Play.Obj("RobotRoom").activeSelf);
+        Assert.Equal("head", Sprite("RobotRoom/Robot/Char/head"));
+        Play.Do("call MenuManager rHead", "call MenuManager rRight", "wait 0.1");
+        Assert.Equal("head2", Sprite("RobotRoom/Robot/Char/head"));
+        Assert.Equal(21111111, LootMaker.cryptogram);
+        Play.Do("call MenuManager rBody", "call MenuManager rRight", "call MenuManager rRight", "call MenuManager rRight", "wait 0.1");
+        Assert.Equal("body4", Sprite("RobotRoom/Robot/Char/body"));
+        Play.Do("call MenuManager rLeft", "wait 0.1");
+        Assert.Equal("body3", Sprite("RobotRoom/bodyB/pic"));
+        Assert.Equal(21131111, LootMaker.cryptogram);
+    }
+
+    [Fact]
+    public void C3_BossesPagesAndLevelGate()
+    {
+        Play.Start(classic: true);
+        Play.Do("call MenuManager BOSSESbutton");
+        Assert.True(Play.Obj("BOSSES").activeSelf);
+        Assert.False(Any("Character").activeSelf);
+        Play.Do("call MenuManager NextLVL");
+        Assert.Equal("Q1", Play.Obj("boss1").GetComponent<UnityEngine.UI.Image>().sprite.name);
+        Play.Do("call MenuManager PrevLVL");
+        Assert.Equal("lvl1", Play.Obj("boss1").GetComponent<UnityEngine.UI.Image>().sprite.name);
+
+        Play.Do("call MenuManager Play2", "wait 0.1");
+        Assert.Equal(0, Engine.CurrentScene);
+        LootMaker.lvlDone = 3;
+        Play.Do("call MenuManager Play2", "wait 0.1");
+        Assert.Equal(1, Engine.CurrentScene);
+        Assert.Equal(200, HealthBarRed.BossHP);
+        Assert.Equal("head2", Sprite("head"));
+        Assert.Equal("lvl2", Sprite("BossAva"));
+
+        Engine.LoadSceneNow(0);
+        Play.Do("call MenuManager PlayNPC", "wait 0.1");
+        Assert.Equal(2, Engine.CurrentScene);
+        Assert.Equal(2, LootMaker.menuXgame);
+    }
+
+    [Fact]
+    public void C4_LobbyReachesTheDuelAndLeaves()
+    {
+        Play.Start(classic: true);
+        Play.Do("wait 0.1", "call MenuManager Connect", "wait 0.5");
+        Assert.False(PhotonNetwork.InRoom);                       // no "Room01" yet
+        Play.Do("call MenuManager Create", "wait 1.5");
+        Assert.Equal("Room01", PhotonNetwork.CurrentRoom.Name);
+        Assert.True(Play.Obj("Lobby").activeSelf);
+        Assert.Equal(1, MenuManager.PlayerCheck);
+        Play.Do("call MenuManager cell1Choice", "wait 1");
+        Assert.Equal(1, PhotonNetwork.CurrentRoom.CustomProperties["cell1"]);
+        Assert.Equal(1, MenuManager.ServerKing);
+        PhotonNetwork.CurrentRoom.SetCustomProperties(new ExitGames.Client.Photon.Hashtable { ["cell2"] = 1, ["Bdestroy"] = 1 });
+        Play.Do("wait 4");                                        // the other player took cell 2 → GameStart
+        Assert.Equal(1, Engine.CurrentScene);
+        Assert.Equal(3, LootMaker.menuXgame);
+        Assert.Equal(1, GameManager.iBdestroy);
+
+        Engine.LoadSceneNow(0);
+        Play.Do("call MenuManager Leave", "wait 1");
+        Assert.False(PhotonNetwork.InRoom);
+        Assert.Equal(0, LootMaker.menuXgame);
+        Assert.Equal(0, Engine.CurrentScene);
+    }
+
+    [Fact]
+    public void C5_BossPatrolsHitsThePlayerAndDropsTheChest()
+    {
+        Play.Start(classic: true);
+        Play.Do("call MenuManager Play1", "wait 8");
+        Assert.Equal(100, HealthBarRed.BossHP);
+        float x0 = Play.Obj("Boss").transform.position.x;
+        for (int i = 0; i < 120 && HealthBarBlue.PlayerHP == 100; i++) Play.Do("wait 0.5");
+        Assert.True(Play.Obj("Boss").transform.position.x < x0 - 3);
+        Assert.True(HealthBarBlue.PlayerHP < 100);
+
+        HealthBarRed.BossHP = 0;
+        Play.Do("wait 3");
+        Assert.Equal(100, LootLine.indicator);
+        Assert.Equal(1, Play.Obj("Chest").transform.childCount);
+        Assert.Equal(1, LootMaker.progress);
+
+        HealthBarBlue.PlayerHP = 0;
+        Play.Do("wait 0.1");
+        Assert.Equal(1, controller.death);
+    }
+
+    [Fact]
+    public void C6_HazardsBonusesShotsAndEffects()
+    {
+        Play.Start(classic: true);
+        Play.Do("call MenuManager PlayNPC", "wait 0.1");
+        var player = Play.Obj("Player");
+        Play.Do("touch Tcol Player");
+        Assert.Equal(75, HealthBarBlue.PlayerHP);
+        Assert.False(Any("Tcol").activeSelf);
+        Play.Do("touch bulletPrefab Player", "wait 0.1");
+        Assert.Equal(65, HealthBarBlue.PlayerHP);
+        Play.Do("touch toxicMissile Player");
+        Assert.Equal(1, controller.trapCheck);
+        Play.Do("touch droneMissile Player");
+        Assert.Equal("bombX", Anim("droneMissile"));
+
+        float y0 = Play.Obj("dinamicBlock1").transform.position.y;
+        Play.Do("touch MainBlock Player", "wait 3.1");
+        Assert.Equal(35, HealthBarBlue.PlayerHP);
+        Assert.Equal(Play.Obj("point01a").transform.position, player.transform.position);
+        Assert.NotEqual(y0, Play.Obj("dinamicBlock1").transform.position.y);
+
+        player.transform.position = Play.Obj("bonus2").transform.position;
+        Play.Do("wait 0.1");
+        Assert.Equal(2, LootMaker.collectedB1);
+        Assert.Equal("bonus0", Play.Obj("bonus2").tag);
+
+        Play.Do("touch attack Boss");
+        Assert.Equal("hurt", Anim("Boss"));
+        Assert.False(Any("attack").activeSelf);
+
+        var dmg = Object.Instantiate(Play.Obj("dmg2"), Vector3.zero, Quaternion.identity);
+        dmg.tag = "dmgEff2";
+        Play.Do("wait 0.5");
+        Assert.True(dmg.transform.position.y < 0);
+        dmg.SendMessage("off");
+        Assert.DoesNotContain(dmg, Engine.Objects);
+    }
+
+    [Fact]
+    public void C7_DuelRobotMovesAndJumpsAndMissilesHit()
+    {
+        Play.Start(classic: true);
+        Play.Do("call MenuManager Create", "wait 1.5");
+        LootMaker.menuXgame = 3; BossMoves.AnimChoice = 4;      // as GameStart leaves them
+        Engine.LoadSceneNow(1);
+        var robot = Play.Obj("BossMoves2");
+        Play.Do("call BossMoves2 MoveRight", "wait 1");
+        float x = robot.transform.position.x;
+        Play.Do("call BossMoves2 MoveLeft", "wait 1");
+        Assert.True(robot.transform.position.x < x - 0.5f);
+        Play.Do("call BossMoves2 MoveOff", "wait 0.5");
+        Assert.Equal("BossIdle", Anim("BossMoves2"));
+        x = robot.transform.position.x;
+        Play.Do("wait 0.5");
+        Assert.Equal(x, robot.transform.position.x);
+
+        Play.Do("call BossMoves2 Jump", "wait 0.1");
+        Assert.True(robot.GetComponent<Rigidbody2D>().velocity.y > 0);
+        Assert.Equal(1, PhotonNetwork.CurrentRoom.CustomProperties["p1Jump"]);
+        Play.Do("wait 1");
+        Assert.Equal(0, PhotonNetwork.CurrentRoom.CustomProperties["p1Jump"]);
+
+        Assert.Equal("boom", Play.Obj("missile1").tag);
+        Assert.Equal("bullet0", Anim("missile1"));
+    }
+}
