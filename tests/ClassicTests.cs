@@ -30,7 +30,7 @@ public class ClassicTests
     {
         Play.Start(classic: true);
         Play.Do("call MenuManager RobotRoomButton", "wait 1");
-        Assert.True(Play.Obj("RobotRoom").activeSelf);
+        Assert.True(Any("RobotRoom").activeSelf);
         Assert.Equal("head", Sprite("RobotRoom/Robot/Char/head"));
         Play.Do("call MenuManager rHead", "call MenuManager rRight", "wait 0.1");
         Assert.Equal("head2", Sprite("RobotRoom/Robot/Char/head"));
@@ -47,7 +47,7 @@ public class ClassicTests
     {
         Play.Start(classic: true);
         Play.Do("call MenuManager BOSSESbutton");
-        Assert.True(Play.Obj("BOSSES").activeSelf);
+        Assert.True(Any("BOSSES").activeSelf);
         Assert.False(Any("Character").activeSelf);
         Play.Do("call MenuManager NextLVL");
         Assert.Equal("Q1", Play.Obj("boss1").GetComponent<UnityEngine.UI.Image>().sprite.name);
@@ -77,22 +77,29 @@ public class ClassicTests
         Assert.False(PhotonNetwork.InRoom);                       // no "Room01" yet
         Play.Do("call MenuManager Create", "wait 1.5");
         Assert.Equal("Room01", PhotonNetwork.CurrentRoom.Name);
-        Assert.True(Play.Obj("Lobby").activeSelf);
+        Assert.True(Any("Lobby").activeSelf);
         Assert.Equal(1, MenuManager.PlayerCheck);
         Play.Do("call MenuManager cell1Choice", "wait 1");
         Assert.Equal(1, PhotonNetwork.CurrentRoom.CustomProperties["cell1"]);
         Assert.Equal(1, MenuManager.ServerKing);
+        // what the other client does: its Re() reaches our receiver, it takes cell 2
+        Play.Obj("MenuManager").GetComponent<PhotonView>().RPC("UpdateObjectData", RpcTarget.All, new Vector3(1, 2, 0));
+        Assert.Equal(new Vector3(1, 2, 0), Play.Obj("MenuManager").transform.position);
         PhotonNetwork.CurrentRoom.SetCustomProperties(new ExitGames.Client.Photon.Hashtable { ["cell2"] = 1, ["Bdestroy"] = 1 });
-        Play.Do("wait 4");                                        // the other player took cell 2 → GameStart
+        Play.Do("wait 4");
+        Assert.Equal(1, GameManager.iBdestroy);
         Assert.Equal(1, Engine.CurrentScene);
         Assert.Equal(3, LootMaker.menuXgame);
-        Assert.Equal(1, GameManager.iBdestroy);
+        Assert.Equal(4, BossMoves.AnimChoice);
 
-        Engine.LoadSceneNow(0);
-        Play.Do("call MenuManager Leave", "wait 1");
-        Assert.False(PhotonNetwork.InRoom);
-        Assert.Equal(0, LootMaker.menuXgame);
-        Assert.Equal(0, Engine.CurrentScene);
+        foreach (var leave in new[] { "Leave", "reloadroom" })
+        {
+            Play.Start(classic: true);
+            Play.Do("call MenuManager Create", "wait 1.5", "call MenuManager cell1Choice", "wait 0.5", "call MenuManager " + leave, "wait 1");
+            Assert.False(PhotonNetwork.InRoom);
+            Assert.Equal(0, LootMaker.menuXgame);
+            Assert.Equal("xxx", Play.Text("Name"));
+        }
     }
 
     [Fact]
@@ -106,15 +113,16 @@ public class ClassicTests
         Assert.True(Play.Obj("Boss").transform.position.x < x0 - 3);
         Assert.True(HealthBarBlue.PlayerHP < 100);
 
+        HealthBarBlue.PlayerHP = 0;                               // the player loses: the boss stands
+        Play.Do("wait 2");
+        Assert.Equal(1, controller.death);
+        Assert.Equal("BossIdle", Anim("Boss"));
+
         HealthBarRed.BossHP = 0;
         Play.Do("wait 3");
         Assert.Equal(100, LootLine.indicator);
         Assert.Equal(1, Play.Obj("Chest").transform.childCount);
         Assert.Equal(1, LootMaker.progress);
-
-        HealthBarBlue.PlayerHP = 0;
-        Play.Do("wait 0.1");
-        Assert.Equal(1, controller.death);
     }
 
     [Fact]

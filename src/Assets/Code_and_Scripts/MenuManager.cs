@@ -1716,6 +1716,9 @@ public class MenuManager : MonoBehaviourPunCallbacks
 
     public void reloadroom()
     {
+        inServer = 0;
+        LootMaker.menuXgame = 0;
+        LobbyV = 0;
         PhotonNetwork.LeaveRoom();
         SceneManager.LoadScene(0);
         PhotonNetwork.LoadLevel("0DT");
