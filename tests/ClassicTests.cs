@@ -35,7 +35,9 @@ public class ClassicTests
         Play.Do("call MenuManager rHead", "call MenuManager rRight", "wait 0.1");
         Assert.Equal("head2", Sprite("RobotRoom/Robot/Char/head"));
         Assert.Equal(21111111, LootMaker.cryptogram);
-        Play.Do("call MenuManager rBody", "call MenuManager rRight", "call MenuManager rRight", "call MenuManager rRight", "wait 0.1");
+        Play.Do("call MenuManager rBody", "call MenuManager rRight", "wait 0.1");   // from the body's own variant
+        Assert.Equal("body2", Sprite("RobotRoom/Robot/Char/body"));
+        Play.Do("call MenuManager rRight", "call MenuManager rRight", "call MenuManager rRight", "wait 0.1");
         Assert.Equal("body4", Sprite("RobotRoom/Robot/Char/body"));
         Play.Do("call MenuManager rLeft", "wait 0.1");
         Assert.Equal("body3", Sprite("RobotRoom/bodyB/pic"));

@@ -430,7 +430,7 @@ public class MenuManager : MonoBehaviourPunCallbacks
         if (buttonOff == 0)
         {
             parts = LootMaker.cryptogram;
-            chosen = 0;
+            chosen = 1;
             partCheck = 2;
             string pX = parts.ToString();
             if (chosen >= 0 && chosen < pX.Length)
@@ -455,7 +455,7 @@ public class MenuManager : MonoBehaviourPunCallbacks
         if (buttonOff == 0)
         {
             parts = LootMaker.cryptogram;
-            chosen = 0;
+            chosen = 2;
             partCheck = 3;
             string pX = parts.ToString();
             if (chosen >= 0 && chosen < pX.Length)
@@ -482,7 +482,7 @@ public class MenuManager : MonoBehaviourPunCallbacks
         if (buttonOff == 0)
         {
             parts = LootMaker.cryptogram;
-            chosen = 0;
+            chosen = 3;
             partCheck = 4;
             string pX = parts.ToString();
             if (chosen >= 0 && chosen < pX.Length)
