@@ -166,7 +166,7 @@ namespace UnityEngine
         readonly List<Transform> children = new List<Transform>();
         Transform parentT;
         Vector3 pos;
-        // As in Unity, moving an object moves its children with it.
+        // Setting the position moves the children with it, as in Unity.
         public Vector3 position { get => pos; set => Move(value - pos); }
         public Quaternion rotation = Quaternion.identity;
         public Vector3 localScale = Vector3.one;
