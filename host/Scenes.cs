@@ -56,16 +56,19 @@ public static class Scenes
         At("bonus1", -6, 3, "bonus"); At("bonus2", 0, 3, "bonus"); At("bonus3", 4, 3, "bonus");
         foreach (var t in new[] { "bulletPrefab", "needlePrefab", "toxicMissile", "droneMissile", "mob1", "mob2", "dmg2", "deathEffect", "TeleportEffect", "Chest" })
             At(t, 0, -100);
+        // script order (Unity's Script Execution Order): the HP bar before the boss, the duel robot's Start
+        // (which also writes HealthBarRed.BossHP) before the boss's, so the level's boss HP stands
         var duel = At("BossMoves2", -5, 0.7f, "player1");
         duel.AddComponent<Rigidbody2D>();
         duel.AddComponent<BossMoves2>();
         boss.AddComponent<BossMoves>();
+        Make("bulletPrefab").tag = "missile";
         Hazard(player);
-        Hazard(At("Tcol", 2, 0));
-        Hazard(At("bulletPrefab", 0, -100, "missile")).bullet = Make("bulletPrefab");
-        Hazard(At("needlePrefab", 0, -100)).needle = Make("needlePrefab");
-        Hazard(At("toxicMissile", 0, -100)).trap = Make("toxicMissile");
-        Hazard(At("droneMissile", 0, -100)).bomb = Make("droneMissile");
+        Hazard(Make("Tcol"));
+        Hazard(Make("bulletPrefab")).bullet = Make("bulletPrefab");
+        Hazard(Make("needlePrefab")).needle = Make("needlePrefab");
+        Hazard(Make("toxicMissile")).trap = Make("toxicMissile");
+        Hazard(Make("droneMissile")).bomb = Make("droneMissile");
         Hazard(Make("MainBlock")).MainBlock = Make("MainBlock");
         Hazard(Make("dinamicBlock1"));
         Make("BossAttack").transform.SetParent(boss.transform);
