@@ -71,4 +71,37 @@ public class CombatTests
         Assert.Equal(0, Engine.CurrentScene);
         Assert.Equal(0, LootMaker.menuXgame);
     }
+
+    static System.Collections.Generic.IEnumerable<GameObject> Drops()
+        => Engine.Objects.Where(g => g.name == "gear 0(Clone)" || g.name == "chip 0(Clone)" || g.name == "hand 0(Clone)");
+
+    static void KillMob1()
+    {
+        for (int i = 0; i < 25; i++) Play.Do("call newMain/char1 attackDMG");
+    }
+
+    [Fact]
+    public void A8_MobDiesDropsItsLootAndIsBornAgain()
+    {
+        Match(-25.2f);
+        Play.Do("call MenuManager2 position1 20", "wait 2");
+        KillMob1();
+        Assert.Equal(0, MenuManager2.mobHP01);
+        Assert.Single(Drops());
+        Play.Do("wait 0.2");
+        Assert.Equal("m1Death", MenuManager2.mobA1);
+        Play.Do("call newMain/mob1 hpDeath", "call newMain/mob1 loot", "call newMain/mob1 off");
+        Assert.True(Play.Obj("newMain/lootBox1").activeSelf);
+        Assert.Equal(3, (int)Photon.Pun.PhotonNetwork.CurrentRoom.CustomProperties["loot1"]);
+        Play.Do("wait 61");
+        Assert.Equal(0, MenuManager2.m1t);
+        Play.Do("call newMain/timerM1 timerOff", "wait 0.2");
+        Assert.Equal(200, MenuManager2.mobHP01);
+        Assert.True(Play.Obj("newMain/mob1").activeSelf);
+        Play.Do("call newMain/mob1 mob1born", "wait 0.2");
+        Assert.Contains(MenuManager2.mobA1, new[] { "m1Idle", "m1Move", "m1Attack" });
+
+        KillMob1();
+        Assert.Equal(2, Drops().Count());
+    }
 }
