@@ -104,4 +104,28 @@ public class CombatTests
         KillMob1();
         Assert.Equal(2, Drops().Count());
     }
+
+    [Fact]
+    public void A12_TooltipsShowTheSkillsTextsInBothLanguages()
+    {
+        Match(-25.2f);
+        Play.Do("call newMain/char1 infoS1");
+        Assert.True(Play.Obj("info").activeSelf);
+        Assert.Equal("Stray Bullet", Play.Text("Name"));
+        Play.Do("call newMain/char1 infoOff", "call MenuManager2 languageUA", "wait 0.2", "call newMain/char1 infoS2");
+        Assert.Equal("Сконцентрована Атака", Play.Text("Name"));
+        Play.Do("call newMain/char1 infoOff");
+        Assert.False(Play.Obj("info").activeSelf);
+        Assert.Equal("", Play.Text("Name"));
+    }
+
+    [Fact]
+    public void A6_PickupsGoToTheirCells()
+    {
+        Match(-25.2f);
+        Play.Do("call MenuManager2 useAnim", "wait 3");
+        Assert.Equal(1, PlayerPrefs.GetInt("gearCell"));
+        Assert.Equal(1, PlayerPrefs.GetInt("chipCell"));
+        Assert.Equal(1, PlayerPrefs.GetInt("handCell"));
+    }
 }
