@@ -132,6 +132,8 @@ public static class Scenes
         mm.mob1 = Make("newMain/mob1"); mm.mob2 = Make("newMain/mob2");
         mm.spawnPoint1 = Make("newMain/spawnPoint1"); mm.spawnPoint2 = Make("newMain/spawnPoint2");
         mm.mobHP1 = Make("UI/hpMob1"); mm.mobHP2 = Make("UI/hpMob2");
+        Make("newMain/Gubby").transform.position = new Vector3(-40, 0, 0);
+        Make("newMain/virusBox").transform.position = new Vector3(-26, 0, 0);
         foreach (var name in new[] { "gear1", "chip1", "hand1" })
         {
             var find = Make("newMain/" + name);

@@ -128,4 +128,17 @@ public class CombatTests
         Assert.Equal(1, PlayerPrefs.GetInt("chipCell"));
         Assert.Equal(1, PlayerPrefs.GetInt("handCell"));
     }
+
+    [Fact]
+    public void A7_DealerDialogueAndBothTeamsConsentActivateTheContainer()
+    {
+        Match(60);
+        Play.Do("wait 5", "call MenuManager2 skip", "wait 5", "call MenuManager2 skip");
+        Assert.False(Play.Obj("newMain/dialogue frame 1").activeSelf);
+        Play.Do("call newMain/char1 attencion");
+        Assert.True(Play.Obj("newMain/dialogue frame 4").activeSelf);
+        Play.Do("call newMain/char1 vBoxOk", "call newMain/char4 vBox 4 1", "call MenuManager2 disc 4 0", "wait 1.5");
+        Assert.Equal(2, MenuManager2.vBoxCheckX);
+        Assert.Equal("Mobile Container activated", Play.Text("ui/lobby number"));
+    }
 }
