@@ -133,7 +133,9 @@ public static class Scenes
         mm.spawnPoint1 = Make("newMain/spawnPoint1"); mm.spawnPoint2 = Make("newMain/spawnPoint2");
         mm.mobHP1 = Make("UI/hpMob1"); mm.mobHP2 = Make("UI/hpMob2");
         Make("newMain/Gubby").transform.position = new Vector3(-40, 0, 0);
-        Make("newMain/virusBox").transform.position = new Vector3(-26, 0, 0);
+        mm.virusBox = Make("newMain/virusBox");
+        mm.virusBox.transform.position = new Vector3(-26, 0, 0);
+        mm.vBoxTarget = null;
         foreach (var name in new[] { "gear1", "chip1", "hand1" })
         {
             var find = Make("newMain/" + name);

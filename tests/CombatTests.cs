@@ -130,7 +130,7 @@ public class CombatTests
     }
 
     [Fact]
-    public void A7_DealerDialogueAndBothTeamsConsentActivateTheContainer()
+    public void A7_DealerDialogueAndContainerEscortGiveACase()
     {
         Match(60);
         Play.Do("wait 5", "call MenuManager2 skip", "wait 5", "call MenuManager2 skip");
@@ -140,5 +140,12 @@ public class CombatTests
         Play.Do("call newMain/char1 vBoxOk", "call newMain/char4 vBox 4 1", "call MenuManager2 disc 4 0", "wait 1.5");
         Assert.Equal(2, MenuManager2.vBoxCheckX);
         Assert.Equal("Mobile Container activated", Play.Text("ui/lobby number"));
+        for (int x = -29; x >= -38; x -= 3)
+            Play.Do("call MenuManager2 disc 4 0", "call MenuManager2 position1 " + x, "wait 2");
+        Assert.Equal(3, MenuManager2.vBoxCheckX);
+        Assert.Equal("The Turquoise Gang delivered a Mobile Container", Play.Text("ui/lobby number"));
+        int cases = PlayerPrefs.GetInt("boxCell");
+        Play.Do("wait 8", "call MenuManager2 skip");
+        Assert.Equal(cases + 1, PlayerPrefs.GetInt("boxCell"));
     }
 }
