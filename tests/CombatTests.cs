@@ -59,9 +59,12 @@ public class CombatTests
     }
 
     [Fact]
-    public void A9_HpBelowOneShowsLoseScreenThenBackToTheMenu()
+    public void A9_SilentPlayerIsDroppedAndHpBelowOneShowsLoseScreenThenTheMenu()
     {
         Match(20);
+        Play.Do("wait 6");   // Bob's client stays silent: he is dropped
+        Assert.Equal(0, MenuManager2.char4);
+        Assert.False(Play.Obj("newMain/char4").activeSelf);
         Play.Do("call MenuManager2 position1 20", "wait 2", "call newMain/mob1 MobAttackDMG", "call newMain/mob1 MobAttackDMG");
         Assert.Equal(40, MenuManager2.hp1);
         Play.Do("call newMain/mob1 MobAttackDMG", "wait 0.2");
@@ -147,5 +150,17 @@ public class CombatTests
         int cases = PlayerPrefs.GetInt("boxCell");
         Play.Do("wait 8", "call MenuManager2 skip");
         Assert.Equal(cases + 1, PlayerPrefs.GetInt("boxCell"));
+    }
+
+    [Fact]
+    public void MobBlastDamageWrittenAsRoomPropertyReachesTheTargetsHp()
+    {
+        Match(20);
+        Play.Do("call newMain/mob1 blast");
+        Play.Obj("newMain/blast(Clone)").transform.position = Play.Obj("newMain/char4").transform.position;   // where it lands
+        Play.Do("call newMain/blast(Clone) MobAttackDMG2", "wait 0.1");
+        Assert.Equal(160, MenuManager2.hp4);
+        Assert.Equal(160, (int)Photon.Pun.PhotonNetwork.CurrentRoom.CustomProperties["p4HP"]);
+        Assert.Equal("<color=#B27EFF>-40 dmg</color>", LastDamage());
     }
 }
