@@ -120,6 +120,10 @@ public class CombatTests
         Play.Do("call newMain/char1 infoOff");
         Assert.False(Play.Obj("info").activeSelf);
         Assert.Equal("", Play.Text("Name"));
+        Play.Do("call newMain/char1 skillsxM", "call newMain/char1 infoS1");
+        Assert.False(Play.Obj("info").activeSelf);
+        Play.Do("call newMain/char1 skillsxP", "call newMain/char1 infoS3");
+        Assert.Equal("Домінаця", Play.Text("Name"));
     }
 
     [Fact]
