@@ -908,7 +908,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
     public static int tempCorec;
     public static int tempCored;
 
-    public static int proc;
+    public static int proc = 1;
     public static int procX;
     public static int CCheck;
     public static int DCheck;

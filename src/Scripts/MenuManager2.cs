@@ -337,6 +337,20 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
         tempGear -= 10;
         tempChip -= 10;
         tempHand -= 10;
+        for (int n = 1; n < 13; n++)
+        {
+            int cc = LoadScore2("cell" + n + "a");
+            int left = cc == 2 ? tempGear : cc == 3 ? tempChip : cc == 4 ? tempHand : 1;
+            if (left < 1)
+            {
+                SaveScore2("cell" + n + "a", 0);
+                left = 0;
+            }
+            if (cc > 1 && cc < 5)
+            {
+                SaveScore2("cell" + n + "b", left);
+            }
+        }
         Inv.transform.Find("itemDesc").gameObject.SetActive(true);
         GameObject createB = newMain.transform.Find("core platform/createB").gameObject;
         GameObject useBx = newMain.transform.Find("core platform/useBx").gameObject;
