@@ -404,8 +404,8 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
             skillDesc6 = "<color=#FFFFFF>Шупальці-мутанти</color> \n <color=#7DE3FF>Створює кількце з тентаклів в широкій області навколо персонажа, при контакті з якоми вороги отримують <color=#FF8080>"+((10)*6)+"</color> <color=#BA7DFF>(+" + (skillAddDMG*2) + ")</color> од. шкоди.</color>";
             iName1 = "Кейс";
             iName2 = "Заговорена Шестерня";
-            iName4 = "Особливий Модуль";
-            iName3 = "Муміфікована Рука";
+            iName3 = "Особливий Модуль";
+            iName4 = "Муміфікована Рука";
             iName5 = "ххх";
             iName6 = "ххх";
             iName7 = "Нагрудник Мародера";

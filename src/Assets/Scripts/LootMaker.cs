@@ -6,7 +6,7 @@ public class LootMaker : MonoBehaviour
     public static int menuXgame;
     public static string server = "1";
     public static int serverCheck;
-    public static int chosenRobot;
+    public static int chosenRobot = 1;
     public static int chosenRobot0;
     public static int AvaChoice;
     public static int chosenItem;

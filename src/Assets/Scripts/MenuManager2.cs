@@ -372,7 +372,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
     {
         skillDesc = "";
 
-        skillsPlate1.SetActive(false);
+        skillsPlate2.SetActive(false);
         sPlateCheck = 0;
         midleJoystick.transform.Find("skillDesc").gameObject.SetActive(false);
         midleJoystick.transform.Find("attack").gameObject.SetActive(true);
