@@ -96,7 +96,7 @@ public static class Program
     }
 
     static object Parse(string word)
-        => int.TryParse(word, out int i) ? i : float.TryParse(word, NumberStyles.Float, CultureInfo.InvariantCulture, out float f) ? f : word;
+        => bool.TryParse(word, out bool b) ? b : int.TryParse(word, out int i) ? i : float.TryParse(word, NumberStyles.Float, CultureInfo.InvariantCulture, out float f) ? f : word;
 
     public static string Show(GameObject go)
     {
