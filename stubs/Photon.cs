@@ -110,6 +110,7 @@ namespace Photon.Pun
         public static void Reset()
         {
             Rooms.Clear(); pending.Clear();
+            Engine.BeforeFrame -= Dispatch; Engine.BeforeFrame += Dispatch;
             IsConnected = false; CurrentRoom = null;
             LocalPlayer = new Player("", true);
         }

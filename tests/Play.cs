@@ -2,6 +2,7 @@
 // launch) through the host's scene builders, and drives it with the host's own commands.
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using Photon.Pun;
 using UnityEngine;
@@ -12,16 +13,19 @@ using Xunit;
 
 public static class Play
 {
+    static System.Collections.Generic.Dictionary<FieldInfo, object> launch;
+
     public static void Start(bool classic = false, string prefs = null)
     {
         Engine.Reset();
         PhotonNetwork.Reset();
-        foreach (var type in typeof(MenuManager2).Assembly.GetTypes())
-        {
-            foreach (var f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-                if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-            type.TypeInitializer?.Invoke(null, null);
-        }
+        // Static fields as at launch: read once (that runs the initializers), then put back before each start.
+        launch ??= typeof(MenuManager2).Assembly.GetTypes()
+            .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+            .Where(f => !f.IsLiteral && !f.IsInitOnly && !f.FieldType.ContainsGenericParameters)
+            .ToDictionary(f => f, f => f.GetValue(null));
+        foreach (var p in launch)
+            p.Key.SetValue(null, p.Value is System.Collections.IList && !(p.Value is Array) ? Activator.CreateInstance(p.Value.GetType()) : p.Value);
         EventSystem.current = null;
         PlayerPrefs.FilePath = Path.GetTempFileName();
         File.WriteAllText(PlayerPrefs.FilePath, prefs ?? "");
