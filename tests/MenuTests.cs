@@ -158,18 +158,19 @@ public class MenuTests
     public void M9_SkillsAreChosenNeverEqualAndShown()
     {
         Play.Start();
-        Play.Do("wait 1", "call MenuManager2 iconsChanger", "call MenuManager2 Bskill1", "wait 0.1");
+        Play.Do("wait 1", "call MenuManager2 Bskill2", "call MenuManager2 skillsCells2 as 6", "wait 0.1", "call MenuManager2 skillsCells2 as 1", "wait 0.1");
+        Assert.Equal(6, PlayerPrefs.GetInt("mySkill2"));
+        Assert.Equal("ui/skill6", Play.Obj("midleJoystick/Bskill2").GetComponent<UnityEngine.UI.Image>().sprite.name);
+        Play.Do("call MenuManager2 Bskill2x");
+        Assert.False(Menu.skillsPlate2.activeSelf);
+
+        Play.Do("call MenuManager2 iconsChanger", "call MenuManager2 Bskill1", "wait 0.1");
         Assert.Equal("ui/skill1", Play.Obj("midleJoystick/skill1").GetComponent<UnityEngine.UI.Image>().sprite.name);
         Assert.Equal(MenuManager2.skillDesc1, Play.Text("midleJoystick/skillDesc"));
-        Play.Do("call MenuManager2 skillsCells1 as 3", "wait 0.1", "call MenuManager2 skillsCells1 as 5", "wait 0.1", "call MenuManager2 Bskill1x");
+        Play.Do("call MenuManager2 skillsCells1 as 3", "wait 0.1", "call MenuManager2 skillsCells1 as 6", "wait 0.1", "call MenuManager2 Bskill1x");
         Assert.Equal(3, PlayerPrefs.GetInt("mySkill1"));
         Assert.Equal("ui/skill3", Play.Obj("midleJoystick/Bskill1").GetComponent<UnityEngine.UI.Image>().sprite.name);
         Assert.False(Menu.skillsPlate1.activeSelf);
-
-        Play.Do("call MenuManager2 Bskill2", "call MenuManager2 skillsCells2 as 6", "wait 0.1", "call MenuManager2 skillsCells2 as 3", "wait 0.1", "call MenuManager2 Bskill2x");
-        Assert.Equal(6, PlayerPrefs.GetInt("mySkill2"));
-        Assert.Equal("ui/skill6", Play.Obj("midleJoystick/Bskill2").GetComponent<UnityEngine.UI.Image>().sprite.name);
-        Assert.False(Menu.skillsPlate2.activeSelf);
     }
 
     [Fact]
