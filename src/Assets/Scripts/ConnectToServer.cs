@@ -11,5 +11,6 @@ public class ConnectToServer : MonoBehaviourPunCallbacks
     }
     public override void OnConnectedToMaster()    //서버로 들어왔을 때 호출되는 override함수
     {
+        MenuManager2.version = PhotonNetwork.AppVersion;
     }
 }

@@ -487,7 +487,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
         {
             if (roomConnect == 0)
             {
-                LootMaker.serverCheck = 2;
+                serverCheck = 2;
                 roomConnect = 1;
                 playAnimCheck = 1;
                 LobbyV = 0;
