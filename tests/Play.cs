@@ -20,13 +20,23 @@ public static class Play
         {
             foreach (var f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
                 if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-            type.TypeInitializer?.Invoke(null, null);
+            if (type.TypeInitializer != null && !type.ContainsGenericParameters) RunStaticInitializer(type);
         }
         EventSystem.current = null;
         PlayerPrefs.FilePath = Path.GetTempFileName();
         File.WriteAllText(PlayerPrefs.FilePath, prefs ?? "");
         Scenes.Register(classic);
         Engine.LoadSceneNow(0);
+    }
+
+    // TypeInitializer.Invoke no longer re-runs an initializer that has run (.NET 8+): call it from IL.
+    static void RunStaticInitializer(Type type)
+    {
+        var dm = new System.Reflection.Emit.DynamicMethod("init", null, Type.EmptyTypes, type.Module, true);
+        var il = dm.GetILGenerator();
+        il.Emit(System.Reflection.Emit.OpCodes.Call, type.TypeInitializer);
+        il.Emit(System.Reflection.Emit.OpCodes.Ret);
+        dm.Invoke(null, null);
     }
 
     public static void Do(params string[] commands)
