@@ -50,7 +50,15 @@ public static class Scenes
             Make("newMain/char" + n + "/col" + n).AddComponent<col>();
         }
         Make("MenuManager2").AddComponent<PhotonView>();
-        Make("MenuManager2").AddComponent<MenuManager2>();
+        var mm = Make("MenuManager2").AddComponent<MenuManager2>();
+        mm.Player1 = Make("newMain/char1"); mm.Player2 = Make("newMain/char2"); mm.Player3 = Make("newMain/char3");
+        mm.Player4 = Make("newMain/char4"); mm.Player5 = Make("newMain/char5"); mm.Player6 = Make("newMain/char6");
+        mm.placeArrows = Make("ui/placeArrows"); // the slot arrows, shown by the match's start
+        mm.placeArrows.SetActive(false);
+        var floor = Make("newMain/floor"); // the ground the robots stand on (a "block"); a wide circle in the stand-in
+        floor.tag = "block";
+        floor.transform.position = new Vector3(0, -100000, 0);
+        floor.AddComponent<BoxCollider2D>().radius = 100000;
         var cam = Make("CameraController").AddComponent<CameraController>();
         cam.player1 = Make("newMain/char1"); cam.player2 = Make("newMain/char2"); cam.player3 = Make("newMain/char3");
         cam.player4 = Make("newMain/char4"); cam.player5 = Make("newMain/char5"); cam.player6 = Make("newMain/char6");
