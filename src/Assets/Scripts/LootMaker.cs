@@ -6,8 +6,8 @@ public class LootMaker : MonoBehaviour
     public static int menuXgame;
     public static string server = "1";
     public static int serverCheck;
-    public static int chosenRobot;
-    public static int chosenRobot0;
+    public static int chosenRobot = 1;
+    public static int chosenRobot0 = 1;
     public static int AvaChoice;
     public static int chosenItem;
     public static int item1, item2, item3, item4, item5, item6, item7, item8, item9, item10, item11, item12;
