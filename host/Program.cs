@@ -71,7 +71,7 @@ public static class Program
                 PhotonNetwork.OtherPlayerLeaves(words[1]);
                 break;
             case "show":
-                Console.WriteLine(Show(GameObject.Find(words[1])));
+                Console.WriteLine(Show(GameObject.Find(rest(1))));
                 break;
             case "prefs":
                 foreach (var p in PlayerPrefs.All) Console.WriteLine("  " + p.Key + " = " + p.Value);

@@ -27,7 +27,6 @@ namespace UnityEngine
             Objects.Clear(); Behaviours.Clear(); timers.Clear();
             pendingScene = null; CurrentScene = -1;
             Time.time = 0;
-            BeforeFrame = null;
         }
 
         public static void LoadScene(int index)
@@ -207,7 +206,7 @@ namespace UnityEngine
                             var v = f.GetValue(pair.Value);
                             if (v is Object o && map.TryGetValue(o, out var mapped)) f.SetValue(pair.Value, mapped);
                         }
-            if (position is Vector3 p) copy.transform.MoveTo(p);
+            if (position is Vector3 p) copy.transform.position = p;
             if (rotation is Quaternion r) copy.transform.rotation = r;
             foreach (var b in map.Values.OfType<MonoBehaviour>())
             {

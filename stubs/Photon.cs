@@ -110,7 +110,6 @@ namespace Photon.Pun
         public static void Reset()
         {
             Rooms.Clear(); pending.Clear();
-            Engine.BeforeFrame -= Dispatch; Engine.BeforeFrame += Dispatch;   // Engine.Reset drops it
             IsConnected = false; CurrentRoom = null;
             LocalPlayer = new Player("", true);
         }

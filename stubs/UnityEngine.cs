@@ -199,7 +199,6 @@ namespace UnityEngine
             pos += d;
             foreach (var c in children) c.Move(d);
         }
-        internal void MoveTo(Vector3 p) => Move(p - position);
 
         // A path that isn't there yet gives a new blank child of that name (the scene stand-in).
         public Transform Find(string path)

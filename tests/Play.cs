@@ -15,7 +15,6 @@ public static class Play
     public static void Start(bool classic = false, string prefs = null)
     {
         Engine.Reset();
-        RunStaticInitializer(typeof(PhotonNetwork)); // hooks the server to the frame loop, which Reset cleared
         PhotonNetwork.Reset();
         foreach (var type in typeof(MenuManager2).Assembly.GetTypes())
         {
