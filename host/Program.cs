@@ -71,7 +71,7 @@ public static class Program
                 PhotonNetwork.OtherPlayerLeaves(words[1]);
                 break;
             case "show":
-                Console.WriteLine(Show(GameObject.Find(words[1])));
+                Console.WriteLine(Show(GameObject.Find(rest(1))));
                 break;
             case "prefs":
                 foreach (var p in PlayerPrefs.All) Console.WriteLine("  " + p.Key + " = " + p.Value);
@@ -96,14 +96,18 @@ public static class Program
     }
 
     static object Parse(string word)
-        => bool.TryParse(word, out bool b) ? b : int.TryParse(word, out int i) ? i : float.TryParse(word, NumberStyles.Float, CultureInfo.InvariantCulture, out float f) ? f : word;
+        => int.TryParse(word, out int i) ? i : float.TryParse(word, NumberStyles.Float, CultureInfo.InvariantCulture, out float f) ? f
+            : bool.TryParse(word, out bool b) ? b : word;
+
+    static System.Collections.Generic.IEnumerable<Text> Texts(GameObject go)
+        => go.GetComponents<Text>().Concat(go.transform.Cast<Transform>().SelectMany(c => Texts(c.gameObject)));
 
     public static string Show(GameObject go)
     {
         string s = go.name + (go.activeInHierarchy ? " active" : go.activeSelf ? " inactive (parent)" : " inactive")
             + " at " + go.transform.position;
-        var text = go.GetComponentInChildren<Text>();
-        if (go.GetComponents<Text>().Length > 0 || go.transform.childCount > 0 && text != null && text.text != "") s += " text \"" + text.text + "\"";
+        var text = Texts(go).FirstOrDefault();
+        if (text != null) s += " text \"" + text.text + "\"";
         foreach (var f in go.GetComponents<TMP_InputField>()) s += " input \"" + f.text + "\"" + (f.isFocused ? " focused" : "");
         foreach (var i in go.GetComponents<Image>()) s += " image " + i.sprite?.name;
         foreach (var r in go.GetComponents<SpriteRenderer>()) s += " sprite " + r.sprite?.name;

@@ -134,6 +134,7 @@ namespace UnityEngine
             string[] parts = path.Trim('/').Split('/');
             var root = Engine.Objects.FirstOrDefault(g => g.name == parts[0] && g.transform.parent == null && g.activeInHierarchy)
                 ?? Engine.Objects.FirstOrDefault(g => g.name == parts[0] && g.activeInHierarchy)
+                ?? Engine.Objects.FirstOrDefault(g => g.name == parts[0] && g.transform.parent == null)
                 ?? new GameObject(parts[0]);
             return parts.Length == 1 ? root : root.transform.Find(string.Join("/", parts.Skip(1))).gameObject;
         }
@@ -164,7 +165,9 @@ namespace UnityEngine
     {
         readonly List<Transform> children = new List<Transform>();
         Transform parentT;
-        public Vector3 position;
+        Vector3 pos;
+        // Setting the position moves the children with it, as in Unity.
+        public Vector3 position { get => pos; set => Move(value - pos); }
         public Quaternion rotation = Quaternion.identity;
         public Vector3 localScale = Vector3.one;
 
@@ -193,10 +196,9 @@ namespace UnityEngine
         public void Rotate(float x, float y, float z, Space relativeTo) => Rotate(new Vector3(x, y, z));
         void Move(Vector3 d)
         {
-            position += d;
+            pos += d;
             foreach (var c in children) c.Move(d);
         }
-        internal void MoveTo(Vector3 p) => Move(p - position);
 
         // A path that isn't there yet gives a new blank child of that name (the scene stand-in).
         public Transform Find(string path)

@@ -2,7 +2,6 @@
 // launch) through the host's scene builders, and drives it with the host's own commands.
 using System;
 using System.IO;
-using System.Linq;
 using System.Reflection;
 using Photon.Pun;
 using UnityEngine;
@@ -13,24 +12,31 @@ using Xunit;
 
 public static class Play
 {
-    static System.Collections.Generic.Dictionary<FieldInfo, object> launch;
-
     public static void Start(bool classic = false, string prefs = null)
     {
         Engine.Reset();
         PhotonNetwork.Reset();
-        // Static fields as at launch: read once (that runs the initializers), then put back before each start.
-        launch ??= typeof(MenuManager2).Assembly.GetTypes()
-            .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-            .Where(f => !f.IsLiteral && !f.IsInitOnly && !f.FieldType.ContainsGenericParameters)
-            .ToDictionary(f => f, f => f.GetValue(null));
-        foreach (var p in launch)
-            p.Key.SetValue(null, p.Value is System.Collections.IList && !(p.Value is Array) ? Activator.CreateInstance(p.Value.GetType()) : p.Value);
+        foreach (var type in typeof(MenuManager2).Assembly.GetTypes())
+        {
+            foreach (var f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+            if (type.TypeInitializer != null && !type.ContainsGenericParameters) RunStaticInitializer(type);
+        }
         EventSystem.current = null;
         PlayerPrefs.FilePath = Path.GetTempFileName();
         File.WriteAllText(PlayerPrefs.FilePath, prefs ?? "");
         Scenes.Register(classic);
         Engine.LoadSceneNow(0);
+    }
+
+    // TypeInitializer.Invoke no longer re-runs an initializer that has run (.NET 8+): call it from IL.
+    static void RunStaticInitializer(Type type)
+    {
+        var dm = new System.Reflection.Emit.DynamicMethod("init", null, Type.EmptyTypes, type.Module, true);
+        var il = dm.GetILGenerator();
+        il.Emit(System.Reflection.Emit.OpCodes.Call, type.TypeInitializer);
+        il.Emit(System.Reflection.Emit.OpCodes.Ret);
+        dm.Invoke(null, null);
     }
 
     public static void Do(params string[] commands)

@@ -430,7 +430,7 @@ public class MenuManager : MonoBehaviourPunCallbacks
         if (buttonOff == 0)
         {
             parts = LootMaker.cryptogram;
-            chosen = 0;
+            chosen = 1;
             partCheck = 2;
             string pX = parts.ToString();
             if (chosen >= 0 && chosen < pX.Length)
@@ -455,7 +455,7 @@ public class MenuManager : MonoBehaviourPunCallbacks
         if (buttonOff == 0)
         {
             parts = LootMaker.cryptogram;
-            chosen = 0;
+            chosen = 2;
             partCheck = 3;
             string pX = parts.ToString();
             if (chosen >= 0 && chosen < pX.Length)
@@ -482,7 +482,7 @@ public class MenuManager : MonoBehaviourPunCallbacks
         if (buttonOff == 0)
         {
             parts = LootMaker.cryptogram;
-            chosen = 0;
+            chosen = 3;
             partCheck = 4;
             string pX = parts.ToString();
             if (chosen >= 0 && chosen < pX.Length)
@@ -1716,6 +1716,9 @@ public class MenuManager : MonoBehaviourPunCallbacks
 
     public void reloadroom()
     {
+        inServer = 0;
+        LootMaker.menuXgame = 0;
+        LobbyV = 0;
         PhotonNetwork.LeaveRoom();
         SceneManager.LoadScene(0);
         PhotonNetwork.LoadLevel("0DT");
@@ -1736,6 +1739,12 @@ public class MenuManager : MonoBehaviourPunCallbacks
 
     }
 
+    [PunRPC]
+    void UpdateObjectData(Vector3 position)
+    {
+        transform.position = position;
+    }
+
 
     public void Update()
     {
@@ -1743,7 +1752,7 @@ public class MenuManager : MonoBehaviourPunCallbacks
     }
 
 
-    private void OnRoomPropertiesUpdate(System.Collections.Hashtable propertiesThatChanged)
+    public override void OnRoomPropertiesUpdate(ExitGames.Client.Photon.Hashtable propertiesThatChanged)
     {
         // Перевіряємо, чи була зміна значення "Bdestroy" в хеш-таблиці
         if (propertiesThatChanged.ContainsKey("Bdestroy"))
