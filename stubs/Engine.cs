@@ -198,7 +198,6 @@ namespace UnityEngine
             var map = new Dictionary<Object, Object>();
             var copy = CopyTree(src, null, map);
             copy.name = src.name + "(Clone)";
-            foreach (var c in copy.components) c.name = copy.name;
             foreach (var pair in map.ToList())
                 if (pair.Key is MonoBehaviour)
                     for (var t = pair.Key.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)

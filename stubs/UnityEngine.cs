@@ -10,7 +10,7 @@ namespace UnityEngine
 {
     public class Object
     {
-        public string name;
+        public virtual string name { get; set; }
         internal bool destroyed;
 
         public static bool operator ==(Object a, Object b)
@@ -145,7 +145,8 @@ namespace UnityEngine
     public class Component : Object
     {
         GameObject owner;
-        internal void Attach(GameObject go) { owner = go; name = go.name; }
+        internal void Attach(GameObject go) { owner = go; }
+        public override string name { get => owner.name; set => owner.name = value; }
         public GameObject gameObject => owner;
         public Transform transform => owner.transform;
         public string tag { get => owner.tag; set => owner.tag = value; }
