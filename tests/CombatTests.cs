@@ -134,6 +134,14 @@ public class CombatTests
         Assert.Equal(1, PlayerPrefs.GetInt("gearCell"));
         Assert.Equal(1, PlayerPrefs.GetInt("chipCell"));
         Assert.Equal(1, PlayerPrefs.GetInt("handCell"));
+
+        // A teammate's client takes the loot box beside us: our client gets the case and the box is reset.
+        int cases = PlayerPrefs.GetInt("boxCell");
+        Play.Obj("newMain/lootBox1").transform.position = Play.Obj("newMain/char1").transform.position;
+        Photon.Pun.PhotonNetwork.CurrentRoom.SetCustomProperties(new ExitGames.Client.Photon.Hashtable { { "loot1", 1 } });
+        Play.Do("wait 2");
+        Assert.Equal(cases + 1, PlayerPrefs.GetInt("boxCell"));
+        Assert.Equal(0, (int)Photon.Pun.PhotonNetwork.CurrentRoom.CustomProperties["loot1"]);
     }
 
     [Fact]
