@@ -398,6 +398,7 @@ namespace UnityEngine
         public static int Clamp(int f, int a, int b) => Math.Clamp(f, a, b);
         public static float Min(float a, float b) => Math.Min(a, b);
         public static float Max(float a, float b) => Math.Max(a, b);
+        public static int Max(int a, int b) => Math.Max(a, b);
         public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
         public static int RoundToInt(float f) => (int)Math.Round(f);
     }

@@ -120,13 +120,11 @@ public class MenuTests
     [Fact]
     public void M7_CoreIsMadeFromReagentsThenUsedAndDestroyed()
     {
-        Play.Start(prefs: "cellGift=i:1\ncell1a=i:2\ncell1b=i:12\ncell2a=i:3\ncell2b=i:12\ncell3a=i:4\ncell3b=i:2\n");
+        Play.Start(prefs: "cellGift=i:1\ngearCell=i:12\nchipCell=i:12\nhandCell=i:2\n");
         Play.Do("wait 1", "call MenuManager2 coreB", "call MenuManager2 cores as 2", "wait 0.5", "call MenuManager2 createCoreB", "wait 1");
         Assert.Equal(1, PlayerPrefs.GetInt("core2a"));
         Assert.InRange(PlayerPrefs.GetInt("core2b"), 1, 6);
-        Assert.Equal(2, PlayerPrefs.GetInt("cell1b"));
-        Assert.Equal(2, PlayerPrefs.GetInt("cell2b"));
-        Assert.Equal(0, PlayerPrefs.GetInt("cell3a"));
+        Assert.Equal((2, 2, 0), (PlayerPrefs.GetInt("gearCell"), PlayerPrefs.GetInt("chipCell"), PlayerPrefs.GetInt("handCell")));
         Play.Do("call MenuManager2 cores as 4", "call MenuManager2 createCoreB", "wait 1");
         Assert.Equal(0, PlayerPrefs.GetInt("core4a"));
 

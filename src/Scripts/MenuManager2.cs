@@ -163,9 +163,9 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
         newC.transform.rotation = this.gameObject.transform.rotation;
         newC.transform.parent = newMain.transform;
         newC.SetActive(true);
-        tempGear = 0;
-        tempChip = 0;
-        tempHand = 0;
+        tempGear = LoadScore2("gearCell");
+        tempChip = LoadScore2("chipCell");
+        tempHand = LoadScore2("handCell");
         int cc1 = LoadScore2("cell1a");
         int n1 = 1;
         if (cc1 == 2)
@@ -337,20 +337,9 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
         tempGear -= 10;
         tempChip -= 10;
         tempHand -= 10;
-        for (int n = 1; n < 13; n++)
-        {
-            int cc = LoadScore2("cell" + n + "a");
-            int left = cc == 2 ? tempGear : cc == 3 ? tempChip : cc == 4 ? tempHand : 1;
-            if (left < 1)
-            {
-                SaveScore2("cell" + n + "a", 0);
-                left = 0;
-            }
-            if (cc > 1 && cc < 5)
-            {
-                SaveScore2("cell" + n + "b", left);
-            }
-        }
+        SaveScore2("gearCell", Mathf.Max(tempGear, 0));
+        SaveScore2("chipCell", Mathf.Max(tempChip, 0));
+        SaveScore2("handCell", Mathf.Max(tempHand, 0));
         Inv.transform.Find("itemDesc").gameObject.SetActive(true);
         GameObject createB = newMain.transform.Find("core platform/createB").gameObject;
         GameObject useBx = newMain.transform.Find("core platform/useBx").gameObject;
@@ -394,9 +383,9 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
     public void createCoreB()
     {
         int i = 1;
-        tempGear = 0;
-        tempChip = 0;
-        tempHand = 0;
+        tempGear = LoadScore2("gearCell");
+        tempChip = LoadScore2("chipCell");
+        tempHand = LoadScore2("handCell");
         int cc1 = LoadScore2("cell1a");
         int n1 = 1;
         if (cc1 == 2)
