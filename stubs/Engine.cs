@@ -10,10 +10,10 @@ namespace UnityEngine
     public static class Engine
     {
         public static readonly List<GameObject> Objects = new List<GameObject>();
-        public static readonly List<MonoBehaviour> Behaviours = new List<MonoBehaviour>();
+        internal static readonly List<MonoBehaviour> Behaviours = new List<MonoBehaviour>();
         public static readonly Dictionary<int, Action> SceneBuilders = new Dictionary<int, Action>();
         public static int CurrentScene = -1;
-        public static float FrameTime = 0.02f;
+        const float FrameTime = 0.02f;
         /// <summary>Runs at the start of each frame (the Photon stand-in dispatches its callbacks here).</summary>
         public static event Action BeforeFrame;
         static int? pendingScene;

@@ -28,18 +28,14 @@ namespace Photon.Realtime
 {
     public class Player
     {
-        static int actors;
         public Player(string nickName, bool isLocal)
         {
             NickName = nickName; IsLocal = isLocal;
-            ActorNumber = ++actors;
             UserId = Guid.NewGuid().ToString();
         }
         public string NickName { get; set; }
         public string UserId { get; }
-        public int ActorNumber { get; }
         public bool IsLocal { get; }
-        public override string ToString() => "#" + ActorNumber + " '" + NickName + "'";
     }
 
     public class RoomOptions
@@ -66,7 +62,6 @@ namespace Photon.Realtime
         public Hashtable CustomProperties { get; } = new Hashtable();
         public int PlayerCount => players.Count;
         public Player MasterClient => players.FirstOrDefault();
-        public Dictionary<int, Player> Players => players.ToDictionary(p => p.ActorNumber);
 
         // Merges the given properties (a null value removes the key), then tells every client.
         public bool SetCustomProperties(Hashtable propertiesToSet, Hashtable expectedProperties = null, object webFlags = null)
@@ -86,7 +81,7 @@ namespace Photon.Realtime
 
 namespace Photon.Pun
 {
-    public enum RpcTarget { All, Others, MasterClient, AllBuffered, OthersBuffered, AllViaServer }
+    public enum RpcTarget { All, Others }
 
     [AttributeUsage(AttributeTargets.Method)]
     public class PunRPC : Attribute { }
@@ -95,13 +90,12 @@ namespace Photon.Pun
     {
         // The server's settings (PUN's PhotonServerSettings): the app version the server answers with.
         public static string AppVersion = Environment.GetEnvironmentVariable("PHOTON_APP_VERSION") ?? "1.0";
-        public static readonly Dictionary<string, Room> Rooms = new Dictionary<string, Room>();
+        static readonly Dictionary<string, Room> Rooms = new Dictionary<string, Room>();
         public static bool IsConnected { get; private set; }
         public static Room CurrentRoom { get; private set; }
         public static Player LocalPlayer { get; private set; } = new Player("", true);
         public static bool InRoom => CurrentRoom != null;
         public static bool IsMasterClient => InRoom && CurrentRoom.MasterClient == LocalPlayer;
-        public static string NickName { get => LocalPlayer.NickName; set => LocalPlayer.NickName = value; }
         static readonly List<Action<MonoBehaviourPunCallbacks>> pending = new List<Action<MonoBehaviourPunCallbacks>>();
         static int roomCount;
 
@@ -151,10 +145,10 @@ namespace Photon.Pun
         public static bool CreateRoom(string roomName, RoomOptions roomOptions = null, TypedLobby typedLobby = null, string[] expectedUsers = null)
         {
             if (!ReadyForMatchmaking("CreateRoom")) return false;
-            roomName ??= "room" + (++roomCount) + "-" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            roomName ??= "room" + (++roomCount);
             if (Rooms.ContainsKey(roomName))
             {
-                Callback(c => c.OnCreateRoomFailed(32766, "A game with the specified id already exist."));
+                Debug.LogError("CreateRoom failed: a game with the specified id already exists.");
                 return true;
             }
             var room = new Room(roomName, roomOptions);
@@ -195,7 +189,6 @@ namespace Photon.Pun
             CurrentRoom.players.Remove(LocalPlayer);
             if (CurrentRoom.PlayerCount == 0) Rooms.Remove(CurrentRoom.Name);
             CurrentRoom = null;
-            Callback(c => c.OnLeftRoom());
             Callback(c => c.OnConnectedToMaster());
             return true;
         }
@@ -242,8 +235,7 @@ namespace Photon.Pun
                 Debug.LogWarning("RPCs can only be sent in rooms. Call of \"" + methodName + "\" gets executed locally only, if at all.");
                 return;
             }
-            if (target == RpcTarget.Others || target == RpcTarget.OthersBuffered) return;
-            if (target == RpcTarget.MasterClient && !PhotonNetwork.IsMasterClient) return;
+            if (target == RpcTarget.Others) return;
             bool found = false;
             foreach (var b in gameObject.GetComponents<MonoBehaviour>())
                 foreach (var m in b.GetType().GetMethods(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic)
@@ -272,10 +264,8 @@ namespace Photon.Pun
     {
         public virtual void OnConnectedToMaster() { }
         public virtual void OnCreatedRoom() { }
-        public virtual void OnCreateRoomFailed(short returnCode, string message) { }
         public virtual void OnJoinedRoom() { }
         public virtual void OnJoinRoomFailed(short returnCode, string message) { }
-        public virtual void OnLeftRoom() { }
         public virtual void OnPlayerEnteredRoom(Player newPlayer) { }
         public virtual void OnPlayerLeftRoom(Player otherPlayer) { }
         public virtual void OnRoomPropertiesUpdate(Hashtable propertiesThatChanged) { }

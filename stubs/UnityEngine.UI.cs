@@ -16,12 +16,8 @@ namespace UnityEngine.UI
     public class Image : Graphic
     {
         public Sprite sprite;
-        public float fillAmount = 1;
     }
-    public class Button : Behaviour
-    {
-        public bool interactable = true;
-    }
+    public class Button : Behaviour { }
 }
 
 namespace UnityEngine.SceneManagement

@@ -179,19 +179,11 @@ namespace UnityEngine
             parentT = p;
             p?.children.Add(this);
         }
-        public Vector3 localPosition
-        {
-            get => parentT == null ? position : position - parentT.position;
-            set => position = parentT == null ? value : parentT.position + value;
-        }
-        public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
         public Vector3 up { get => rotation * Vector3.up; set => rotation = Quaternion.Euler(0, 0, Mathf.Atan2(-value.x, value.y) * Mathf.Rad2Deg); }
         public Vector3 right { get => rotation * Vector3.right; set => rotation = Quaternion.Euler(0, 0, Mathf.Atan2(value.y, value.x) * Mathf.Rad2Deg); }
         public int childCount => children.Count;
         public Transform GetChild(int i) => children[i];
         public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
-        public void Translate(Vector3 d) => Move(rotation * d);
-        public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
         public void Rotate(Vector3 e) => rotation = rotation * Quaternion.Euler(e);
         public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z));
         public void Rotate(float x, float y, float z, Space relativeTo) => Rotate(new Vector3(x, y, z));
@@ -236,7 +228,6 @@ namespace UnityEngine
         public void StopCoroutine(Coroutine co) { if (co != null) co.done = true; }
         public void StopCoroutine(IEnumerator routine) { foreach (var c in routines) if (c.Runs(routine)) c.done = true; }
         public void StopAllCoroutines() { foreach (var c in routines) c.done = true; }
-        public static void print(object message) => Debug.Log(message);
     }
 
     [AttributeUsage(AttributeTargets.Field)]
@@ -289,9 +280,6 @@ namespace UnityEngine
         public float x, y;
         public Vector2(float x, float y) { this.x = x; this.y = y; }
         public static Vector2 zero => new Vector2(0, 0);
-        public static Vector2 up => new Vector2(0, 1);
-        public static Vector2 right => new Vector2(1, 0);
-        public static Vector2 left => new Vector2(-1, 0);
         public float magnitude => Mathf.Sqrt(x * x + y * y);
         public Vector2 normalized => magnitude > 1e-5f ? this / magnitude : zero;
         public static float Distance(Vector2 a, Vector2 b) => (a - b).magnitude;
@@ -314,10 +302,7 @@ namespace UnityEngine
         public static Vector3 zero => new Vector3(0, 0, 0);
         public static Vector3 one => new Vector3(1, 1, 1);
         public static Vector3 up => new Vector3(0, 1, 0);
-        public static Vector3 down => new Vector3(0, -1, 0);
         public static Vector3 right => new Vector3(1, 0, 0);
-        public static Vector3 left => new Vector3(-1, 0, 0);
-        public static Vector3 forward => new Vector3(0, 0, 1);
         public float magnitude => Mathf.Sqrt(x * x + y * y + z * z);
         public Vector3 normalized => magnitude > 1e-5f ? this / magnitude : zero;
         public static float Distance(Vector3 a, Vector3 b) => (a - b).magnitude;
@@ -353,7 +338,6 @@ namespace UnityEngine
         }
         public static Quaternion Euler(Vector3 e) => Euler(e.x, e.y, e.z);
         float angle => 2 * Mathf.Atan2(z, w) * Mathf.Rad2Deg;
-        public Vector3 eulerAngles => new Vector3(x, y, (angle % 360 + 360) % 360);
         public static Quaternion operator *(Quaternion a, Quaternion b) => Euler(a.x + b.x, a.y + b.y, a.angle + b.angle);
         public static Vector3 operator *(Quaternion q, Vector3 v)
         {
@@ -367,9 +351,6 @@ namespace UnityEngine
         public float r, g, b, a;
         public Color(float r, float g, float b, float a = 1) { this.r = r; this.g = g; this.b = b; this.a = a; }
         public static Color white => new Color(1, 1, 1);
-        public static Color red => new Color(1, 0, 0);
-        public static Color green => new Color(0, 1, 0);
-        public static Color black => new Color(0, 0, 0);
         public override string ToString() => $"RGBA({r:0.00}, {g:0.00}, {b:0.00}, {a:0.00})";
     }
 
@@ -379,7 +360,7 @@ namespace UnityEngine
         public Vector3 min => center - extents;
         public Vector3 max => center + extents;
     }
-    public enum Space { World, Self }
+    public enum Space { Self }
 
     public static class Mathf
     {
@@ -394,13 +375,8 @@ namespace UnityEngine
         public static float Atan2(float y, float x) => (float)Math.Atan2(y, x);
         public static float Sqrt(float f) => (float)Math.Sqrt(f);
         public static float Clamp01(float f) => Math.Clamp(f, 0f, 1f);
-        public static float Clamp(float f, float a, float b) => Math.Clamp(f, a, b);
-        public static int Clamp(int f, int a, int b) => Math.Clamp(f, a, b);
-        public static float Min(float a, float b) => Math.Min(a, b);
         public static float Max(float a, float b) => Math.Max(a, b);
         public static int Max(int a, int b) => Math.Max(a, b);
-        public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
-        public static int RoundToInt(float f) => (int)Math.Round(f);
     }
 
     public static class Random
@@ -408,7 +384,6 @@ namespace UnityEngine
         static readonly System.Random rng = new System.Random();
         public static int Range(int min, int max) => max <= min ? min : rng.Next(min, max);
         public static float Range(float min, float max) => min + (float)rng.NextDouble() * (max - min);
-        public static float value => (float)rng.NextDouble();
     }
 
     public static class Time
@@ -431,7 +406,7 @@ namespace UnityEngine
         public static string version = "1.0";
     }
 
-    public enum KeyCode { None, Space, Escape, Return }
+    public enum KeyCode { None, Space }
 
     public static class Input
     {
@@ -457,30 +432,22 @@ namespace UnityEngine
     {
         public bool enabled = true;
         public string sortingLayerName = "Default";
-        public int sortingOrder;
     }
     public class SpriteRenderer : Renderer
     {
         public Sprite sprite;
-        public bool flipX, flipY;
+        public bool flipX;
         public Color color = Color.white;
     }
     public class Canvas : Behaviour
     {
         public string sortingLayerName = "Default";
-        public int sortingOrder;
     }
     public class RectTransform : Component
     {
         public Vector2 sizeDelta;
-        public Vector2 anchoredPosition;
     }
-    public class AudioSource : Behaviour
-    {
-        public bool isPlaying { get; private set; }
-        public void Play() { isPlaying = true; }
-        public void Stop() { isPlaying = false; }
-    }
+    public class AudioSource : Behaviour { }
 
     public struct AnimatorStateInfo
     {
@@ -490,7 +457,6 @@ namespace UnityEngine
     public class Animator : Behaviour
     {
         public string state = "";
-        public float speed = 1;
         public void Play(string stateName) { state = stateName; }
         public void Play(string stateName, int layer, float normalizedTime = 0) { state = stateName; }
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer) => new AnimatorStateInfo { state = state };
@@ -501,7 +467,6 @@ namespace UnityEngine
     public class Rigidbody2D : Component
     {
         public Vector2 velocity;
-        public float gravityScale = 1;
         public bool simulated = true;
         public RigidbodyType2D bodyType;
         public void AddForce(Vector2 force) => AddForce(force, ForceMode2D.Force);
@@ -517,7 +482,6 @@ namespace UnityEngine
     public class BoxCollider2D : Collider2D { }
     public class CapsuleCollider2D : Collider2D { }
     public class PolygonCollider2D : Collider2D { }
-    public class CircleCollider2D : Collider2D { }
 
     public struct ContactPoint2D
     {
@@ -569,24 +533,20 @@ namespace UnityEngine
                         int eq = line.IndexOf('='), colon = line.IndexOf(':', eq + 1);
                         if (eq < 0 || colon < 0) continue;
                         string kind = line.Substring(eq + 1, colon - eq - 1), v = line.Substring(colon + 1);
-                        data[line.Substring(0, eq)] = kind == "i" ? int.Parse(v) : kind == "f" ? float.Parse(v, System.Globalization.CultureInfo.InvariantCulture) : v;
+                        data[line.Substring(0, eq)] = kind == "i" ? int.Parse(v) : v;
                     }
                 return data;
             }
         }
         public static bool HasKey(string key) => Data.ContainsKey(key);
         public static int GetInt(string key, int def = 0) => Data.TryGetValue(key, out var v) && v is int i ? i : def;
-        public static float GetFloat(string key, float def = 0) => Data.TryGetValue(key, out var v) && v is float f ? f : def;
         public static string GetString(string key, string def = "") => Data.TryGetValue(key, out var v) && v is string s ? s : def;
         public static void SetInt(string key, int value) { Data[key] = value; Save(); }
-        public static void SetFloat(string key, float value) { Data[key] = value; Save(); }
         public static void SetString(string key, string value) { Data[key] = value; Save(); }
-        public static void DeleteAll() { Data.Clear(); Save(); }
         public static IEnumerable<KeyValuePair<string, object>> All => Data.OrderBy(p => p.Key);
         public static void Save()
         {
-            System.IO.File.WriteAllLines(FilePath, Data.Select(p => p.Key + "=" + (p.Value is int ? "i" : p.Value is float ? "f" : "s") + ":"
-                + (p.Value is float f ? f.ToString(System.Globalization.CultureInfo.InvariantCulture) : p.Value.ToString().Replace("\n", " "))));
+            System.IO.File.WriteAllLines(FilePath, Data.Select(p => p.Key + "=" + (p.Value is int ? "i" : "s") + ":" + p.Value.ToString().Replace("\n", " ")));
         }
     }
 }
