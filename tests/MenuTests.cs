@@ -153,6 +153,16 @@ public class MenuTests
     }
 
     [Fact]
+    public void M8_WithNoFreeCellNoCaseIsSpent()
+    {
+        string full = "";
+        for (int n = 1; n <= 12; n++) full += "cell" + n + "a=i:22\ncell" + n + "b=i:1\n";
+        Play.Start(prefs: "cellGift=i:1\nboxCell=i:2\n" + full);
+        Play.Do("wait 1", "call MenuManager2 invB", "wait 0.1", "call MenuManager2 cells as 13", "call MenuManager2 use", "wait 1");
+        Assert.Equal(2, PlayerPrefs.GetInt("boxCell"));
+    }
+
+    [Fact]
     public void M9_SkillsAreChosenNeverEqualAndShown()
     {
         Play.Start();
