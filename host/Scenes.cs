@@ -13,11 +13,7 @@ public static class Scenes
         PhotonNetwork.SceneNames["0DT"] = 0;
     }
 
-    static GameObject Make(string path)
-    {
-        var go = GameObject.Find(path);
-        return go;
-    }
+    static GameObject Make(string path) => GameObject.Find(path);
 
     static void Menu()
     {
