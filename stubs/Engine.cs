@@ -232,7 +232,7 @@ namespace UnityEngine
                 clone.Attach(go);
                 if (clone is MonoBehaviour mb)
                 {
-                    typeof(MonoBehaviour).GetField("routines", All).SetValue(mb, new List<Coroutine>());
+                    mb.routines = new List<Coroutine>();
                     mb.awoken = mb.started = false;
                 }
                 go.components.Add(clone);

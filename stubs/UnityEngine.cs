@@ -216,7 +216,7 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         internal bool awoken, started;
-        internal readonly List<Coroutine> routines = new List<Coroutine>();
+        internal List<Coroutine> routines = new List<Coroutine>();
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
