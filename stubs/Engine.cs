@@ -228,7 +228,7 @@ namespace UnityEngine
             foreach (var c in src.components)
             {
                 if (c is Transform) continue;
-                var clone = (Component)typeof(object).GetMethod("MemberwiseClone", All).Invoke(c, null);
+                var clone = c.Copy();
                 clone.Attach(go);
                 if (clone is MonoBehaviour mb)
                 {

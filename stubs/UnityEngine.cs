@@ -146,6 +146,7 @@ namespace UnityEngine
     {
         GameObject owner;
         internal void Attach(GameObject go) { owner = go; }
+        internal Component Copy() => (Component)MemberwiseClone();
         public override string name { get => owner.name; set => owner.name = value; }
         public GameObject gameObject => owner;
         public Transform transform => owner.transform;
