@@ -23,10 +23,15 @@ namespace UnityEngine
 
         public static void Reset()
         {
-            foreach (var go in Objects.ToList()) DestroyObject(go);
-            Objects.Clear(); Behaviours.Clear(); timers.Clear();
+            Unload();
             pendingScene = null; CurrentScene = -1;
             Time.time = 0;
+        }
+
+        static void Unload()
+        {
+            foreach (var go in Objects.ToList()) DestroyObject(go);
+            Objects.Clear(); Behaviours.Clear(); timers.Clear();
         }
 
         public static void LoadScene(int index)
@@ -38,8 +43,7 @@ namespace UnityEngine
         /// <summary>Unloads the current scene's objects at once and builds the given scene.</summary>
         public static void LoadSceneNow(int index)
         {
-            foreach (var go in Objects.ToList()) DestroyObject(go);
-            Objects.Clear(); Behaviours.Clear(); timers.Clear();
+            Unload();
             CurrentScene = index;
             SceneBuilders[index]();
         }
