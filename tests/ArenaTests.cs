@@ -6,15 +6,6 @@ using Xunit;
 
 public class ArenaTests
 {
-    // As a player gets there: the menu, Connect, then waiting until the match (scene 3) is loaded.
-    static void EnterArena(string prefs = null)
-    {
-        Play.Start(prefs: prefs);
-        Play.Do("wait 2", "call MenuManager2 Connect");
-        for (int i = 0; i < 40 && Engine.CurrentScene != 3; i++) Play.Do("wait 0.5");
-        Assert.Equal(3, Engine.CurrentScene);
-    }
-
     static void TakeSlot1() => Play.Do("wait 2", "call MenuManager2 PlaceChoice1", "wait 3");
 
     static object Room(string key) => PhotonNetwork.CurrentRoom.CustomProperties[key];
@@ -22,7 +13,7 @@ public class ArenaTests
     [Fact]
     public void A1_MatchStartShowsTaleDealersRobotSkillsAndSlotArrows()
     {
-        EnterArena();
+        Play.EnterArena();
         Assert.Equal(1, LootMaker.menuXgame);
         Assert.False(Play.Obj("ui/placeArrows").activeSelf);
         Play.Do("wait 2");
@@ -39,7 +30,7 @@ public class ArenaTests
     [Fact]
     public void A2_PlaceChoiceTakesAFreeSlotOnlyAndJoinResendsIt()
     {
-        EnterArena("ScoreNick=s:Ann\n");
+        Play.EnterArena("ScoreNick=s:Ann\n");
         Play.Do("wait 2", "call MenuManager2 names Bob 2 1 0"); // Bob's RPC: he holds slot 2
         Play.Do("call MenuManager2 PlaceChoice2", "wait 1");
         Assert.Equal(0, MenuManager2.myPlace);
@@ -65,7 +56,7 @@ public class ArenaTests
     [Fact]
     public void A3_ArrowsWalkAttackPlaysAndJumpHasThreeRefillingCharges()
     {
-        EnterArena();
+        Play.EnterArena();
         Play.Do("call MenuManager2 Jump"); // no slot yet: PUN logs the missing jump0, the game goes on
         TakeSlot1();
         var ch = Play.Obj("newMain/char1");
@@ -99,7 +90,7 @@ public class ArenaTests
     [Fact]
     public void A4_SpellsSpendEnergyOnlyWhenThereIsEnoughAndEnergyRegenerates()
     {
-        EnterArena();
+        Play.EnterArena();
         TakeSlot1();
         Play.Do("call MenuManager2 spell1", "wait 0.1");
         Assert.InRange(MenuManager2.currentEnergy, 30, 33);
@@ -121,7 +112,7 @@ public class ArenaTests
     [Fact]
     public void A10_LeaveReturnsToAWorkingMenu()
     {
-        EnterArena();
+        Play.EnterArena();
         TakeSlot1();
         Play.Do("call MenuManager2 Leave", "wait 2");
         Assert.Equal(0, Engine.CurrentScene);
@@ -138,7 +129,7 @@ public class ArenaTests
     [Fact]
     public void A11_CameraFollowsTheOwnCharacterOnceASlotIsTaken()
     {
-        EnterArena();
+        Play.EnterArena();
         var cam = Play.Obj("CameraController").transform;
         Play.Do("wait 2");
         Assert.Equal(Vector3.zero, cam.position);

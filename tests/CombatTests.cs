@@ -7,8 +7,8 @@ public class CombatTests
 {
     static void Match(float bobX)
     {
-        Play.Start();
-        Play.Do("wait 2", "call MenuManager2 Connect", "wait 7", "call MenuManager2 PlaceChoice1", "wait 3", "join Bob",
+        Play.EnterArena();
+        Play.Do("wait 2", "call MenuManager2 PlaceChoice1", "wait 3", "join Bob",
             "call MenuManager2 names Bob 4 1 0", "call MenuManager2 HPreg 4 200 200", "call MenuManager2 position4 " + bobX, "wait 2");
     }
 

@@ -39,6 +39,15 @@ public static class Play
         dm.Invoke(null, null);
     }
 
+    // As a player gets there: the menu, Connect, then waiting until the match (scene 3) is loaded.
+    public static void EnterArena(string prefs = null)
+    {
+        Start(prefs: prefs);
+        Do("wait 2", "call MenuManager2 Connect");
+        for (int i = 0; i < 40 && Engine.CurrentScene != 3; i++) Do("wait 0.5");
+        Assert.Equal(3, Engine.CurrentScene);
+    }
+
     public static void Do(params string[] commands)
     {
         foreach (var c in commands) Program.Command(c);
