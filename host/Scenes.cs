@@ -7,8 +7,8 @@ public static class Scenes
     public static void Register(bool classic)
     {
         Engine.SceneBuilders[0] = classic ? ClassicMenu : Menu;
-        Engine.SceneBuilders[1] = Fight;
-        Engine.SceneBuilders[2] = Fight;
+        Engine.SceneBuilders[1] = () => Fight(withBoss: true);
+        Engine.SceneBuilders[2] = () => Fight(withBoss: false);
         Engine.SceneBuilders[3] = Arena;
         PhotonNetwork.SceneNames["0DT"] = 0;
     }
@@ -33,18 +33,23 @@ public static class Scenes
     }
 
     // Scene 1 (boss fight / duel) and scene 2 (NPC fight): the arena between point01 and point02, the player,
-    // the boss, its hazards and templates (parked off-stage), the bonuses, the player's shot, the duel robot.
-    static void Fight()
+    // the hazards and templates (parked off-stage), the bonuses, the player's shot; scene 1 also the boss,
+    // the duel robot with its cards and missiles, and the MenuManager that starts the duel.
+    static void Fight(bool withBoss)
     {
         At("point01", -6, 0); At("point02", 6, 0); At("point04", 0, 0);
         At("point01a", -1, 2); At("point01b", -1, -2);
         var player = At("Player", -3.5f, 0, "MainChar");
         player.AddComponent<CapsuleCollider2D>();
         At("PlayerHP", -3.5f, 1).AddComponent<HealthBarBlue>();
-        var boss = At("Boss", 6, 0, "enemy");
-        boss.AddComponent<Rigidbody2D>();
-        At("BossAttack", 4.5f, 0);                   // the boss's arm, ahead of it
-        At("Player2", 5, 0.7f, "player2");
+        GameObject boss = null;
+        if (withBoss)
+        {
+            boss = At("Boss", 6, 0, "enemy");
+            boss.AddComponent<Rigidbody2D>();
+            At("BossAttack", 4.5f, 0);                   // the boss's arm, ahead of it
+            At("Player2", 5, 0.7f, "player2");
+        }
         At("Tcol", 2, 0);
         At("MainBlock", 0, -4);
         At("dinamicBlock1", -1, 0); At("dinamicBlock2", -1, 0);
@@ -54,10 +59,13 @@ public static class Scenes
             At(t, 0, -100);
         // script order (Unity's Script Execution Order): the HP bar before the boss, the duel robot's Start
         // (which also writes HealthBarRed.BossHP) before the boss's, so the level's boss HP stands
-        var duel = At("BossMoves2", -5, 0.7f, "player1");
-        duel.AddComponent<Rigidbody2D>();
-        duel.AddComponent<BossMoves2>();
-        boss.AddComponent<BossMoves>();
+        if (withBoss)
+        {
+            var duel = At("BossMoves2", -5, 0.7f, "player1");
+            duel.AddComponent<Rigidbody2D>();
+            duel.AddComponent<BossMoves2>();
+            boss.AddComponent<BossMoves>();
+        }
         Make("bulletPrefab").tag = "missile";
         Hazard(player);
         Hazard(Make("Tcol"));
@@ -67,13 +75,16 @@ public static class Scenes
         Hazard(Make("droneMissile")).bomb = Make("droneMissile");
         Hazard(Make("MainBlock")).MainBlock = Make("MainBlock");
         Hazard(Make("dinamicBlock1"));
-        Make("BossAttack").transform.SetParent(boss.transform);
         Make("PlayerHP").transform.SetParent(player.transform);
         foreach (var b in new[] { "bonus1", "bonus2", "bonus3" }) Make(b).AddComponent<bActions>();
         Make("attack").AddComponent<attack>();
         foreach (var e in new[] { "dmg2", "deathEffect", "TeleportEffect" }) Make(e).AddComponent<ChestX>();
+        if (!withBoss) return;
+        Make("BossAttack").transform.SetParent(boss.transform);
         foreach (var c in new[] { "card1", "card2", "rush1", "rush2" }) Make(c).AddComponent<actions3>();
         At("missile1", -6, 0.7f, "missiles").AddComponent<actions3>();
+        Make("MenuManager").AddComponent<PhotonView>();
+        Make("MenuManager").AddComponent<MenuManager>();
     }
 
     static GameObject At(string name, float x, float y, string tag = null)
@@ -138,14 +149,22 @@ public static class Scenes
         mm.virusBox = Make("newMain/virusBox");
         mm.virusBox.transform.position = new Vector3(-26, 0, 0);
         mm.vBoxTarget = null;
-        foreach (var name in new[] { "gear1", "chip1", "hand1" })
-        {
-            var find = Make("newMain/" + name);
-            find.tag = "usable";
-            find.AddComponent<CapsuleCollider2D>();
-            find.AddComponent<actions>();
-            find.transform.position = new Vector3(-26.6f, 0.5f, 0);
-        }
+        // the pickups that findsResp re-rolls (one gear, chip and hand shown), two apart from slot 1's start on
+        foreach (var kind in new[] { "gear", "chip", "hand" })
+            for (int n = 1; n <= 8; n++)
+            {
+                var find = Make("newMain/finds/" + kind + n);
+                find.tag = "usable";
+                find.AddComponent<CapsuleCollider2D>();
+                find.AddComponent<actions>();
+                find.transform.position = new Vector3(-26.6f + 2 * (n - 1), 0.5f, 0);
+            }
+        // the elevators, each turning at its up and down points
+        mm.elevator1 = Make("newMain/BLOCKS/elevator1"); mm.elevator2 = Make("newMain/BLOCKS/elevator2");
+        mm.elevator1.transform.position = mm.downP1.transform.position = new Vector3(-8, 0, 0);
+        mm.elevator2.transform.position = mm.downP2.transform.position = new Vector3(8, 0, 0);
+        mm.upP1.transform.position = new Vector3(-8, 6, 0);
+        mm.upP2.transform.position = new Vector3(8, 6, 0);
         foreach (var name in new[] { "bullet", "needle", "toxic bomb", "blast" })
         {
             var fx = Make("newMain/" + name);

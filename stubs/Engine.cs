@@ -17,7 +17,6 @@ namespace UnityEngine
         /// <summary>Runs at the start of each frame (the Photon stand-in dispatches its callbacks here).</summary>
         public static event Action BeforeFrame;
         static int? pendingScene;
-        static readonly List<(float at, Action act)> timers = new List<(float, Action)>();
 
         const BindingFlags All = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
@@ -31,7 +30,7 @@ namespace UnityEngine
         static void Unload()
         {
             foreach (var go in Objects.ToList()) DestroyObject(go);
-            Objects.Clear(); Behaviours.Clear(); timers.Clear();
+            Objects.Clear(); Behaviours.Clear();
         }
 
         public static void LoadScene(int index)
@@ -53,7 +52,6 @@ namespace UnityEngine
             Time.deltaTime = FrameTime;
             Time.time += FrameTime;
             BeforeFrame?.Invoke();
-            foreach (var t in timers.Where(t => t.at <= Time.time).ToList()) { timers.Remove(t); t.act(); }
             foreach (var b in Behaviours.ToList())
             {
                 if (!Live(b)) continue;
@@ -78,8 +76,6 @@ namespace UnityEngine
         }
 
         static bool Live(MonoBehaviour b) => !b.destroyed && b.enabled && b.gameObject.activeInHierarchy;
-
-        internal static void Later(float t, Action act) => timers.Add((Time.time + t, act));
 
         /// <summary>Calls a method by name on every script of the object, as Unity's messages do.</summary>
         public static bool SendMessage(GameObject go, string method, object[] args)
@@ -130,13 +126,14 @@ namespace UnityEngine
         }
 
         // What Unity fills from the scene: a serialized field still null gets the scene's object of that
-        // name, or a blank one named like the field.
+        // name, or a blank one named like the field; a string, "".
         static void FillSerializedFields(MonoBehaviour b)
         {
             for (var t = b.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
                 foreach (var f in t.GetFields(All | BindingFlags.DeclaredOnly))
                 {
                     if (!(f.IsPublic || f.IsDefined(typeof(SerializeField))) || f.IsInitOnly) continue;
+                    if (f.FieldType == typeof(string) && f.GetValue(b) == null) { f.SetValue(b, ""); continue; }
                     if (!typeof(Object).IsAssignableFrom(f.FieldType) || f.GetValue(b) != null) continue;
                     if (f.FieldType == typeof(Sprite)) { f.SetValue(b, new Sprite { name = f.Name }); continue; }
                     var go = Objects.FirstOrDefault(g => g.name == f.Name && g.transform.parent == null) ?? new GameObject(f.Name);

@@ -213,7 +213,6 @@ namespace Photon.Pun
         public static readonly Dictionary<string, int> SceneNames = new Dictionary<string, int>();
         public static void LoadLevel(string levelName)
             => Engine.LoadScene(SceneNames.TryGetValue(levelName, out int i) ? i : int.Parse(levelName));
-        public static void LoadLevel(int levelNumber) => Engine.LoadScene(levelNumber);
 
         public static void Destroy(GameObject go) => UnityEngine.Object.Destroy(go);
     }
@@ -221,7 +220,6 @@ namespace Photon.Pun
     public class PhotonView : Component
     {
         public int ViewID = 1 + UnityEngine.Object.FindObjectsOfType<PhotonView>().Length;
-        public bool IsMine => true;
 
         public static PhotonView Find(int viewID)
             => UnityEngine.Object.FindObjectsOfType<PhotonView>().FirstOrDefault(v => v.ViewID == viewID);

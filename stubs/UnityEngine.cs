@@ -25,27 +25,12 @@ namespace UnityEngine
         public override int GetHashCode() => base.GetHashCode();
         public override string ToString() => name;
 
-        public static T Instantiate<T>(T original) where T : Object => Engine.Clone(original, null, null);
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
             => Engine.Clone(original, position, rotation);
-        public static T Instantiate<T>(T original, Transform parent) where T : Object
-        {
-            T copy = Engine.Clone(original, null, null);
-            Engine.GameObjectOf(copy).transform.SetParent(parent);
-            return copy;
-        }
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
-        {
-            T copy = Engine.Clone(original, position, rotation);
-            Engine.GameObjectOf(copy).transform.SetParent(parent);
-            return copy;
-        }
 
-        public static void Destroy(Object obj) => Destroy(obj, 0f);
-        public static void Destroy(Object obj, float t)
+        public static void Destroy(Object obj)
         {
             if (obj == null) return;
-            if (t > 0f) { Engine.Later(t, () => Destroy(obj)); return; }
             if (obj is GameObject go) Engine.DestroyObject(go);
             else if (obj is Component c) Engine.DestroyComponent(c);
             else obj.destroyed = true;
@@ -146,7 +131,14 @@ namespace UnityEngine
     {
         GameObject owner;
         internal void Attach(GameObject go) { owner = go; }
-        internal Component Copy() => (Component)MemberwiseClone();
+        // A copy is a new, live component, even of a template that a scene's Destroy reached (the host's
+        // templates stand in for prefabs, which no Destroy reaches).
+        internal Component Copy()
+        {
+            var c = (Component)MemberwiseClone();
+            c.destroyed = false;
+            return c;
+        }
         public override string name { get => owner.name; set => owner.name = value; }
         public GameObject gameObject => owner;
         public Transform transform => owner.transform;
@@ -155,7 +147,6 @@ namespace UnityEngine
         public T GetComponentInChildren<T>() => owner.GetComponentInChildren<T>();
         public T[] GetComponents<T>() => owner.GetComponents<T>();
         public bool CompareTag(string t) => owner.tag == t;
-        public void SendMessage(string method) => owner.SendMessage(method);
     }
 
     public class Behaviour : Component
@@ -180,8 +171,8 @@ namespace UnityEngine
             parentT = p;
             p?.children.Add(this);
         }
-        public Vector3 up { get => rotation * Vector3.up; set => rotation = Quaternion.Euler(0, 0, Mathf.Atan2(-value.x, value.y) * Mathf.Rad2Deg); }
-        public Vector3 right { get => rotation * Vector3.right; set => rotation = Quaternion.Euler(0, 0, Mathf.Atan2(value.y, value.x) * Mathf.Rad2Deg); }
+        public Vector3 up => rotation * Vector3.up;
+        public Vector3 right => rotation * Vector3.right;
         public int childCount => children.Count;
         public Transform GetChild(int i) => children[i];
         public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
@@ -227,7 +218,6 @@ namespace UnityEngine
             return co;
         }
         public void StopCoroutine(Coroutine co) { if (co != null) co.done = true; }
-        public void StopCoroutine(IEnumerator routine) { foreach (var c in routines) if (c.Runs(routine)) c.done = true; }
         public void StopAllCoroutines() { foreach (var c in routines) c.done = true; }
     }
 
@@ -250,7 +240,6 @@ namespace UnityEngine
         internal bool done;
 
         internal Coroutine(MonoBehaviour owner, IEnumerator routine) { this.owner = owner; stack.Push(routine); }
-        internal bool Runs(IEnumerator r) => stack.Contains(r);
         internal bool Ready => !done && Time.time >= resumeAt && (waitingFor == null || waitingFor.done);
 
         internal void Step()
@@ -327,7 +316,8 @@ namespace UnityEngine
         public override string ToString() => $"({x:0.00}, {y:0.00}, {z:0.00})";
     }
 
-    // Rotations in this 2D game are about z only: the angle in degrees stands for the quaternion.
+    // Rotations in this 2D game are about z, plus a turn about y (a robot facing the other way): the
+    // angles in degrees stand for the quaternion.
     public struct Quaternion
     {
         public float x, y, z, w;
@@ -343,7 +333,9 @@ namespace UnityEngine
         public static Vector3 operator *(Quaternion q, Vector3 v)
         {
             float r = q.angle * Mathf.Deg2Rad, c = (float)Math.Cos(r), s = (float)Math.Sin(r);
-            return new Vector3(v.x * c - v.y * s, v.x * s + v.y * c, v.z);
+            float ry = q.y * Mathf.Deg2Rad, cy = (float)Math.Cos(ry), sy = (float)Math.Sin(ry);
+            float x = v.x * c - v.y * s;
+            return new Vector3(x * cy + v.z * sy, v.x * s + v.y * c, v.z * cy - x * sy);
         }
     }
 
@@ -359,7 +351,6 @@ namespace UnityEngine
     {
         public Vector3 center, extents;
         public Vector3 min => center - extents;
-        public Vector3 max => center + extents;
     }
     public enum Space { Self }
 
@@ -376,16 +367,10 @@ namespace UnityEngine
         public static float Atan2(float y, float x) => (float)Math.Atan2(y, x);
         public static float Sqrt(float f) => (float)Math.Sqrt(f);
         public static float Clamp01(float f) => Math.Clamp(f, 0f, 1f);
-        public static float Max(float a, float b) => Math.Max(a, b);
         public static int Max(int a, int b) => Math.Max(a, b);
     }
 
-    public static class Random
-    {
-        static readonly System.Random rng = new System.Random();
-        public static int Range(int min, int max) => max <= min ? min : rng.Next(min, max);
-        public static float Range(float min, float max) => min + (float)rng.NextDouble() * (max - min);
-    }
+    public static class Random { }
 
     public static class Time
     {
@@ -422,7 +407,6 @@ namespace UnityEngine
     {
         public static T Load<T>(string path) where T : Object
         {
-            if (typeof(T) == typeof(GameObject)) return (T)(Object)new GameObject(path);
             var o = (T)Activator.CreateInstance(typeof(T), true);
             o.name = path;
             return o;
@@ -470,7 +454,6 @@ namespace UnityEngine
         public Vector2 velocity;
         public bool simulated = true;
         public RigidbodyType2D bodyType;
-        public void AddForce(Vector2 force) => AddForce(force, ForceMode2D.Force);
         public void AddForce(Vector2 force, ForceMode2D mode) { velocity += force; }
     }
 

@@ -110,6 +110,29 @@ public class ArenaTests
     }
 
     [Fact]
+    public void A4_SpeedBuffQuickensTheWalkForTenSeconds()
+    {
+        Play.EnterArena();
+        TakeSlot1();
+        float Walk()
+        {
+            float x = MenuManager2.X1;
+            Play.Do("call MenuManager2 arrows as >", "wait 1", "call MenuManager2 arrows0");
+            return MenuManager2.X1 - x;
+        }
+        Play.Do("call MenuManager2 spell5", "wait 0.1");
+        Assert.Equal(1, MenuManager2.buff1);
+        Assert.Equal(4, Walk(), 1);
+        Play.Do("wait 10");
+        Assert.Equal(0, MenuManager2.buff1);
+        Assert.Equal(3, Walk(), 1);
+        int energy = MenuManager2.currentEnergy;
+        Play.Do("call MenuManager2 spell5", "wait 0.1");   // below 70 energy: no buff
+        Assert.Equal(0, MenuManager2.buff1);
+        Assert.InRange(MenuManager2.currentEnergy, energy, energy + 3);
+    }
+
+    [Fact]
     public void A10_LeaveReturnsToAWorkingMenu()
     {
         Play.EnterArena();

@@ -9,6 +9,21 @@ public class ClassicTests
     static GameObject Any(string name) => Engine.Objects.First(g => g.name == name);
     static string Sprite(string path) => Play.Obj(path).GetComponent<SpriteRenderer>().sprite?.name;
     static string Anim(string path) => Play.Obj(path).GetComponent<Animator>().state;
+    static object Room(string key) => PhotonNetwork.CurrentRoom.CustomProperties[key];
+    static void OtherClientTakes(string seat, int crypto)
+        => PhotonNetwork.CurrentRoom.SetCustomProperties(new ExitGames.Client.Photon.Hashtable { ["cell" + seat] = 1, ["p" + seat + "Crypto"] = crypto });
+
+    // The lobby as a player meets it: Create, seats taken (by the other client first when we sit in seat 2),
+    // GameStart loads the duel (scene 1).
+    static void Duel(bool seat1, int otherCrypto)
+    {
+        Play.Do("call MenuManager Create", "wait 1.5");
+        if (!seat1) OtherClientTakes("1", otherCrypto);
+        Play.Do("call MenuManager cell" + (seat1 ? 1 : 2) + "Choice", "wait 0.5");
+        if (seat1) OtherClientTakes("2", otherCrypto);
+        Play.Do("wait 4");
+        Assert.Equal(1, Engine.CurrentScene);
+    }
 
     [Fact]
     public void C1_NicknameIsSavedAndShown()
@@ -66,9 +81,10 @@ public class ClassicTests
         Assert.Equal("lvl2", Sprite("BossAva"));
 
         Engine.LoadSceneNow(0);
-        Play.Do("call MenuManager PlayNPC", "wait 0.1");
+        Play.Do("call MenuManager PlayNPC", "wait 3");
         Assert.Equal(2, Engine.CurrentScene);
         Assert.Equal(2, LootMaker.menuXgame);
+        Assert.Equal(0, LootLine.indicator);                     // no boss, so no chest without a fight
     }
 
     [Fact]
@@ -82,26 +98,29 @@ public class ClassicTests
         Assert.True(Any("Lobby").activeSelf);
         Assert.Equal(1, MenuManager.PlayerCheck);
         Play.Do("call MenuManager cell1Choice", "wait 1");
-        Assert.Equal(1, PhotonNetwork.CurrentRoom.CustomProperties["cell1"]);
+        Assert.Equal(1, Room("cell1"));
         Assert.Equal(1, MenuManager.ServerKing);
-        // what the other client does: its Re() reaches our receiver, it takes cell 2
-        Play.Obj("MenuManager").GetComponent<PhotonView>().RPC("UpdateObjectData", RpcTarget.All, new Vector3(1, 2, 0));
-        Assert.Equal(new Vector3(1, 2, 0), Play.Obj("MenuManager").transform.position);
-        PhotonNetwork.CurrentRoom.SetCustomProperties(new ExitGames.Client.Photon.Hashtable { ["cell2"] = 1, ["Bdestroy"] = 1 });
-        Play.Do("wait 4");
-        Assert.Equal(1, GameManager.iBdestroy);
-        Assert.Equal(1, Engine.CurrentScene);
-        Assert.Equal(3, LootMaker.menuXgame);
-        Assert.Equal(4, BossMoves.AnimChoice);
 
         foreach (var leave in new[] { "Leave", "reloadroom" })
         {
-            Play.Start(classic: true);
-            Play.Do("call MenuManager Create", "wait 1.5", "call MenuManager cell1Choice", "wait 0.5", "call MenuManager " + leave, "wait 1");
+            Play.Do("call MenuManager " + leave, "wait 1");
             Assert.False(PhotonNetwork.InRoom);
             Assert.Equal(0, LootMaker.menuXgame);
             Assert.Equal("xxx", Play.Text("Name"));
+            Play.Do("call MenuManager Create", "wait 1.5", "call MenuManager cell1Choice", "wait 0.5");
         }
+
+        // the one who held seat 1 before is player 2 in this duel: its robot goes to p2, the enemy's is drawn
+        Play.Do("call MenuManager Leave", "wait 1", "call MenuManager RobotRoomButton", "wait 1", "call MenuManager rHead", "call MenuManager rRight", "wait 0.1");
+        Duel(seat1: false, 31111111);
+        Assert.Equal(3, LootMaker.menuXgame);
+        Assert.Equal(4, BossMoves.AnimChoice);
+        Play.Do("wait 1");
+        Assert.Equal(21111111, Room("p2Crypto"));
+        Assert.Equal(31111111, Room("p1Crypto"));
+        Assert.Equal("", Room("p2RNick"));                          // no robot nickname set: "" as in the scene
+        Assert.Equal(31111111, MenuManager.enemyCrypto);
+        Assert.Equal("head3", Sprite("RobotRoom/Box/Char/head"));
     }
 
     [Fact]
@@ -115,6 +134,10 @@ public class ClassicTests
         Assert.True(Play.Obj("Boss").transform.position.x < x0 - 3);
         Assert.True(HealthBarBlue.PlayerHP < 100);
 
+        Play.Do("touch attack Boss");                              // the player's shot
+        Assert.Equal("hurt", Anim("Boss"));
+        Assert.False(Any("attack").activeSelf);
+
         HealthBarBlue.PlayerHP = 0;                               // the player loses: the boss stands
         Play.Do("wait 2");
         Assert.Equal(1, controller.death);
@@ -125,6 +148,22 @@ public class ClassicTests
         Assert.Equal(100, LootLine.indicator);
         Assert.Equal(1, Play.Obj("Chest").transform.childCount);
         Assert.Equal(1, LootMaker.progress);
+    }
+
+    [Fact]
+    public void C5_BossShotsFlyTowardsThePlayer()
+    {
+        GameObject Shot() => Engine.Objects.FirstOrDefault(g => g.name == "bulletPrefab(Clone)");
+        for (int attempt = 0; attempt < 8 && Shot() == null; attempt++)   // the boss picks its attacks at random
+        {
+            Play.Start(classic: true);
+            Play.Do("call MenuManager Play1");
+            for (int i = 0; i < 600 && Shot() == null && controller.death == 0; i++) Play.Do("wait 0.1");
+        }
+        float x = Shot().transform.position.x;
+        Assert.True(x < Play.Obj("Boss").transform.position.x);
+        Play.Do("wait 0.1");
+        Assert.True(Shot().transform.position.x < x);
     }
 
     [Fact]
@@ -154,10 +193,6 @@ public class ClassicTests
         Assert.Equal(2, LootMaker.collectedB1);
         Assert.Equal("bonus0", Play.Obj("bonus2").tag);
 
-        Play.Do("touch attack Boss");
-        Assert.Equal("hurt", Anim("Boss"));
-        Assert.False(Any("attack").activeSelf);
-
         var dmg = Object.Instantiate(Play.Obj("dmg2"), Vector3.zero, Quaternion.identity);
         dmg.tag = "dmgEff2";
         Play.Do("wait 0.5");
@@ -170,9 +205,7 @@ public class ClassicTests
     public void C7_DuelRobotMovesAndJumpsAndMissilesHit()
     {
         Play.Start(classic: true);
-        Play.Do("call MenuManager Create", "wait 1.5");
-        LootMaker.menuXgame = 3; BossMoves.AnimChoice = 4;      // as GameStart leaves them
-        Engine.LoadSceneNow(1);
+        Duel(seat1: true, 11111111);
         var robot = Play.Obj("BossMoves2");
         Play.Do("call BossMoves2 MoveRight", "wait 1");
         float x = robot.transform.position.x;

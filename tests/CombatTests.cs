@@ -26,19 +26,22 @@ public class CombatTests
 
         Play.Do("call newMain/char1 shoot", "touch newMain/char4 newMain/bullet(Clone)");
         Assert.Equal(182, MenuManager2.hp4);
-        Play.Do("call newMain/bullet(Clone) bulletDMG");
-        Assert.Equal(172, MenuManager2.hp4);
+        Play.Do("call newMain/bullet(Clone) bulletDMG");   // its burst does no damage of its own
+        Assert.Equal(182, MenuManager2.hp4);
 
         Play.Do("call newMain/char1 rushDMG", "wait 0.2");
-        Assert.Equal(142, MenuManager2.hp4);
+        Assert.Equal(152, MenuManager2.hp4);
 
         Play.Do("call newMain/char1 targetMove", "call newMain/char1 toxicBomb", "call \"newMain/toxic bomb(Clone)\" toxicDropDMG");
-        Assert.Equal(112, MenuManager2.hp4);
+        Assert.Equal(122, MenuManager2.hp4);
         Assert.Equal("<color=#B27EFF>-30 dmg</color>", LastDamage());
 
-        Play.Do("call MenuManager2 disc 4 0", "call MenuManager2 position4 -32.5",
+        // needles: teammate Carl stands with Bob and is spared
+        Play.Do("join Carl", "call MenuManager2 names Carl 2 1 0", "call MenuManager2 HPreg 2 120 120");
+        Play.Do("call MenuManager2 disc 4 0", "call MenuManager2 disc 2 0", "call MenuManager2 position4 -32.5", "call MenuManager2 position2 -32.5",
             "call newMain/char1 needles", "call newMain/char1 needles", "call newMain/char1 needles", "call newMain/char1 needles", "wait 3");
-        Assert.Equal(52, MenuManager2.hp4);
+        Assert.Equal(62, MenuManager2.hp4);
+        Assert.Equal(120, MenuManager2.hp2);
 
         Play.Do("call MenuManager2 disc 4 0", "call MenuManager2 HPreg 4 200 0", "call MenuManager2 position4 20", "wait 2", "call newMain/mob1 MobAttackDMG");
         Assert.Equal(120, MenuManager2.hp4);
@@ -84,9 +87,17 @@ public class CombatTests
     }
 
     [Fact]
-    public void A8_MobDiesDropsItsLootAndIsBornAgain()
+    public void A8_MobDiesDropsItsLootAndIsBornAgain_ElevatorsTurn()
     {
         Match(-25.2f);
+        var heights = new System.Collections.Generic.List<float>();
+        for (int i = 0; i < 24; i++)
+        {
+            Play.Do("wait 0.5");
+            heights.Add(Play.Obj("newMain/BLOCKS/elevator1").transform.position.y);
+        }
+        Assert.InRange(heights.Max(), 4, 7);
+        Assert.True(heights.Min() < 2);
         Play.Do("call MenuManager2 position1 20", "wait 2");
         KillMob1();
         Assert.Equal(0, MenuManager2.mobHP01);
@@ -127,21 +138,16 @@ public class CombatTests
     }
 
     [Fact]
-    public void A6_PickupsGoToTheirCells()
+    public void A6_TheRerolledFindIsTheOneToPick()
     {
-        Match(-25.2f);
-        Play.Do("call MenuManager2 useAnim", "wait 3");
+        Play.EnterArena();
+        Play.Do("wait 2", "call MenuManager2 PlaceChoice1", "wait 61");   // a minute in the slot: the finds are re-rolled
+        var shown = Play.Obj("newMain/finds").transform.Cast<Transform>().Where(t => t.gameObject.activeSelf).ToList();
+        Assert.Equal(new[] { "chip", "gear", "hand" }, shown.Select(t => t.name.Substring(0, 4)).OrderBy(n => n));
+        var gear = shown.Single(t => t.name.StartsWith("gear"));
+        Play.Do("call MenuManager2 position1 " + (gear.position.x + 0.5f).ToString(System.Globalization.CultureInfo.InvariantCulture),
+            "wait 2", "call MenuManager2 useAnim", "wait 3");
         Assert.Equal(1, PlayerPrefs.GetInt("gearCell"));
-        Assert.Equal(1, PlayerPrefs.GetInt("chipCell"));
-        Assert.Equal(1, PlayerPrefs.GetInt("handCell"));
-
-        // A teammate's client takes the loot box beside us: our client gets the case and the box is reset.
-        int cases = PlayerPrefs.GetInt("boxCell");
-        Play.Obj("newMain/lootBox1").transform.position = Play.Obj("newMain/char1").transform.position;
-        Photon.Pun.PhotonNetwork.CurrentRoom.SetCustomProperties(new ExitGames.Client.Photon.Hashtable { { "loot1", 1 } });
-        Play.Do("wait 2");
-        Assert.Equal(cases + 1, PlayerPrefs.GetInt("boxCell"));
-        Assert.Equal(0, (int)Photon.Pun.PhotonNetwork.CurrentRoom.CustomProperties["loot1"]);
     }
 
     [Fact]

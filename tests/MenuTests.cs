@@ -205,11 +205,12 @@ public class MenuTests
         Play.Start();
         Play.Do("wait 1");
         int before = Engine.Objects.Count(g => g.name == "sound1(Clone)");
-        Play.Do("call MenuManager2 addSound2", "wait 0.1", "call MenuManager2 addSound3", "wait 0.1",
+        Play.Do("call MenuManager2 addSoundX", "wait 0.1",   // the launch's first sound: none chosen yet
+            "call MenuManager2 addSound2", "wait 0.1", "call MenuManager2 addSound3", "wait 0.1",
             "call MenuManager2 addSound", "wait 0.1", "call MenuManager2 addSoundX", "wait 0.1");
         var played = Engine.Objects.Where(g => g.name == "sound1(Clone)").Skip(before)
             .Select(g => g.transform.GetChild(0).gameObject).ToList();
-        Assert.Equal(new[] { "s2", "s3", "s1", "s1" }, played.Select(g => g.name));
+        Assert.Equal(new[] { "s2", "s3", "s1", "s1" }, played.Skip(1).Select(g => g.name));
         Assert.All(played, g => Assert.True(g.activeInHierarchy));
     }
 }

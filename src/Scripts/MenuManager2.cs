@@ -862,15 +862,9 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
     IEnumerator myCharC()
     {
         yield return new WaitForSeconds(0f);
-        myCore = LoadScore2("core" + myCorePos + "a");
-        if (myCorePos != 0 && myCore != 0)
+        if (myCorePos != 0)
         {
-            coreb.SetActive(true);
             coreb.GetComponent<Animator>().Play("core");
-        }
-        else
-        {
-            coreb.SetActive(false);
         }
     }
 }

@@ -366,7 +366,7 @@ public partial class actions : MonoBehaviourPunCallbacks
         currentBoomEff.SetActive(true);
         
         /////////////////////////
-        if(MenuManager2.myPlace.ToString() == this.gameObject.tag)
+        if(MenuManager2.myPlace.ToString() == "0"+this.gameObject.tag)
         {
             photonView.RPC("viewRPC", RpcTarget.All, viewN);
 

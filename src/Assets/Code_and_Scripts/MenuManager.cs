@@ -1298,6 +1298,7 @@ public class MenuManager : MonoBehaviourPunCallbacks
     public void Leave()
     {
         inServer = 0;
+        ServerKing = 0;
         StartCoroutine(LeaveC());
         LootMaker.menuXgame = 0;
         lvlChoice = 1;
@@ -1717,6 +1718,7 @@ public class MenuManager : MonoBehaviourPunCallbacks
     public void reloadroom()
     {
         inServer = 0;
+        ServerKing = 0;
         LootMaker.menuXgame = 0;
         LobbyV = 0;
         PhotonNetwork.LeaveRoom();

@@ -1015,7 +1015,7 @@ public class BossMoves : MonoBehaviour
         
         
         if(pvpStart == 0){
-            if (GameObject.FindGameObjectsWithTag(targetTag).Length + GameObject.FindGameObjectsWithTag("mob2").Length < 5 && DEATH != 1)
+            if (GameObject.FindGameObjectsWithTag(targetTag).Length < 5 && DEATH != 1)
             {
                 Vector3 spawnPosition = Player.GetComponent<CapsuleCollider2D>().bounds.center;
                 spawnPosition += transform.up * 7;

@@ -139,7 +139,10 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
             string b = "buff" + myPlace.ToString();
             var playerCustomProperties = new Hashtable();
             playerCustomProperties[b] = 1;
+            photonView.RPC("parameters", RpcTarget.All, 6, 1, myPlace);
             currentEnergy = currentEnergy - 70;
+            StartCoroutine(speedBuff());
+            speedBcheck++;
         }
     }
 

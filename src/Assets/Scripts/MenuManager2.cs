@@ -248,6 +248,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
             ExitGames.Client.Photon.Hashtable moveHash2 = new ExitGames.Client.Photon.Hashtable();
                         moveHash2[buff] = 0;
                         PhotonNetwork.CurrentRoom.SetCustomProperties(moveHash2);
+            photonView.RPC("parameters", RpcTarget.All, 6, 0, myPlace);
         }
     }
     //shield buff

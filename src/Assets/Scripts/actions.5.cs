@@ -73,7 +73,7 @@ public partial class actions : MonoBehaviourPunCallbacks
                     if (victim.name == "needle(Clone)")
                     {
                     
-                        if (gameObject.tag != victim.tag)
+                        if (gameObject.tag != newMain.transform.Find("char" + victim.tag).gameObject.tag)
                         {
                             if (victim.tag == myPlace.ToString())
                             {

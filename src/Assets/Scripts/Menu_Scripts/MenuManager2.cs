@@ -1736,12 +1736,6 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
         ExitGames.Client.Photon.Hashtable set = new ExitGames.Client.Photon.Hashtable();
         set["loot" + n] = 0;
         PhotonNetwork.CurrentRoom.SetCustomProperties(set);
-        int taken = 1;
-        while (PhotonNetwork.InRoom && (taken == 1 || taken == 2))
-        {
-            yield return new WaitForSeconds(0.1f);
-            taken = (int)PhotonNetwork.CurrentRoom.CustomProperties["loot" + n];
-        }
         lootCheck = 0;
     }
 }
