@@ -42,14 +42,6 @@ public static class Scenes
         var player = At("Player", -3.5f, 0, "MainChar");
         player.AddComponent<CapsuleCollider2D>();
         At("PlayerHP", -3.5f, 1).AddComponent<HealthBarBlue>();
-        GameObject boss = null;
-        if (withBoss)
-        {
-            boss = At("Boss", 6, 0, "enemy");
-            boss.AddComponent<Rigidbody2D>();
-            At("BossAttack", 4.5f, 0);                   // the boss's arm, ahead of it
-            At("Player2", 5, 0.7f, "player2");
-        }
         At("Tcol", 2, 0);
         At("MainBlock", 0, -4);
         At("dinamicBlock1", -1, 0); At("dinamicBlock2", -1, 0);
@@ -61,6 +53,10 @@ public static class Scenes
         // (which also writes HealthBarRed.BossHP) before the boss's, so the level's boss HP stands
         if (withBoss)
         {
+            var boss = At("Boss", 6, 0, "enemy");
+            boss.AddComponent<Rigidbody2D>();
+            At("BossAttack", 4.5f, 0);                   // the boss's arm, ahead of it
+            At("Player2", 5, 0.7f, "player2");
             var duel = At("BossMoves2", -5, 0.7f, "player1");
             duel.AddComponent<Rigidbody2D>();
             duel.AddComponent<BossMoves2>();
@@ -80,7 +76,7 @@ public static class Scenes
         Make("attack").AddComponent<attack>();
         foreach (var e in new[] { "dmg2", "deathEffect", "TeleportEffect" }) Make(e).AddComponent<ChestX>();
         if (!withBoss) return;
-        Make("BossAttack").transform.SetParent(boss.transform);
+        Make("BossAttack").transform.SetParent(Make("Boss").transform);
         foreach (var c in new[] { "card1", "card2", "rush1", "rush2" }) Make(c).AddComponent<actions3>();
         At("missile1", -6, 0.7f, "missiles").AddComponent<actions3>();
         Make("MenuManager").AddComponent<PhotonView>();
