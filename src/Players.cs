@@ -21,12 +21,14 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
         mySkill1 = LoadScore2("mySkill1");
         if (mySkill1 == 0)
         {
+            mySkill1 = 1;
             SaveScore2("mySkill1", 1);
         }
 
         mySkill2 = LoadScore2("mySkill2");
         if (mySkill2 == 0)
         {
+            mySkill2 = 5;
             SaveScore2("mySkill2", 5);
         }
 
@@ -749,8 +751,8 @@ vBoxCheckT = 0;
          5f * Time.deltaTime);
 
             }
-            mob1.transform.rotation = Quaternion.Euler(0f, mDir1, 0f);
-            mob2.transform.rotation = Quaternion.Euler(0f, mDir2, 0f);
+            if (mob1 != null) mob1.transform.rotation = Quaternion.Euler(0f, mDir1, 0f);
+            if (mob2 != null) mob2.transform.rotation = Quaternion.Euler(0f, mDir2, 0f);
             Vector3 newPosition1 = new Vector3(
                     elevator1.transform.position.x,
                     ePoint1y, elevator1.transform.position.z);

@@ -92,6 +92,7 @@ public class ArenaTests
     {
         Play.EnterArena();
         TakeSlot1();
+        Play.Do("call MenuManager2 position1 20", "wait 2");   // on the ground beside the mob: spell1 needs the ground
         Play.Do("call MenuManager2 spell1", "wait 0.1");
         Assert.InRange(MenuManager2.currentEnergy, 30, 33);
         Assert.Equal("BossShootNext1", Room("A1"));
@@ -107,6 +108,10 @@ public class ArenaTests
         Assert.InRange(energy, 0, 6);
         Play.Do("wait 3");
         Assert.True(MenuManager2.currentEnergy > energy);
+
+        Play.Do("call MenuManager2 viruses 1 1 5 5 1 1");   // a healing virus one up and one to the right
+        Assert.Equal(Play.Obj("newMain/char1").transform.position + new Vector3(1, 1, 0),
+            Engine.Objects.Last(g => g.name == "virus1(Clone)").transform.position);
     }
 
     [Fact]

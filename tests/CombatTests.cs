@@ -171,6 +171,19 @@ public class CombatTests
     }
 
     [Fact]
+    public void A7_ThePurpleGangsCarrierDeliversTheContainerToo()
+    {
+        Match(60);
+        for (int i = 0; i < 4; i++) Play.Do("call MenuManager2 disc 4 0", "wait 2.5", i % 2 == 1 ? "call MenuManager2 skip" : "wait 0");   // Bob stays
+        Play.Do("call newMain/char1 attencion", "call newMain/char1 vBoxOk", "call newMain/char4 vBox 4 1", "call MenuManager2 disc 4 0", "wait 1.5",
+            "call MenuManager2 position1 10", "call MenuManager2 disc 4 0", "wait 3");
+        for (int x = -25; x <= -1; x += 3)   // Bob takes the container to his dealer (Gubby2, at 0)
+            Play.Do("call MenuManager2 disc 4 0", "call MenuManager2 position4 " + x, "wait 2");
+        Assert.Equal(3, MenuManager2.vBoxCheckX);
+        Assert.Equal("The Purple Gang delivered a Mobile Container", Play.Text("ui/lobby number"));
+    }
+
+    [Fact]
     public void MobBlastDamageWrittenAsRoomPropertyReachesTheTargetsHp()
     {
         Match(20);

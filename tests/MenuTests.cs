@@ -120,12 +120,12 @@ public class MenuTests
     [Fact]
     public void M7_CoreIsMadeFromReagentsThenUsedAndDestroyed()
     {
-        Play.Start(prefs: "cellGift=i:1\ngearCell=i:12\nchipCell=i:12\nhandCell=i:2\n");
+        Play.Start(prefs: "cellGift=i:1\ngearCell=i:12\nchipCell=i:12\nhandCell=i:12\n");
         Play.Do("wait 1", "call MenuManager2 coreB", "call MenuManager2 cores as 2", "wait 0.5", "call MenuManager2 createCoreB", "wait 1");
         Assert.Equal(1, PlayerPrefs.GetInt("core2a"));
         Assert.InRange(PlayerPrefs.GetInt("core2b"), 1, 6);
-        Assert.Equal((2, 2, 0), (PlayerPrefs.GetInt("gearCell"), PlayerPrefs.GetInt("chipCell"), PlayerPrefs.GetInt("handCell")));
-        Play.Do("call MenuManager2 cores as 4", "call MenuManager2 createCoreB", "wait 1");
+        Assert.Equal((2, 2, 2), (PlayerPrefs.GetInt("gearCell"), PlayerPrefs.GetInt("chipCell"), PlayerPrefs.GetInt("handCell")));
+        Play.Do("call MenuManager2 cores as 4", "call MenuManager2 createCoreB", "wait 1");   // two of each: a core costs ten
         Assert.Equal(0, PlayerPrefs.GetInt("core4a"));
 
         Play.Do("call MenuManager2 cores as 2", "call MenuManager2 useCore", "wait 1");

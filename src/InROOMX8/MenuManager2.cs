@@ -500,7 +500,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
         }
 
         //Замена переменной отвечающей за имя игрока в Лобби.
-        if (PlayerCheck != 1)
+        if (PlayerCheck != 1 && PhotonNetwork.CurrentRoom.PlayerCount == 2)
         {
             ExitGames.Client.Photon.Hashtable adder = new ExitGames.Client.Photon.Hashtable();
             adder["p2Name"] = Nickname;

@@ -521,10 +521,10 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
 
     IEnumerator cityGlows(){
         yield return new WaitForSeconds(2f);
-        GameObject.Find("bg/Image/city glow 1").SetActive(true);
+        GameObject.Find("bg/Image").transform.Find("city glow 1").gameObject.SetActive(true);
         yield return new WaitForSeconds(2f);
-        GameObject.Find("bg/Image/city glow 2").SetActive(true);
+        GameObject.Find("bg/Image").transform.Find("city glow 2").gameObject.SetActive(true);
         yield return new WaitForSeconds(5f);
-        GameObject.Find("bg/Image/city glow 3").SetActive(true);
+        GameObject.Find("bg/Image").transform.Find("city glow 3").gameObject.SetActive(true);
     }
 }

@@ -382,7 +382,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
     }
     public void createCoreB()
     {
-        int i = 1;
+        int i = 9;
         tempGear = LoadScore2("gearCell");
         tempChip = LoadScore2("chipCell");
         tempHand = LoadScore2("handCell");

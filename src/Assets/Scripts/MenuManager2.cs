@@ -402,11 +402,13 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
         mySkill1 = LoadScore2("mySkill1");
         if (mySkill1 == 0)
         {
+            mySkill1 = 1;
             SaveScore2("mySkill1", 1);
         }
         mySkill2 = LoadScore2("mySkill2");
         if (mySkill2 == 0)
         {
+            mySkill2 = 2;
             SaveScore2("mySkill2", 2);
         }
         RectTransform baseSizes = skillsPlate1.transform.Find("base").gameObject.GetComponent<Image>().GetComponent<RectTransform>();
@@ -523,11 +525,13 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
         mySkill1 = LoadScore2("mySkill1");
         if (mySkill1 == 0)
         {
+            mySkill1 = 1;
             SaveScore2("mySkill1", 1);
         }
         mySkill2 = LoadScore2("mySkill2");
         if (mySkill2 == 0)
         {
+            mySkill2 = 2;
             SaveScore2("mySkill2", 2);
         }
         RectTransform baseSizes = skillsPlate2.transform.Find("base").gameObject.GetComponent<Image>().GetComponent<RectTransform>();

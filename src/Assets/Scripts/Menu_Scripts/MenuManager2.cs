@@ -267,6 +267,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
                     if (col.CompareTag("block"))
                     {
                         jumpCheck1 = 0;
+                        break;
                     }
                     else
                     {
@@ -282,6 +283,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
                     if (col.CompareTag("block"))
                     {
                         jumpCheck2 = 0;
+                        break;
                     }
                     else
                     {
@@ -297,6 +299,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
                     if (col.CompareTag("block"))
                     {
                         jumpCheck3 = 0;
+                        break;
                     }
                     else
                     {
@@ -312,6 +315,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
                     if (col.CompareTag("block"))
                     {
                         jumpCheck4 = 0;
+                        break;
                     }
                     else
                     {
@@ -327,6 +331,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
                     if (col.CompareTag("block"))
                     {
                         jumpCheck5 = 0;
+                        break;
                     }
                     else
                     {
@@ -342,6 +347,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
                     if (col.CompareTag("block"))
                     {
                         jumpCheck6 = 0;
+                        break;
                     }
                     else
                     {
@@ -463,7 +469,6 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
                     if (myUse != 0 && myUse != 1  && usage >= usageMax)
                     {
                         usage = 0;
-                        myUse = 0;
                         foreach (Collider2D col in Physics2D.OverlapCircleAll(newMain.transform.Find("char" + myPlace + "/front sight").gameObject.transform.position, 0.5f))
                         {
 
@@ -523,6 +528,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
 
                             myUse = 0;
                         }
+                        myUse = 0;
                     }
                 }
                 lootCheck1 = (int)PhotonNetwork.CurrentRoom.CustomProperties["loot1"];
@@ -533,7 +539,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
                     StartCoroutine(lootRefresh1());
                     lootCheck = 1;
                     GameObject box = newMain.transform.Find("lootBox1").gameObject;
-                    GameObject me = newMain.transform.Find("char" + myPlace).gameObject;
+                    GameObject me = newMain.transform.Find("char" + myPlace)?.gameObject;
                     foreach (Collider2D col in Physics2D.OverlapCircleAll(box.transform.position, 4))
                     {
                         if (lootCheck1 == team && col.gameObject == me)
@@ -548,7 +554,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
                     StartCoroutine(lootRefresh1());
                     lootCheck = 1;
                     GameObject box = newMain.transform.Find("lootBox1").gameObject;
-                    GameObject me = newMain.transform.Find("char" + myPlace).gameObject;
+                    GameObject me = newMain.transform.Find("char" + myPlace)?.gameObject;
                     foreach (Collider2D col in Physics2D.OverlapCircleAll(box.transform.position, 4))
                     {
                         if (lootCheck1 == team && col.gameObject == me)
@@ -564,7 +570,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
                     StartCoroutine(lootRefresh2());
                     lootCheck = 1;
                     GameObject box = newMain.transform.Find("lootBox2").gameObject;
-                    GameObject me = newMain.transform.Find("char" + myPlace).gameObject;
+                    GameObject me = newMain.transform.Find("char" + myPlace)?.gameObject;
                     foreach (Collider2D col in Physics2D.OverlapCircleAll(box.transform.position, 4))
                     {
                         if (lootCheck2 == team && col.gameObject == me)
@@ -579,7 +585,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
                     StartCoroutine(lootRefresh2());
                     lootCheck = 1;
                     GameObject box = newMain.transform.Find("lootBox2").gameObject;
-                    GameObject me = newMain.transform.Find("char" + myPlace).gameObject;
+                    GameObject me = newMain.transform.Find("char" + myPlace)?.gameObject;
                     foreach (Collider2D col in Physics2D.OverlapCircleAll(box.transform.position, 4))
                     {
                         if (lootCheck2 == team && col.gameObject == me)
@@ -841,11 +847,12 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
                 }
                 else
                 {
-                    if (mob1.activeSelf == false && PhotonNetwork.IsMasterClient && mobA1 != "m1birth" && mobA1 != "m1Attack" )
+                    if (mob1.activeSelf == false && PhotonNetwork.IsMasterClient && mobA1 != "m1Birth" && mobA1 != "m1Attack" )
                     {
                         tempParameter = 77;
                         tValue = 1;
                         tempMe = 0;
+                        photonView.RPC("parameters", RpcTarget.All, tempParameter, tValue, tempMe);
                     }
                 }
                 if (m1Target == null && PhotonNetwork.IsMasterClient)

@@ -281,9 +281,9 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks {
 
 			if(LootMaker.menuXgame == 1){if(PhotonNetwork.IsMasterClient){//virus 2        parameters
 								
-			if(myPlace != 0 && vBoxCheckX == 2){
+			if(vBoxTarget != null && vBoxCheckX == 2){
 
-                GameObject myBody = newMain.transform.Find("char"+myPlace).gameObject;
+                GameObject myBody = vBoxTarget;
 
 													if(myBody.tag == "team1"){GameObject vboxT = newMain.transform.Find("virusBox").gameObject;
 																				GameObject virusGubby = newMain.transform.Find("Gubby").gameObject;
@@ -304,7 +304,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks {
 																					}
 																				}
 
-						}//myPlace					
+						}//vBoxTarget					
 
 
 			if(m1t > 0){m1t -= 1;tValue = m1t;tempParameter = 3;tempMe = 0;photonView.RPC("parameters",RpcTarget.All, tempParameter, tValue, tempMe);

@@ -123,11 +123,11 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
                 p2RobotV = enemyRobot;
                 if (LootMaker.AvaChoice == 2)
                 {
-                    ava1.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("ava2");
+                    ava1.GetComponent<Image>().sprite = Resources.Load<Sprite>("ava2");
                 }
                 if (LootMaker.AvaChoice == 3)
                 {
-                    ava1.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("ava3");
+                    ava1.GetComponent<Image>().sprite = Resources.Load<Sprite>("ava3");
                 }
             }
             if (PlayerCheck == 2)
@@ -468,6 +468,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
         }
         else
         {
+            Nickname = "xxx";
             Name.text = "xxx";
         }
         IFobj.SetActive(value: false);

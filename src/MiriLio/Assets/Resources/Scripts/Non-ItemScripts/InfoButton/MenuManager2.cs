@@ -176,9 +176,9 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
         GameObject tempTarget = newMain.transform.Find("char" + tempMe).gameObject;
         GameObject findInfo = newMain.transform.Find("virus" + par1).gameObject;
         GameObject newInfo = Instantiate(findInfo, tempTarget.transform.position 
-            + Vector3.up * vDx 
+            + Vector3.right * vDx 
             + Vector3.up * vDy, Quaternion.identity);
-        findInfo.transform.rotation = tempTarget.transform.rotation;
+        newInfo.transform.rotation = tempTarget.transform.rotation;
 
         if (par4 == 2)
         {
