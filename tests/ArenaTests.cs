@@ -71,6 +71,8 @@ public class ArenaTests
         Assert.Equal("char1attack", Room("A1"));
         Play.Do("call MenuManager2 attack0");
         Assert.Equal("BossIdle", Room("A1"));
+        Play.Do("call MenuManager2 attack", "call newMain/char1 animChange");   // the clip's end puts the robot back to idle
+        Assert.Equal("BossIdle", Room("A1"));
 
         Play.Do("wait 3"); // the charge the slotless jump used is back
         var rb = ch.GetComponent<Rigidbody2D>();
@@ -85,6 +87,11 @@ public class ArenaTests
         Assert.Equal(3, Effects());
         Play.Do("wait 3.2");
         Assert.Equal(3, MenuManager2.jumpLimit);
+
+        // a second landing within half a second, on the goblins' base: the robot still counts as an invader there
+        Play.Obj("newMain/goblinBase").transform.position = ch.transform.position - new Vector3(0, 1, 0);
+        Play.Do("touch newMain/char1 newMain/floor", "touch newMain/char1 newMain/goblinBase");
+        Assert.Contains(ch, actions.invaders);
     }
 
     [Fact]

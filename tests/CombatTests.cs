@@ -46,6 +46,26 @@ public class CombatTests
         Play.Do("call MenuManager2 disc 4 0", "call MenuManager2 HPreg 4 200 0", "call MenuManager2 position4 20", "wait 2", "call newMain/mob1 MobAttackDMG");
         Assert.Equal(120, MenuManager2.hp4);
         Assert.Equal("<color=#B27EFF>-80 dmg</color>", LastDamage());
+
+        // the same swing on shielded Carl beside Bob: Carl takes half, Bob the whole blow
+        Play.Do("call MenuManager2 disc 4 0", "call MenuManager2 disc 2 0", "call MenuManager2 parameters 6 2 2", "call MenuManager2 position2 20", "wait 2",
+            "call newMain/mob1 MobAttackDMG");
+        Assert.Equal(80, MenuManager2.hp2);
+        Assert.Equal(40, MenuManager2.hp4);
+
+        // s3DMG beside them strikes Bob and spares teammate Carl
+        int Count(string name) => Engine.Objects.Count(g => g.name == name);
+        int struck = Count("dmgEff3(Clone)"), spared = Count("dmgEff2(Clone)");
+        Play.Do("call MenuManager2 position1 20", "wait 2", "call newMain/char1 s3DMG");
+        Assert.Equal(struck + 1, Count("dmgEff3(Clone)"));
+        Assert.Equal(spared, Count("dmgEff2(Clone)"));
+
+        // s3DMG and (Bob's) root reach the second mob too
+        Play.Do("call MenuManager2 disc 4 0", "call MenuManager2 position1 39.5", "call MenuManager2 position4 39.5", "wait 2",
+            "call newMain/char1 s3DMG", "call newMain/char4 root");
+        var mob2 = Play.Obj("newMain/mob2").transform.position;
+        Assert.Contains(Engine.Objects, g => g.name == "dmgEff(Clone)" && g.transform.position == mob2);
+        Assert.Contains(Engine.Objects, g => g.name == "rootEff2(Clone)" && g.transform.position == mob2);
     }
 
     [Fact]
@@ -117,6 +137,9 @@ public class CombatTests
 
         KillMob1();
         Assert.Equal(2, Drops().Count());
+        Play.Do("call newMain/mob1 mob1respawn", "wait 10.1");   // the master brings mob1 back at its spawn point
+        Assert.Equal(20f, (float)Photon.Pun.PhotonNetwork.CurrentRoom.CustomProperties["mobPosX1"], 1);
+        Assert.Equal(0f, (float)Photon.Pun.PhotonNetwork.CurrentRoom.CustomProperties["mobPosY1"], 1);
     }
 
     [Fact]
@@ -180,5 +203,13 @@ public class CombatTests
         Assert.Equal(160, MenuManager2.hp4);
         Assert.Equal(160, (int)Photon.Pun.PhotonNetwork.CurrentRoom.CustomProperties["p4HP"]);
         Assert.Equal("<color=#B27EFF>-40 dmg</color>", LastDamage());
+
+        // a blast on shielded Carl beside Bob: Carl takes half, Bob the whole
+        Play.Do("join Carl", "call MenuManager2 names Carl 2 1 0", "call MenuManager2 HPreg 2 200 200", "call MenuManager2 parameters 6 2 2",
+            "call MenuManager2 position2 20", "call MenuManager2 disc 4 0", "wait 2", "call newMain/mob1 blast");
+        Play.Obj("newMain/blast(Clone)").transform.position = Play.Obj("newMain/char4").transform.position;
+        Play.Do("call newMain/blast(Clone) MobAttackDMG2", "wait 0.1");
+        Assert.Equal(180, MenuManager2.hp2);
+        Assert.Equal(120, MenuManager2.hp4);
     }
 }

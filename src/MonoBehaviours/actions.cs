@@ -34,7 +34,7 @@ public partial class actions : MonoBehaviourPunCallbacks
         GameObject instantiatedNeedle = Instantiate(prefabNeed, spawnPosition, Quaternion.identity);
         Vector3 direction = instantiatedNeedle.transform.position - gameObject.transform.position;
         float rotationZ = Mathf.Atan2(direction.y, direction.x) * Mathf.Rad2Deg;
-        instantiatedNeedle.transform.rotation = Quaternion.Euler(new Vector3(0f, 0f, angleX));
+        instantiatedNeedle.transform.rotation = Quaternion.Euler(new Vector3(0f, 0f, rotationZ));
 
         instantiatedNeedle.tag = "" + tempNumber;
 

@@ -437,12 +437,12 @@ public partial class actions : MonoBehaviourPunCallbacks
     private IEnumerator itemD88()
     {
         yield return new WaitForSeconds(0);
-        if (infoCheck == 1)
+        if (MenuManager2.language == 1)
         {
             Name.text = "Curse of Voodoo";
             Desc.text = "<color=#EC5B81>The position is blocked.</color>";
         }
-        if (infoCheck == 2)
+        if (MenuManager2.language == 2)
         {
             Name.text = "Прокляття Вуду";
             Desc.text = "<color=#EC5B81>Позиція заблокована.</color>";

@@ -38,6 +38,7 @@ public partial class actions : MonoBehaviourPunCallbacks
         foreach (Collider2D hit in Physics2D.OverlapCircleAll(front_sightP.transform.position, 1.3f))
         { //targeting
             if (hit.gameObject.name == "mob1") mobNumber = 1;
+            if (hit.gameObject.name == "mob2") mobNumber = 2;
             if (hit.gameObject.CompareTag("mob") && hit.gameObject != gameObject) //prevent damage itself
             {
                 GameObject mob = newMain.transform.Find("mob" + mobNumber).gameObject;
@@ -62,7 +63,7 @@ public partial class actions : MonoBehaviourPunCallbacks
                 dmg1.GetComponentInChildren<Text>().text = "<color=#FF7E91>" + "-" + tempDMG + " dmg" + "</color>";
 
             }
-            if (hit.gameObject.CompareTag("team2") && hit.gameObject != gameObject)
+            if (hit.gameObject.CompareTag("team2") && hit.gameObject != gameObject && !gameObject.CompareTag("team2"))
             {
                 if (hit.gameObject == tempChar4) { tempHpBar = UI.transform.Find("hpBar4").gameObject; tempHP = MenuManager2.hp4 - tempDMG;
 
@@ -105,7 +106,7 @@ public partial class actions : MonoBehaviourPunCallbacks
                 dmg0.tag = "dmgEff1";
                 dmg0.GetComponentInChildren<Text>().text = "<color=#B27EFF>" + "-" + tempDMG + " dmg" + "</color>";
             }
-            if (hit.gameObject.CompareTag("team1") && hit.gameObject != gameObject)
+            if (hit.gameObject.CompareTag("team1") && hit.gameObject != gameObject && !gameObject.CompareTag("team1"))
             {
                 if (hit.gameObject == tempChar1)
                 {

@@ -70,6 +70,10 @@ public partial class actions : MonoBehaviourPunCallbacks
             {
                 mobNumber = 1;
             }
+            if (obj.gameObject.name == "mob2")
+            {
+                mobNumber = 2;
+            }
             if (obj.gameObject.CompareTag("team1"))
             {
                 if (obj.gameObject == char1)
@@ -243,8 +247,11 @@ public partial class actions : MonoBehaviourPunCallbacks
         {
             mobDMG = 80;
         }
+        int swingDMG = mobDMG; // a shield halves the blow to its bearer only
+        bool meHit = false;
         foreach (Collider2D obj in Physics2D.OverlapCircleAll(attackPos.transform.position, 0.4f))
         {
+            mobDMG = swingDMG;
             GameObject char1, char2, char3, char4, char5, char6;
             char1 = newMain.transform.Find("char1").gameObject;
             char2 = newMain.transform.Find("char2").gameObject;
@@ -277,6 +284,7 @@ public partial class actions : MonoBehaviourPunCallbacks
             {
                 tempNumber = 6;
             }
+            if (tempNumber == MenuManager2.myPlace) meHit = true;
             if (obj.gameObject.CompareTag("team1"))
             {
                 if (obj.gameObject == char1)
@@ -338,7 +346,7 @@ public partial class actions : MonoBehaviourPunCallbacks
                 }
             }
         }
-        if (tempNumber == MenuManager2.myPlace)
+        if (meHit)
         {
             MenuManager2.regen += 1;
             StartCoroutine(regenC());
@@ -350,6 +358,7 @@ public partial class actions : MonoBehaviourPunCallbacks
         mobDMG = 40;
         foreach (Collider2D obj in Physics2D.OverlapCircleAll(this.gameObject.transform.position, 0.4f))
         {
+            mobDMG = 40; // a shield halves the blast for its bearer only
             GameObject char1, char2, char3, char4, char5, char6;
             char1 = newMain.transform.Find("char1").gameObject;
             char2 = newMain.transform.Find("char2").gameObject;
@@ -386,7 +395,7 @@ public partial class actions : MonoBehaviourPunCallbacks
                     DelayHash.Add("p2HP", newHP);
                     PhotonNetwork.CurrentRoom.SetCustomProperties(DelayHash);
                     GameObject tempBlast1;
-                    tempBlast1 = Instantiate(newMain.transform.Find("blastEff").gameObject, char1.transform.position, Quaternion.identity);
+                    tempBlast1 = Instantiate(newMain.transform.Find("blastEff").gameObject, char2.transform.position, Quaternion.identity);
                     tempBlast1.transform.rotation = this.gameObject.transform.rotation;
                     tempBlast1.transform.parent = newMain.transform;
                     tempBlast1.SetActive(true);

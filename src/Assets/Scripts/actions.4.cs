@@ -176,7 +176,7 @@ public partial class actions : MonoBehaviourPunCallbacks
                     {
                         if (Time.time - lastCollisionTime < 0.5f)
                         {
-                            return;
+                            break;
                         }
                         lastCollisionTime = Time.time;
 
@@ -308,7 +308,7 @@ public partial class actions : MonoBehaviourPunCallbacks
                
             }
         }
-        if (MenuManager2.rushX == 666)
+        if (MenuManager2.rushX == 666 && gameObject.name == ("char" + MenuManager2.myPlace.ToString()))
         {
             string hitter = "char" + MenuManager2.myPlace.ToString();
             GameObject hitter1 = newMain.transform.Find(hitter).gameObject;
@@ -455,17 +455,13 @@ public partial class actions : MonoBehaviourPunCallbacks
             if (col == null) return;
 
             Vector2 feet = col.bounds.center - new Vector3(0, col.bounds.extents.y, 0);
-            foreach (ContactPoint2D point in collision.contacts)
+            if (collision.gameObject.CompareTag("block")) // an exit carries no contact points: leaving a block leaves the ground
             {
-                if (Mathf.Abs(point.point.y - feet.y) > 0.05f && collision.gameObject.CompareTag("block"))
-                {
-                    Hashtable roomProperties = new Hashtable();
-                    roomProperties["jump" + MenuManager2.myPlace.ToString()] = 1;
+                Hashtable roomProperties = new Hashtable();
+                roomProperties["jump" + MenuManager2.myPlace.ToString()] = 1;
 
-                    PhotonNetwork.CurrentRoom.SetCustomProperties(roomProperties);
-                    Debug.Log("m - ");
-
-                }
+                PhotonNetwork.CurrentRoom.SetCustomProperties(roomProperties);
+                Debug.Log("m - ");
             }
         }
         if (collision.gameObject.name == "goblinBase")

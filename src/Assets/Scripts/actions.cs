@@ -711,9 +711,9 @@ public partial class actions : MonoBehaviourPunCallbacks
     IEnumerator mob1respawnC()
     {
         yield return new WaitForSeconds(10);
-        Vector3 sPoint = newMain.transform.Find("spawnPoint1").gameObject.transform.up;
-        mobPosX1 = mobPosX1 + sPoint.x;
-        mobPosY1 = mobPosY1 + sPoint.y;
+        Vector3 sPoint = newMain.transform.Find("spawnPoint1").gameObject.transform.position;
+        mobPosX1 = sPoint.x;
+        mobPosY1 = sPoint.y;
         
         var posChange5 = new ExitGames.Client.Photon.Hashtable { { "mobHP01", 200 } };
         PhotonNetwork.CurrentRoom.SetCustomProperties(posChange5);
@@ -747,6 +747,7 @@ public partial class actions : MonoBehaviourPunCallbacks
         {
             string animGo3 = "A" + MenuManager2.myPlace;
             var posChange3 = new ExitGames.Client.Photon.Hashtable { { animGo3, MenuManager2.idleA }};
+            if (gameObject.name == "char" + MenuManager2.myPlace) PhotonNetwork.CurrentRoom.SetCustomProperties(posChange3); // the own robot's state only
             
         }
         if (gameObject.name == "buff2")

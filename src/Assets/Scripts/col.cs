@@ -99,6 +99,10 @@ public class col : MonoBehaviour
         {
             mobNumber = 1;
         }
+        if (collision.gameObject.name == "mob2")
+        {
+            mobNumber = 2;
+        }
         if (this.gameObject.name == "col1")
         {
             myNumber = 1;
@@ -168,7 +172,7 @@ public class col : MonoBehaviour
         if (rushCheckList1.Contains(collision.gameObject) == false && MenuManager2.A1 == "skill1" && this.gameObject.name == "col1")
         {
             rushCheckList1.Add(collision.gameObject);
-            tempDMG = tempDMG + MenuManager2.skillDMG1;
+            tempDMG = MenuManager2.skillDMG1;
             if (collision.gameObject.name == "mob" + mobNumber)
             {
                 StartCoroutine(mobResult());
@@ -181,6 +185,7 @@ public class col : MonoBehaviour
         if (rushCheckList2.Contains(collision.gameObject) == false && MenuManager2.A2 == "skill1" && this.gameObject.name == "col2")
         {
             rushCheckList2.Add(collision.gameObject);
+            tempDMG = MenuManager2.skillDMG2;
             if (collision.gameObject.name == "mob" + mobNumber)
             {
                 StartCoroutine(mobResult());
@@ -193,6 +198,7 @@ public class col : MonoBehaviour
         if (rushCheckList3.Contains(collision.gameObject) == false && MenuManager2.A3 == "skill1" && this.gameObject.name == "col3")
         {
             rushCheckList3.Add(collision.gameObject);
+            tempDMG = MenuManager2.skillDMG3;
             if (collision.gameObject.name == "mob" + mobNumber)
             {
                 StartCoroutine(mobResult());
@@ -205,6 +211,7 @@ public class col : MonoBehaviour
         if (rushCheckList4.Contains(collision.gameObject) == false && MenuManager2.A4 == "skill1" && this.gameObject.name == "col4")
         {
             rushCheckList4.Add(collision.gameObject);
+            tempDMG = MenuManager2.skillDMG4;
             if (collision.gameObject.name == "mob" + mobNumber)
             {
                 StartCoroutine(mobResult());
@@ -217,6 +224,7 @@ public class col : MonoBehaviour
         if (rushCheckList5.Contains(collision.gameObject) == false && MenuManager2.A5 == "skill1" && this.gameObject.name == "col5")
         {
             rushCheckList5.Add(collision.gameObject);
+            tempDMG = MenuManager2.skillDMG5;
             if (collision.gameObject.name == "mob" + mobNumber)
             {
                 StartCoroutine(mobResult());
@@ -229,6 +237,7 @@ public class col : MonoBehaviour
         if (rushCheckList6.Contains(collision.gameObject) == false && MenuManager2.A6 == "skill1" && this.gameObject.name == "col6")
         {
             rushCheckList6.Add(collision.gameObject);
+            tempDMG = MenuManager2.skillDMG6;
             if (collision.gameObject.name == "mob" + mobNumber)
             {
                 StartCoroutine(mobResult());
@@ -370,6 +379,7 @@ public class col : MonoBehaviour
     }
     IEnumerator mobResult()
     {
+        int mobNumber = col.mobNumber, myNumber = col.myNumber, tempDMG = col.tempDMG; GameObject tempTarget = this.tempTarget; // this hit's, before a later collision changes them
         yield return new WaitForSeconds(0);
         tempHpBar = UI.transform.Find("hpMob" + mobNumber).gameObject;
         if (myNumber == MenuManager2.myPlace)
@@ -395,6 +405,7 @@ public class col : MonoBehaviour
     }
     IEnumerator team1Result()
     {
+        int tempNumber = col.tempNumber, myNumber = col.myNumber, tempDMG = col.tempDMG; GameObject tempTarget = this.tempTarget; // this hit's, before a later collision changes them
         yield return new WaitForSeconds(0);
         {
             float a;
@@ -434,6 +445,7 @@ public class col : MonoBehaviour
     }
     IEnumerator team2Result()
     {
+        int tempNumber = col.tempNumber, myNumber = col.myNumber, tempDMG = col.tempDMG; GameObject tempTarget = this.tempTarget; // this hit's, before a later collision changes them
         yield return new WaitForSeconds(0);
         {
             float a;
