@@ -57,6 +57,12 @@ public class ClassicTests
         Play.Do("call MenuManager rLeft", "wait 0.1");
         Assert.Equal("body3", Sprite("RobotRoom/bodyB/pic"));
         Assert.Equal(21131111, LootMaker.cryptogram);
+
+        LootMaker.headP = 2121;                                     // heads 1 and 3 owned: none right of 3
+        Play.Do("call MenuManager rHead", "call MenuManager rRight", "wait 0.5", "call MenuManager rRight", "wait 0.5");
+        Assert.Equal("head3", Sprite("RobotRoom/Robot/Char/head"));
+        Play.Do("call MenuManager rLeft", "wait 0.5", "call MenuManager rLeft", "wait 0.5");
+        Assert.Equal("head", Sprite("RobotRoom/Robot/Char/head"));
     }
 
     [Fact]
@@ -97,6 +103,9 @@ public class ClassicTests
         Assert.Equal("Room01", PhotonNetwork.CurrentRoom.Name);
         Assert.True(Any("Lobby").activeSelf);
         Assert.Equal(1, MenuManager.PlayerCheck);
+        OtherClientTakes("1", 11111111); OtherClientTakes("2", 11111111);   // both seats held by others:
+        Play.Do("call MenuManager cell2Choice", "wait 5.5");             // a click starts nothing (the check frees them)
+        Assert.Equal(0, Engine.CurrentScene);
         Play.Do("call MenuManager cell1Choice", "wait 1");
         Assert.Equal(1, Room("cell1"));
         Assert.Equal(1, MenuManager.ServerKing);
@@ -112,12 +121,14 @@ public class ClassicTests
 
         // the one who held seat 1 before is player 2 in this duel: its robot goes to p2, the enemy's is drawn
         Play.Do("call MenuManager Leave", "wait 1", "call MenuManager RobotRoomButton", "wait 1", "call MenuManager rHead", "call MenuManager rRight", "wait 0.1");
+        Play.Do("type inputField Ann", "call MenuManager NicknameOk");
         Duel(seat1: false, 31111111);
         Assert.Equal(3, LootMaker.menuXgame);
         Assert.Equal(4, BossMoves.AnimChoice);
         Play.Do("wait 1");
         Assert.Equal(21111111, Room("p2Crypto"));
         Assert.Equal(31111111, Room("p1Crypto"));
+        Assert.Equal("Ann", Room("p2Nick"));
         Assert.Equal("", Room("p2RNick"));                          // no robot nickname set: "" as in the scene
         Assert.Equal(31111111, MenuManager.enemyCrypto);
         Assert.Equal("head3", Sprite("RobotRoom/Box/Char/head"));
@@ -192,6 +203,14 @@ public class ClassicTests
         Play.Do("wait 0.1");
         Assert.Equal(2, LootMaker.collectedB1);
         Assert.Equal("bonus0", Play.Obj("bonus2").tag);
+        player.transform.position = Play.Obj("bonus1").transform.position;   // a second one collected, then put
+        Play.Do("wait 0.1");                                                 // onto the first: the first goes
+        var bonus1 = Play.Obj("bonus1");
+        var bonus2 = Play.Obj("bonus2");
+        bonus1.AddComponent<BoxCollider2D>();
+        bonus1.transform.position = bonus2.transform.position;
+        Play.Do("wait 0.1");
+        Assert.DoesNotContain(bonus2, Engine.Objects);
 
         var dmg = Object.Instantiate(Play.Obj("dmg2"), Vector3.zero, Quaternion.identity);
         dmg.tag = "dmgEff2";

@@ -149,7 +149,7 @@ public class bActions : MonoBehaviour
         Collider2D[] hits3 = Physics2D.OverlapCircleAll(transform.position, 0.8f);
         foreach (Collider2D hit in hits3)
         {
-            if (hit.CompareTag("bonus0") && hit.CompareTag("bonus0") != gameObject)
+            if (hit.CompareTag("bonus0") && hit.gameObject != gameObject)
             {
                 Destroy(this.gameObject);
             }

@@ -190,6 +190,7 @@ public class MenuManager : MonoBehaviourPunCallbacks
         if (LootMaker.menuXgame == 3)
         {
             StartCoroutine(pvpStart());
+            Nickname = LoadScore("ScoreNick");
 
 
 
@@ -520,7 +521,7 @@ public class MenuManager : MonoBehaviourPunCallbacks
         }
         Debug.Log(" rRightXXX: " + partC);
 
-        if (partC != 2 && chosen > -1 && chosen < 6)
+        if (partC != 2 && chosen > -1 && chosen < 3)
         {
 
             StartCoroutine(cRight());
@@ -588,7 +589,7 @@ public class MenuManager : MonoBehaviourPunCallbacks
         }
         Debug.Log(" rRight000: " + partC);
 
-        if (partC != 2 && chosen > -1 && chosen < 6)
+        if (partC != 2 && chosen > -1 && chosen < 3)
         {
 
             StartCoroutine(cRight());
@@ -1423,9 +1424,10 @@ public class MenuManager : MonoBehaviourPunCallbacks
                 StartCoroutine(inCheckC());
             }
 
-            if (cell3 != 0)
+            if (cell3 != 0 && cell4 != 0 && inServer == 1 && StartGameCheck == 0)
             {
                 StartCoroutine(GameStart());
+                StartGameCheck = 1;
             }
         }
     }
@@ -1631,7 +1633,7 @@ public class MenuManager : MonoBehaviourPunCallbacks
         ro.CustomRoomPropertiesForLobby = new string[] { "Authority" };
         ro.CustomRoomProperties = my_CH_Hashtable;
         ro.CustomRoomPropertiesForLobby = new string[] { "HPblue" };
-        ro.CustomRoomPropertiesForLobby = new string[] { "HPred" };
+        ro.CustomRoomPropertiesForLobby = new string[] { "Authority", "HPblue", "HPred" };
         ro.MaxPlayers = 5;
 
         PhotonNetwork.CreateRoom("Room01", ro);

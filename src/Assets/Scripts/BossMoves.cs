@@ -399,7 +399,7 @@ public class BossMoves : MonoBehaviour
                 float direction = Mathf.Sign(transform.localScale.x);
                 Collider2D collider3 = BossAttack.GetComponent<Collider2D>();
                 if(demonicCast == 1){
-                    if(Vector2.Distance(plCol.bounds.center, collider.bounds.center) < 1.3 && controller.AirAttackCheck != 1 && controller.shieldCheck != 1 && RSCheck == 0)
+                    if(Vector2.Distance(plCol.bounds.center, collider.bounds.center) < 1.3 && controller.AirAttackCheck != 1 && controller.shieldCheck != 1 && RSCheck == 0 && HidenChar == 0)
                     {
                         if(Player.GetComponent<Animator>() != null && HidenChar == 0){
                             HealthBarBlue.PlayerHP = HealthBarBlue.PlayerHP - 30;
@@ -425,7 +425,7 @@ public class BossMoves : MonoBehaviour
                     }
                 }
                 if(RotateSkill == 1){
-                    if(Vector2.Distance(plCol.bounds.center, collider3.bounds.center) < 1.3 && controller.AirAttackCheck != 1 && controller.shieldCheck != 1 && RSCheck == 0)
+                    if(Vector2.Distance(plCol.bounds.center, collider3.bounds.center) < 1.3 && controller.AirAttackCheck != 1 && controller.shieldCheck != 1 && RSCheck == 0 && HidenChar == 0)
                     {
                         if(Player.GetComponent<Animator>() != null && HidenChar == 0){
                             HealthBarBlue.PlayerHP = HealthBarBlue.PlayerHP - 30;
@@ -457,7 +457,7 @@ public class BossMoves : MonoBehaviour
                     Cdmg.SetActive(true);
                     if(direction > 0){
                         
-                        if(Vector2.Distance(plCol.bounds.center, collider3.bounds.center + Vector3.right * -0.3f) < 1f && controller.AirAttackCheck != 1 && controller.shieldCheck != 1 && MSCheck == 0)
+                        if(Vector2.Distance(plCol.bounds.center, collider3.bounds.center + Vector3.right * -0.3f) < 1f && controller.AirAttackCheck != 1 && controller.shieldCheck != 1 && MSCheck == 0 && HidenChar == 0)
                         {
                             if(Player.GetComponent<Animator>() != null && HidenChar == 0){
                                 HealthBarBlue.PlayerHP = HealthBarBlue.PlayerHP - 30;
@@ -483,7 +483,7 @@ public class BossMoves : MonoBehaviour
                     }
                     if(direction < 0){
                         
-                        if(Vector2.Distance(plCol.bounds.center, collider3.bounds.center + Vector3.right * 0.3f) < 1f && controller.AirAttackCheck != 1 && controller.shieldCheck != 1 && MSCheck == 0)
+                        if(Vector2.Distance(plCol.bounds.center, collider3.bounds.center + Vector3.right * 0.3f) < 1f && controller.AirAttackCheck != 1 && controller.shieldCheck != 1 && MSCheck == 0 && HidenChar == 0)
                         {
                             if(Player.GetComponent<Animator>() != null && HidenChar == 0){
                                 HealthBarBlue.PlayerHP = HealthBarBlue.PlayerHP - 30;
@@ -1015,7 +1015,7 @@ public class BossMoves : MonoBehaviour
         
         
         if(pvpStart == 0){
-            if (GameObject.FindGameObjectsWithTag(targetTag).Length < 5 && DEATH != 1)
+            if (GameObject.FindGameObjectsWithTag(targetTag).Length + GameObject.FindGameObjectsWithTag("mob2").Length < 5 && DEATH != 1)
             {
                 Vector3 spawnPosition = Player.GetComponent<CapsuleCollider2D>().bounds.center;
                 spawnPosition += transform.up * 7;
