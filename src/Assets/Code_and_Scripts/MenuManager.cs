@@ -1251,6 +1251,7 @@ public class MenuManager : MonoBehaviourPunCallbacks
         }
         else
         {
+             Nickname = "xxx";
              Name.text = "xxx";
         }
         IFobj.SetActive(false);
