@@ -151,7 +151,7 @@ public partial class actions : MonoBehaviourPunCallbacks {
             int tempKHP;
             tempKHP = (int)typeof(MenuManager2).GetField("hp" + tempTarget.ToString()).GetValue(null);
             GameObject target;
-            target = newMain.transform.Find("char" + MenuManager2.myPlace.ToString()).gameObject;
+            target = newMain.transform.Find("char" + MenuManager2.myPlace.ToString())?.gameObject;
             Debug.Log ("killed "+killed);
             Debug.Log ("tempTarget "+tempTarget);
             Debug.Log ("tempDamager "+tempDamager);

@@ -95,7 +95,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
         if (tempMe == 9)
         {
             vBoxCheckX = 3;
-            GameObject myCell = newMain.transform.Find("char" + myPlace).gameObject;
+            GameObject myCell = newMain.transform.Find("char" + myPlace)?.gameObject;
             
             GameObject lobbyTitle = ui.transform.Find("lobby number").gameObject;
             lobbyTitle.SetActive(true);
@@ -112,7 +112,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
                     lobbyText.text = "Бірюзова Банда доставила Мобільний Контейнер";
                 }
 
-                if (myCell.tag == "team" + tempParameter)
+                if (myCell?.tag == "team" + tempParameter)
                 {
                     myUI.SetActive(false);
                     newMain.transform.Find("Gubby").gameObject.transform.Rotate(0f, 180f, 0f);
@@ -137,7 +137,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
                     lobbyText.text = "Фіолетова Банда доставила Мобільний Контейнер";
                 }
 
-                if (myCell.tag == "team" + tempParameter)
+                if (myCell?.tag == "team" + tempParameter)
                 {
                     myUI.SetActive(false);
                     newMain.transform.Find("Gubby2").gameObject.transform.Rotate(0f, 180f, 0f);
