@@ -362,8 +362,7 @@ vBoxCheckT = 0;
         if (masageCheck == 5)
         {
             masage.text = "";
-            string text = fullText5;
-            foreach (char c in text)
+            foreach (char c in fullText5)
             {
                 masage.text += c;
                 soundX = "s" + 33;
@@ -374,8 +373,7 @@ vBoxCheckT = 0;
         if (masageCheck == 2)
         {
             masage.text = "";
-            string text = fullText3;
-            foreach (char c in text)
+            foreach (char c in fullText3)
             {
                 masage.text += c;
                 soundX = "s" + 33;
@@ -386,8 +384,7 @@ vBoxCheckT = 0;
         if (masageCheck == 1 && mCheck2 == 1)
         {
             masage.text = "";
-            string text = fullText2;
-            foreach (char c in text)
+            foreach (char c in fullText2)
             {
                 if (mCheck2 == 1)
                 {
@@ -401,8 +398,7 @@ vBoxCheckT = 0;
         if (masageCheck == 0 && mCheck2 == 0)
         {
             masage.text = "";
-            string text = fullText1;
-            foreach (char c in text)
+            foreach (char c in fullText1)
             {
                 if (mCheck2 == 0)
                 {
