@@ -144,11 +144,11 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
                 s2MP = 90;
             }
 
-            foreach (GameObject xx in GameObject.FindObjectsOfType<GameObject>())
+            foreach (GameObject obj in GameObject.FindObjectsOfType<GameObject>())
             {
-                if (xx.tag == "block")
+                if (obj.tag == "block")
                 {
-                    dusts.Add(xx);
+                    dusts.Add(obj);
                 }
             }
 
@@ -469,14 +469,14 @@ vBoxCheckT = 0;
             GameObject pickAnim = newMain.transform
             .Find("pick/pick anim")
         .gameObject;
-            GameObject char1 = newMain.transform
+            GameObject myCharObject = newMain.transform
                 .Find("char" + myPlace)
             .gameObject;
             GameObject diaframe1 = newMain.transform
                  .Find("dialogue frame 1")
              .gameObject;
             pickAnim.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("items/item1");
-            pick.transform.position = char1.transform.position;
+            pick.transform.position = myCharObject.transform.position;
             pickAnim.SetActive(true);
             pickAnim.GetComponent<Animator>().Play("pick anim", 0, 0);
             boxCount++;
@@ -788,12 +788,12 @@ vBoxCheckT = 0;
             boxOn = 0;
             string player = "ch" + myPlace;
 
-            GameObject xx = (GameObject)this.GetType()
+            GameObject hero = (GameObject)this.GetType()
             .GetField(player).GetValue(this);
 
 
 
-            GameObject iBox = xx.transform.Find("Top/itemBox")
+            GameObject iBox = hero.transform.Find("Top/itemBox")
        .gameObject;
             iBox.SetActive(true);
 
@@ -808,18 +808,18 @@ vBoxCheckT = 0;
             boxOn = 0;
             string player = "ch" + myPlace;
 
-            GameObject xx = (GameObject)this.GetType()
+            GameObject hero = (GameObject)this.GetType()
             .GetField(player).GetValue(this);
 
-            xx.transform.Find("Top")
+            hero.transform.Find("Top")
             .gameObject.GetComponent<Animator>().Play("damaged0", 0, 0);
 
-            GameObject piece1 = xx.transform.Find("Top/piece1")
+            GameObject piece1 = hero.transform.Find("Top/piece1")
        .gameObject;
-            GameObject piece2 = xx.transform.Find("Top/piece2")
+            GameObject piece2 = hero.transform.Find("Top/piece2")
        .gameObject;
 
-            GameObject piece3 = xx.transform.Find("Top/piece3")
+            GameObject piece3 = hero.transform.Find("Top/piece3")
        .gameObject;
 
             piece1.SetActive(false);
