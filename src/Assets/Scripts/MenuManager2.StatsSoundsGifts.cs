@@ -371,8 +371,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
             byte[] SomeNumbers = new byte[4];
             RNG.GetBytes(SomeNumbers);
 
-            int okS = 0;
-            int CryptoNum = (Mathf.Abs(BitConverter.ToInt32(SomeNumbers, okS)) % range) + 1;
+            int CryptoNum = (Mathf.Abs(BitConverter.ToInt32(SomeNumbers, 0)) % range) + 1;
             Debug.Log("GgChanger1: " + CryptoNum.ToString());
             iGift1 = CryptoNum;
 
@@ -424,8 +423,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
             byte[] SomeNumbers = new byte[4];
             RNG.GetBytes(SomeNumbers);
 
-            int okS = 0;
-            int CryptoNum = (Mathf.Abs(BitConverter.ToInt32(SomeNumbers, okS)) % range) + 1;
+            int CryptoNum = (Mathf.Abs(BitConverter.ToInt32(SomeNumbers, 0)) % range) + 1;
             Debug.Log("GgChanger2: " + CryptoNum.ToString());
             iGift3 = CryptoNum;
 
