@@ -95,19 +95,19 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
         {
 
             // Update descriptions in inventory
-            GameObject o = ui.transform.Find("inventory/stats/attack").gameObject;
-            GameObject f = ui.transform.Find("inventory/stats/hp").gameObject;
-            GameObject j = ui.transform.Find("inventory/stats/vamp").gameObject;
-            GameObject r = ui.transform.Find("inventory/stats/limites").gameObject;
-            GameObject u = ui.transform.Find("inventory/stats/mp").gameObject;
-            GameObject i = ui.transform.Find("inventory/stats/skill dmg").gameObject;
+            GameObject attackStat = ui.transform.Find("inventory/stats/attack").gameObject;
+            GameObject hpStat = ui.transform.Find("inventory/stats/hp").gameObject;
+            GameObject vampStat = ui.transform.Find("inventory/stats/vamp").gameObject;
+            GameObject limitesStat = ui.transform.Find("inventory/stats/limites").gameObject;
+            GameObject mpStat = ui.transform.Find("inventory/stats/mp").gameObject;
+            GameObject skillDmgStat = ui.transform.Find("inventory/stats/skill dmg").gameObject;
 
-            o.GetComponentInChildren<Text>().text = "<color=#E2FFBD>+" + myDMG.ToString() + "</color>";
-            f.GetComponentInChildren<Text>().text = "<color=#E2FFBD>+" + myAddHP.ToString() + "</color>";
-            j.GetComponentInChildren<Text>().text = "<color=#E2FFBD>+" + vamp.ToString() + "</color>";
-            r.GetComponentInChildren<Text>().text = "<color=#E2FFBD>+" + limites.ToString() + "</color>";
-            u.GetComponentInChildren<Text>().text = "<color=#E2FFBD>+" + myAddMP.ToString() + "</color>";
-            i.GetComponentInChildren<Text>().text = "<color=#E2FFBD>+" + skillAddDMG.ToString() + "</color>";
+            attackStat.GetComponentInChildren<Text>().text = "<color=#E2FFBD>+" + myDMG.ToString() + "</color>";
+            hpStat.GetComponentInChildren<Text>().text = "<color=#E2FFBD>+" + myAddHP.ToString() + "</color>";
+            vampStat.GetComponentInChildren<Text>().text = "<color=#E2FFBD>+" + vamp.ToString() + "</color>";
+            limitesStat.GetComponentInChildren<Text>().text = "<color=#E2FFBD>+" + limites.ToString() + "</color>";
+            mpStat.GetComponentInChildren<Text>().text = "<color=#E2FFBD>+" + myAddMP.ToString() + "</color>";
+            skillDmgStat.GetComponentInChildren<Text>().text = "<color=#E2FFBD>+" + skillAddDMG.ToString() + "</color>";
         }
 
         if (LootMaker.menuXgame == 0)
@@ -135,15 +135,15 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
             if (skillAddDMG > 0)
             {
                 gSkillDmg.SetActive(true);
-                Text Vamp = gSkillDmg.GetComponentInChildren<Text>();
-                if (language == 1) { Vamp.text = "<color=#E2FFBD>+" + skillAddDMG.ToString() + " skill damage</color>"; }
-                if (language == 2) { Vamp.text = "<color=#E2FFBD>+" + skillAddDMG.ToString() + " до шкоди від умінь</color>"; }
+                Text textSkillDmg = gSkillDmg.GetComponentInChildren<Text>();
+                if (language == 1) { textSkillDmg.text = "<color=#E2FFBD>+" + skillAddDMG.ToString() + " skill damage</color>"; }
+                if (language == 2) { textSkillDmg.text = "<color=#E2FFBD>+" + skillAddDMG.ToString() + " до шкоди від умінь</color>"; }
             }
             else
             {
-                Text Vamp = gSkillDmg.GetComponentInChildren<Text>();
-                if (language == 1) { Vamp.text = "<color=#A796B5>+" + skillAddDMG.ToString() + " skill damage</color>"; }
-                if (language == 2) { Vamp.text = "<color=#A796B5>+" + skillAddDMG.ToString() + " до шкоди від умінь</color>"; }
+                Text textSkillDmg = gSkillDmg.GetComponentInChildren<Text>();
+                if (language == 1) { textSkillDmg.text = "<color=#A796B5>+" + skillAddDMG.ToString() + " skill damage</color>"; }
+                if (language == 2) { textSkillDmg.text = "<color=#A796B5>+" + skillAddDMG.ToString() + " до шкоди від умінь</color>"; }
             }
 
             GameObject gVamp = midleJoystick.transform.Find("vamp/count").gameObject;
@@ -514,9 +514,9 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
 
             int CryptoNum2 = (Mathf.Abs(BitConverter.ToInt32(SomeNumbers2, 0)) % range2) + 1;
 
-            GameObject tY = newMain.transform.Find("finds/gear" + CryptoNum2.ToString()).gameObject;
-            tY.SetActive(true);
-            tY.GetComponent<Image>().enabled = true;
+            GameObject gearFind = newMain.transform.Find("finds/gear" + CryptoNum2.ToString()).gameObject;
+            gearFind.SetActive(true);
+            gearFind.GetComponent<Image>().enabled = true;
         }
 
         using (RNGCryptoServiceProvider RNG3 = new RNGCryptoServiceProvider())
@@ -527,9 +527,9 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
 
             int CryptoNum3 = (Mathf.Abs(BitConverter.ToInt32(SomeNumbers3, 0)) % range2) + 1;
 
-            GameObject tX = newMain.transform.Find("finds/chip" + CryptoNum3.ToString()).gameObject;
-            tX.SetActive(true);
-            tX.GetComponent<Image>().enabled = true;
+            GameObject chipFind = newMain.transform.Find("finds/chip" + CryptoNum3.ToString()).gameObject;
+            chipFind.SetActive(true);
+            chipFind.GetComponent<Image>().enabled = true;
         }
 
         using (RNGCryptoServiceProvider RNG4 = new RNGCryptoServiceProvider())
@@ -539,9 +539,9 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
 
             int CryptoNum4 = (Mathf.Abs(BitConverter.ToInt32(SomeNumbers4, 0)) % range2) + 1;
 
-            GameObject tS = newMain.transform.Find("finds/hand" + CryptoNum4.ToString()).gameObject;
-            tS.SetActive(true);
-            tS.GetComponent<Image>().enabled = true;
+            GameObject handFind = newMain.transform.Find("finds/hand" + CryptoNum4.ToString()).gameObject;
+            handFind.SetActive(true);
+            handFind.GetComponent<Image>().enabled = true;
         }
     }
 
