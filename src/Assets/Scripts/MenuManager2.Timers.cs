@@ -143,10 +143,10 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks {
 					if(vBoxCheck5 == 1){newMain.transform.Find("virusBox/pic/glow5").gameObject.SetActive(true);}else{newMain.transform.Find("virusBox/pic/glow5").gameObject.SetActive(false);}
 					if(vBoxCheck6 == 1){newMain.transform.Find("virusBox/pic/glow6").gameObject.SetActive(true);}else{newMain.transform.Find("virusBox/pic/glow6").gameObject.SetActive(false);}
 
-					int vB1v2 = vBoxCheck1 + vBoxCheck2 + vBoxCheck3;
-					int vB4v5 = vBoxCheck4 + vBoxCheck5 + vBoxCheck6;
+					int team1Charges = vBoxCheck1 + vBoxCheck2 + vBoxCheck3;
+					int team2Charges = vBoxCheck4 + vBoxCheck5 + vBoxCheck6;
 
-					if(vB1v2 > 0 && vB4v5 > 0 && vBoxCheckX != 2 && vBoxCheckX != 3){
+					if(team1Charges > 0 && team2Charges > 0 && vBoxCheckX != 2 && vBoxCheckX != 3){
 						vBoxCheckX = 2;
 						tempMe = 8;
 						tempParameter = vBoxCheckX;
@@ -283,9 +283,9 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks {
 								
 			if(vBoxTarget != null && vBoxCheckX == 2){
 
-                GameObject myBody = vBoxTarget;
+                GameObject vBoxCarrier = vBoxTarget;
 
-													if(myBody.tag == "team1"){GameObject vboxT = newMain.transform.Find("virusBox").gameObject;
+													if(vBoxCarrier.tag == "team1"){GameObject vboxT = newMain.transform.Find("virusBox").gameObject;
 																				GameObject virusGubby = newMain.transform.Find("Gubby").gameObject;
 																				float giftD = Vector2.Distance(virusGubby.transform.position, vboxT.transform.position);
 																				Debug.Log("giftD: " + giftD);
@@ -295,7 +295,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks {
 
 																					}
 																					}
-													if(myBody.tag == "team2"){GameObject vboxT = newMain.transform.Find("virusBox").gameObject;
+													if(vBoxCarrier.tag == "team2"){GameObject vboxT = newMain.transform.Find("virusBox").gameObject;
 																				GameObject virusGubby = newMain.transform.Find("Gubby2").gameObject;
 																				float giftD = Vector2.Distance(virusGubby.transform.position, vboxT.transform.position);
 																				if(giftD < 6.5f && vBoxCheckX == 2){tempMe = 9;
@@ -321,9 +321,9 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks {
 
 					gubbyCheck = 0;
 
-        				GameObject child00 = newMain.transform.Find("char"+myPlace+"/front sight").gameObject;
+        				GameObject frontSight = newMain.transform.Find("char"+myPlace+"/front sight").gameObject;
 						
-		  			Collider2D[] findCore = Physics2D.OverlapCircleAll(child00.transform.position, 0.5f);
+		  			Collider2D[] findCore = Physics2D.OverlapCircleAll(frontSight.transform.position, 0.5f);
 
 					foreach (Collider2D hit in findCore){
 						if (hit.gameObject.CompareTag("usable")){
