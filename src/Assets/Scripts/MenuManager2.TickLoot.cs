@@ -118,12 +118,12 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
                     currentEnergy = 0;
                 }
                 GameObject gObj = newMain.transform.Find("timerM1").gameObject;
-                GameObject first = gObj.transform.Find("timer").gameObject;
+                GameObject timer1 = gObj.transform.Find("timer").gameObject;
                 if (m1t > 0)
                 {
                     gObj.SetActive(true);
                     gObj.GetComponent<Animator>().Play("timer0");
-                    first.GetComponentInChildren<Text>().text = m1t.ToString();
+                    timer1.GetComponentInChildren<Text>().text = m1t.ToString();
                 }
                 else if (gObj != null && gObj.activeSelf)
                 {
@@ -131,12 +131,12 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
                 }
 
                 GameObject gObj2 = newMain.transform.Find("timerM2").gameObject;
-                GameObject first2 = gObj2.transform.Find("timer").gameObject;
+                GameObject timer2 = gObj2.transform.Find("timer").gameObject;
                 if (m2t > 0)
                 {
                     gObj2.SetActive(true);
                     gObj2.GetComponent<Animator>().Play("timer0");
-                    first2.GetComponentInChildren<Text>().text = m2t.ToString();
+                    timer2.GetComponentInChildren<Text>().text = m2t.ToString();
                 }
                 else if (gObj2 != null && gObj2.activeSelf)
                 {
@@ -162,10 +162,10 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
                         {
                             if(col.gameObject.name != "Gubby" && col.gameObject.name != "Gubby2")
                             {
-                                GameObject findLine = col.gameObject.transform.Find("useGlow").gameObject;
-                                if (!findLine.activeSelf)
+                                GameObject useGlow = col.gameObject.transform.Find("useGlow").gameObject;
+                                if (!useGlow.activeSelf)
                                 {
-                                    findLine.SetActive(true);
+                                    useGlow.SetActive(true);
                                 }
                                 if (col.gameObject.transform.Find("useGlow").gameObject.activeSelf)
                                 {
@@ -260,8 +260,8 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
                 
 
                 CapsuleCollider2D player1 = newMain.transform.Find("char1").gameObject.GetComponent<CapsuleCollider2D>();
-                Vector3 p1top = new Vector3(player1.bounds.center.x - (0 * player1.bounds.extents.x), player1.bounds.center.y - player1.bounds.extents.y, 0);
-                foreach (Collider2D col in Physics2D.OverlapCircleAll(p1top, 0.2f))
+                Vector3 p1bottom = new Vector3(player1.bounds.center.x - (0 * player1.bounds.extents.x), player1.bounds.center.y - player1.bounds.extents.y, 0);
+                foreach (Collider2D col in Physics2D.OverlapCircleAll(p1bottom, 0.2f))
                 {
 
                     if (col.CompareTag("block"))
@@ -276,8 +276,8 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
                 }
 
                 CapsuleCollider2D player2 = newMain.transform.Find("char2").gameObject.GetComponent<CapsuleCollider2D>();
-                Vector3 p2top = new Vector3(player2.bounds.center.x - (0 * player2.bounds.extents.x), player2.bounds.center.y - player2.bounds.extents.y, 0);
-                foreach (Collider2D col in Physics2D.OverlapCircleAll(p2top, 0.2f))
+                Vector3 p2bottom = new Vector3(player2.bounds.center.x - (0 * player2.bounds.extents.x), player2.bounds.center.y - player2.bounds.extents.y, 0);
+                foreach (Collider2D col in Physics2D.OverlapCircleAll(p2bottom, 0.2f))
                 {
 
                     if (col.CompareTag("block"))
@@ -292,8 +292,8 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
                 }
 
                 CapsuleCollider2D player3 = newMain.transform.Find("char3").gameObject.GetComponent<CapsuleCollider2D>();
-                Vector3 p3top = new Vector3(player3.bounds.center.x - (0 * player3.bounds.extents.x), player3.bounds.center.y - player3.bounds.extents.y, 0);
-                foreach (Collider2D col in Physics2D.OverlapCircleAll(p3top, 0.2f))
+                Vector3 p3bottom = new Vector3(player3.bounds.center.x - (0 * player3.bounds.extents.x), player3.bounds.center.y - player3.bounds.extents.y, 0);
+                foreach (Collider2D col in Physics2D.OverlapCircleAll(p3bottom, 0.2f))
                 {
 
                     if (col.CompareTag("block"))
@@ -308,8 +308,8 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
                 }
 
                 CapsuleCollider2D player4 = newMain.transform.Find("char4").gameObject.GetComponent<CapsuleCollider2D>();
-                Vector3 p4top = new Vector3(player4.bounds.center.x - (0 * player4.bounds.extents.x), player4.bounds.center.y - player4.bounds.extents.y, 0);
-                foreach (Collider2D col in Physics2D.OverlapCircleAll(p4top, 0.2f))
+                Vector3 p4bottom = new Vector3(player4.bounds.center.x - (0 * player4.bounds.extents.x), player4.bounds.center.y - player4.bounds.extents.y, 0);
+                foreach (Collider2D col in Physics2D.OverlapCircleAll(p4bottom, 0.2f))
                 {
 
                     if (col.CompareTag("block"))
@@ -324,8 +324,8 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
                 }
 
                 CapsuleCollider2D player5 = newMain.transform.Find("char5").gameObject.GetComponent<CapsuleCollider2D>();
-                Vector3 p5top = new Vector3(player5.bounds.center.x - (0 * player5.bounds.extents.x), player5.bounds.center.y - player5.bounds.extents.y, 0);
-                foreach (Collider2D col in Physics2D.OverlapCircleAll(p5top, 0.2f))
+                Vector3 p5bottom = new Vector3(player5.bounds.center.x - (0 * player5.bounds.extents.x), player5.bounds.center.y - player5.bounds.extents.y, 0);
+                foreach (Collider2D col in Physics2D.OverlapCircleAll(p5bottom, 0.2f))
                 {
 
                     if (col.CompareTag("block"))
@@ -340,8 +340,8 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
                 }
 
                 CapsuleCollider2D player6 = newMain.transform.Find("char6").gameObject.GetComponent<CapsuleCollider2D>();
-                Vector3 p6top = new Vector3(player6.bounds.center.x - (0 * player6.bounds.extents.x), player6.bounds.center.y - player6.bounds.extents.y, 0);
-                foreach (Collider2D col in Physics2D.OverlapCircleAll(p6top, 0.2f))
+                Vector3 p6bottom = new Vector3(player6.bounds.center.x - (0 * player6.bounds.extents.x), player6.bounds.center.y - player6.bounds.extents.y, 0);
+                foreach (Collider2D col in Physics2D.OverlapCircleAll(p6bottom, 0.2f))
                 {
 
                     if (col.CompareTag("block"))
@@ -1152,10 +1152,10 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
                     float dashSpeed = -0.2f;
                     string Ychar = "Y" + myPlace;
                     string Xchar = "X" + myPlace;
-                    Collider2D Do = Physics2D.OverlapCircle(newMain.transform.Find("char" + myPlace + "/col" + myPlace).gameObject.transform.position, 0.8f);
-                    if (!(Do == null))
+                    Collider2D hit = Physics2D.OverlapCircle(newMain.transform.Find("char" + myPlace + "/col" + myPlace).gameObject.transform.position, 0.8f);
+                    if (!(hit == null))
                     {
-                        if (Do.CompareTag("block"))
+                        if (hit.CompareTag("block"))
                         {
                             GameObject me = newMain.transform.Find("char" + myPlace).gameObject;
                             if (buttonName == "up")
@@ -1257,30 +1257,30 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
                     float aSpeed = -0.1f;
                     string Y = "Y" + myPlace;
                     string X = "X" + myPlace;
-                    float WT = (float)PhotonNetwork.CurrentRoom.CustomProperties[Y];
-                    float SF = (float)PhotonNetwork.CurrentRoom.CustomProperties[X];
+                    float currentY = (float)PhotonNetwork.CurrentRoom.CustomProperties[Y];
+                    float currentX = (float)PhotonNetwork.CurrentRoom.CustomProperties[X];
                     if (buttonName == "up")
                     {
                         ExitGames.Client.Photon.Hashtable set = new ExitGames.Client.Photon.Hashtable();
-                        set[Y] = WT + aSpeed;
+                        set[Y] = currentY + aSpeed;
                         PhotonNetwork.CurrentRoom.SetCustomProperties(set);
                     }
                     if (buttonName == "down")
                     {
                         ExitGames.Client.Photon.Hashtable set = new ExitGames.Client.Photon.Hashtable();
-                        set[Y] = WT - aSpeed;
+                        set[Y] = currentY - aSpeed;
                         PhotonNetwork.CurrentRoom.SetCustomProperties(set);
                     }
                     if (buttonName == ">")
                     {
                         ExitGames.Client.Photon.Hashtable set = new ExitGames.Client.Photon.Hashtable();
-                        set[X] = SF + aSpeed;
+                        set[X] = currentX + aSpeed;
                         PhotonNetwork.CurrentRoom.SetCustomProperties(set);
                     }
                     if (buttonName == "<")
                     {
                         ExitGames.Client.Photon.Hashtable set = new ExitGames.Client.Photon.Hashtable();
-                        set[X] = SF - aSpeed;
+                        set[X] = currentX - aSpeed;
                         PhotonNetwork.CurrentRoom.SetCustomProperties(set);
                     }
 
