@@ -431,8 +431,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
         yield return new WaitForSeconds(0);
         if (LobbyV == 1)
         {
-            Room room = PhotonNetwork.CurrentRoom;
-            int c1 = (int)((ExitGames.Client.Photon.Hashtable)room.CustomProperties)["cell1"];
+            int c1 = (int)PhotonNetwork.CurrentRoom.CustomProperties["cell1"];
             yield return new WaitForSeconds(0.2f);
 
             if (c1 == 0 && player0 == 0)
@@ -460,8 +459,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
         yield return new WaitForSeconds(0);
         if (LobbyV == 1)
         {
-            Room room = PhotonNetwork.CurrentRoom;
-            int c2 = (int)((ExitGames.Client.Photon.Hashtable)room.CustomProperties)["cell2"];
+            int c2 = (int)PhotonNetwork.CurrentRoom.CustomProperties["cell2"];
             yield return new WaitForSeconds(0.2f);
             if (c2 == 0 && player0 == 0)
             {
@@ -480,7 +478,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
                 adder3["cell2id"] = id2;
                 PhotonNetwork.CurrentRoom.SetCustomProperties(adder3);
             }
-            string id1 = (string)((ExitGames.Client.Photon.Hashtable)PhotonNetwork.CurrentRoom.CustomProperties)["cell1id"];
+            string id1 = (string)PhotonNetwork.CurrentRoom.CustomProperties["cell1id"];
             Debug.Log("id1 " + id1);
         }
     }
