@@ -333,9 +333,9 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
                 buttonName = EventSystem.current.currentSelectedGameObject.name;
                 buttonNameN = int.Parse(buttonName);
                 
-                string texttype = buttonNameN.ToString() + "/cell";
+                string cellPath = buttonNameN.ToString() + "/cell";
                 
-                GameObject childObject = inventory.transform.Find(texttype).gameObject;
+                GameObject childObject = inventory.transform.Find(cellPath).gameObject;
                 
                 if (inventory.transform.Find(buttonNameN.ToString()).gameObject.tag != "1")
                 {
