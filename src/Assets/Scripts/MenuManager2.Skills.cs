@@ -23,10 +23,10 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
         if (currentEnergy > s1MP - 1)
         {
             shootCount=0;
-           string aN="A" + myPlace.ToString();
-            string aNN="BossShootNext1";
+           string animKey="A" + myPlace.ToString();
+            string animName="BossShootNext1";
             ExitGames.Client.Photon.Hashtable moveHash = new ExitGames.Client.Photon.Hashtable();
-                        moveHash[aN] = aNN;
+                        moveHash[animKey] = animName;
                         PhotonNetwork.CurrentRoom.SetCustomProperties(moveHash);
 
             currentEnergy = currentEnergy - s1MP;
@@ -77,10 +77,10 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
             if (currentEnergy > s1MP - 1)
             {
 
-                string aN="A" + myPlace.ToString();
-                string aNN="char2attack2";
+                string animKey="A" + myPlace.ToString();
+                string animName="char2attack2";
                 ExitGames.Client.Photon.Hashtable moveHash = new ExitGames.Client.Photon.Hashtable();
-                        moveHash[aN] = aNN;
+                        moveHash[animKey] = animName;
                         PhotonNetwork.CurrentRoom.SetCustomProperties(moveHash);
                 tempMe = myPlace;
                 tempParameter = 0;
@@ -105,10 +105,10 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
             {
                 float tempX = (float)typeof(MenuManager2).GetField("X" + myPlace.ToString()).GetValue(null);
                 float tempD = (float)typeof(MenuManager2).GetField("D" + myPlace.ToString()).GetValue(null);
-                string aN="A" + myPlace.ToString();
-                string aNN="char2rush";
+                string animKey="A" + myPlace.ToString();
+                string animName="char2rush";
                 ExitGames.Client.Photon.Hashtable moveHash = new ExitGames.Client.Photon.Hashtable();
-                        moveHash[aN] = aNN;
+                        moveHash[animKey] = animName;
                         PhotonNetwork.CurrentRoom.SetCustomProperties(moveHash);
                 tempMe = myPlace;
                 tempParameter = 0;
@@ -155,10 +155,10 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
             point.transform.position = bs.transform.position;
             point.GetComponent<SpriteRenderer>().enabled = true;
 
-            string aN="A" + myPlace.ToString();
-            string aNN="MageSpell2";
+            string animKey="A" + myPlace.ToString();
+            string animName="MageSpell2";
             ExitGames.Client.Photon.Hashtable moveHash = new ExitGames.Client.Photon.Hashtable();
-                        moveHash[aN] = aNN;
+                        moveHash[animKey] = animName;
                         PhotonNetwork.CurrentRoom.SetCustomProperties(moveHash);
             tempMe = myPlace;
                 tempParameter = 0;
@@ -190,10 +190,10 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
             if (currentEnergy > s2MP - 1)
             {
                 
-                string aN="A" + myPlace.ToString();
-            string aNN="MageSpell";
+                string animKey="A" + myPlace.ToString();
+            string animName="MageSpell";
             ExitGames.Client.Photon.Hashtable moveHash = new ExitGames.Client.Photon.Hashtable();
-                        moveHash[aN] = aNN;
+                        moveHash[animKey] = animName;
                         PhotonNetwork.CurrentRoom.SetCustomProperties(moveHash);
             
 
@@ -412,23 +412,23 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
             SaveScore2("mySkill2", 2);
         }
         RectTransform baseSizes = skillsPlate1.transform.Find("base").gameObject.GetComponent<Image>().GetComponent<RectTransform>();
-        Image skillImage2 = midleJoystick.transform.Find("Bskill1").gameObject.GetComponent<Image>();
-        string SIX = "ui/skill" + mySkill1.ToString();
-        skillImage2.sprite = Resources.Load<Sprite>(SIX);
-        Text skillDesc = midleJoystick.transform.Find("skillDesc").gameObject.GetComponentInChildren<Text>();
+        Image skillImage1 = midleJoystick.transform.Find("Bskill1").gameObject.GetComponent<Image>();
+        string spritePath = "ui/skill" + mySkill1.ToString();
+        skillImage1.sprite = Resources.Load<Sprite>(spritePath);
+        Text descText = midleJoystick.transform.Find("skillDesc").gameObject.GetComponentInChildren<Text>();
         string skillDescX="skillDesc" + mySkill1.ToString();
         string skillDescY=(string)typeof(MenuManager2).GetField(skillDescX).GetValue(null);
-        skillDesc.text = skillDescY;
+        descText.text = skillDescY;
 
         if (mySkill2 != 1)
         {
-            GameObject ssS1 = skillsPlate1.transform.Find("1").gameObject;
-            Image mS1 = ssS1.GetComponent<Image>();
+            GameObject slot = skillsPlate1.transform.Find("1").gameObject;
+            Image slotImage = slot.GetComponent<Image>();
 
-            Color sI1 = mS1.color;
-            sI1.a = 1f;
-            mS1.color = sI1;
-            ssS1.GetComponent<RectTransform>().sizeDelta = new Vector2(baseSizes.sizeDelta.x * 0.8f, baseSizes.sizeDelta.y * 0.8f);
+            Color slotColor = slotImage.color;
+            slotColor.a = 1f;
+            slotImage.color = slotColor;
+            slot.GetComponent<RectTransform>().sizeDelta = new Vector2(baseSizes.sizeDelta.x * 0.8f, baseSizes.sizeDelta.y * 0.8f);
         }
 
 
@@ -436,13 +436,13 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
 
         if (mySkill2 != 2)
         {
-            GameObject ssS1 = skillsPlate1.transform.Find("2").gameObject;
-            Image mS1 = ssS1.GetComponent<Image>();
+            GameObject slot = skillsPlate1.transform.Find("2").gameObject;
+            Image slotImage = slot.GetComponent<Image>();
 
-            Color sI1 = mS1.color;
-            sI1.a = 1f;
-            mS1.color = sI1;
-            ssS1.GetComponent<RectTransform>().sizeDelta = new Vector2(baseSizes.sizeDelta.x * 0.8f, baseSizes.sizeDelta.y * 0.8f);
+            Color slotColor = slotImage.color;
+            slotColor.a = 1f;
+            slotImage.color = slotColor;
+            slot.GetComponent<RectTransform>().sizeDelta = new Vector2(baseSizes.sizeDelta.x * 0.8f, baseSizes.sizeDelta.y * 0.8f);
         }
 
 
@@ -450,13 +450,13 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
 
         if (mySkill2 != 3)
         {
-            GameObject ssS1 = skillsPlate1.transform.Find("3").gameObject;
-            Image mS1 = ssS1.GetComponent<Image>();
+            GameObject slot = skillsPlate1.transform.Find("3").gameObject;
+            Image slotImage = slot.GetComponent<Image>();
 
-            Color sI1 = mS1.color;
-            sI1.a = 1f;
-            mS1.color = sI1;
-            ssS1.GetComponent<RectTransform>().sizeDelta = new Vector2(baseSizes.sizeDelta.x * 0.8f, baseSizes.sizeDelta.y * 0.8f);
+            Color slotColor = slotImage.color;
+            slotColor.a = 1f;
+            slotImage.color = slotColor;
+            slot.GetComponent<RectTransform>().sizeDelta = new Vector2(baseSizes.sizeDelta.x * 0.8f, baseSizes.sizeDelta.y * 0.8f);
         }
 
 
@@ -464,34 +464,34 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
 
         if (mySkill2 != 4)
         {
-            GameObject ssS1 = skillsPlate1.transform.Find("4").gameObject;
-            Image mS1 = ssS1.GetComponent<Image>();
-            Color sI1 = mS1.color;
-            sI1.a = 1f;
-            mS1.color = sI1;
-            ssS1.GetComponent<RectTransform>().sizeDelta = new Vector2(baseSizes.sizeDelta.x * 0.8f, baseSizes.sizeDelta.y * 0.8f);
+            GameObject slot = skillsPlate1.transform.Find("4").gameObject;
+            Image slotImage = slot.GetComponent<Image>();
+            Color slotColor = slotImage.color;
+            slotColor.a = 1f;
+            slotImage.color = slotColor;
+            slot.GetComponent<RectTransform>().sizeDelta = new Vector2(baseSizes.sizeDelta.x * 0.8f, baseSizes.sizeDelta.y * 0.8f);
         }
 
         if (mySkill2 != 5)
         {
-            GameObject ssS3 = skillsPlate1.transform.Find("5").gameObject;
-            Image mS3 = ssS3.GetComponent<Image>();
+            GameObject slot = skillsPlate1.transform.Find("5").gameObject;
+            Image slotImage = slot.GetComponent<Image>();
 
-            Color sI3 = mS3.color;
-            sI3.a = 1f;
-            mS3.color = sI3;
-            ssS3.GetComponent<RectTransform>().sizeDelta = new Vector2(baseSizes.sizeDelta.x * 0.8f, baseSizes.sizeDelta.y * 0.8f);
+            Color slotColor = slotImage.color;
+            slotColor.a = 1f;
+            slotImage.color = slotColor;
+            slot.GetComponent<RectTransform>().sizeDelta = new Vector2(baseSizes.sizeDelta.x * 0.8f, baseSizes.sizeDelta.y * 0.8f);
         }
         if (mySkill2 != 6)
         {
-            GameObject ssS6 = skillsPlate1.transform.Find("6").gameObject;
-            Image mS6 = ssS6.GetComponent<Image>();
+            GameObject slot = skillsPlate1.transform.Find("6").gameObject;
+            Image slotImage = slot.GetComponent<Image>();
             
 
-            Color sI6 = mS6.color;
-            sI6.a = 1f;
-            mS6.color = sI6;
-            ssS6.GetComponent<RectTransform>().sizeDelta = new Vector2(baseSizes.sizeDelta.x * 0.8f, baseSizes.sizeDelta.y * 0.8f);
+            Color slotColor = slotImage.color;
+            slotColor.a = 1f;
+            slotImage.color = slotColor;
+            slot.GetComponent<RectTransform>().sizeDelta = new Vector2(baseSizes.sizeDelta.x * 0.8f, baseSizes.sizeDelta.y * 0.8f);
         }
 
 
@@ -536,22 +536,22 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
         }
         RectTransform baseSizes = skillsPlate2.transform.Find("base").gameObject.GetComponent<Image>().GetComponent<RectTransform>();
         Image skillImage2 = midleJoystick.transform.Find("Bskill2").gameObject.GetComponent<Image>();
-        string SIX = "ui/skill" + mySkill2.ToString();
-        skillImage2.sprite = Resources.Load<Sprite>(SIX);
-        Text skillDesc = midleJoystick.transform.Find("skillDesc").gameObject.GetComponentInChildren<Text>();
+        string spritePath = "ui/skill" + mySkill2.ToString();
+        skillImage2.sprite = Resources.Load<Sprite>(spritePath);
+        Text descText = midleJoystick.transform.Find("skillDesc").gameObject.GetComponentInChildren<Text>();
         string skillDescX="skillDesc" + mySkill2.ToString();
         string skillDescY=(string)typeof(MenuManager2).GetField(skillDescX).GetValue(null);
-        skillDesc.text = skillDescY;
+        descText.text = skillDescY;
 
         if (mySkill2 != 1)
         {
-            GameObject ssS1 = skillsPlate2.transform.Find("1").gameObject;
-            Image mS1 = ssS1.GetComponent<Image>();
+            GameObject slot = skillsPlate2.transform.Find("1").gameObject;
+            Image slotImage = slot.GetComponent<Image>();
 
-            Color sI1 = mS1.color;
-            sI1.a = 1f;
-            mS1.color = sI1;
-            ssS1.GetComponent<RectTransform>().sizeDelta = new Vector2(baseSizes.sizeDelta.x * 0.8f, baseSizes.sizeDelta.y * 0.8f);
+            Color slotColor = slotImage.color;
+            slotColor.a = 1f;
+            slotImage.color = slotColor;
+            slot.GetComponent<RectTransform>().sizeDelta = new Vector2(baseSizes.sizeDelta.x * 0.8f, baseSizes.sizeDelta.y * 0.8f);
         }
 
 
@@ -559,13 +559,13 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
 
         if (mySkill2 != 2)
         {
-            GameObject ssS1 = skillsPlate2.transform.Find("2").gameObject;
-            Image mS1 = ssS1.GetComponent<Image>();
+            GameObject slot = skillsPlate2.transform.Find("2").gameObject;
+            Image slotImage = slot.GetComponent<Image>();
 
-            Color sI1 = mS1.color;
-            sI1.a = 1f;
-            mS1.color = sI1;
-            ssS1.GetComponent<RectTransform>().sizeDelta = new Vector2(baseSizes.sizeDelta.x * 0.8f, baseSizes.sizeDelta.y * 0.8f);
+            Color slotColor = slotImage.color;
+            slotColor.a = 1f;
+            slotImage.color = slotColor;
+            slot.GetComponent<RectTransform>().sizeDelta = new Vector2(baseSizes.sizeDelta.x * 0.8f, baseSizes.sizeDelta.y * 0.8f);
         }
 
 
@@ -573,13 +573,13 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
 
         if (mySkill2 != 3)
         {
-            GameObject ssS1 = skillsPlate2.transform.Find("3").gameObject;
-            Image mS1 = ssS1.GetComponent<Image>();
+            GameObject slot = skillsPlate2.transform.Find("3").gameObject;
+            Image slotImage = slot.GetComponent<Image>();
 
-            Color sI1 = mS1.color;
-            sI1.a = 1f;
-            mS1.color = sI1;
-            ssS1.GetComponent<RectTransform>().sizeDelta = new Vector2(baseSizes.sizeDelta.x * 0.8f, baseSizes.sizeDelta.y * 0.8f);
+            Color slotColor = slotImage.color;
+            slotColor.a = 1f;
+            slotImage.color = slotColor;
+            slot.GetComponent<RectTransform>().sizeDelta = new Vector2(baseSizes.sizeDelta.x * 0.8f, baseSizes.sizeDelta.y * 0.8f);
         }
 
 
@@ -587,34 +587,34 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
 
         if (mySkill2 != 4)
         {
-            GameObject ssS1 = skillsPlate2.transform.Find("4").gameObject;
-            Image mS1 = ssS1.GetComponent<Image>();
-            Color sI1 = mS1.color;
-            sI1.a = 1f;
-            mS1.color = sI1;
-            ssS1.GetComponent<RectTransform>().sizeDelta = new Vector2(baseSizes.sizeDelta.x * 0.8f, baseSizes.sizeDelta.y * 0.8f);
+            GameObject slot = skillsPlate2.transform.Find("4").gameObject;
+            Image slotImage = slot.GetComponent<Image>();
+            Color slotColor = slotImage.color;
+            slotColor.a = 1f;
+            slotImage.color = slotColor;
+            slot.GetComponent<RectTransform>().sizeDelta = new Vector2(baseSizes.sizeDelta.x * 0.8f, baseSizes.sizeDelta.y * 0.8f);
         }
 
         if (mySkill2 != 5)
         {
-            GameObject ssS3 = skillsPlate2.transform.Find("5").gameObject;
-            Image mS3 = ssS3.GetComponent<Image>();
+            GameObject slot = skillsPlate2.transform.Find("5").gameObject;
+            Image slotImage = slot.GetComponent<Image>();
 
-            Color sI3 = mS3.color;
-            sI3.a = 1f;
-            mS3.color = sI3;
-            ssS3.GetComponent<RectTransform>().sizeDelta = new Vector2(baseSizes.sizeDelta.x * 0.8f, baseSizes.sizeDelta.y * 0.8f);
+            Color slotColor = slotImage.color;
+            slotColor.a = 1f;
+            slotImage.color = slotColor;
+            slot.GetComponent<RectTransform>().sizeDelta = new Vector2(baseSizes.sizeDelta.x * 0.8f, baseSizes.sizeDelta.y * 0.8f);
         }
         if (mySkill2 != 6)
         {
-            GameObject ssS6 = skillsPlate2.transform.Find("6").gameObject;
-            Image mS6 = ssS6.GetComponent<Image>();
+            GameObject slot = skillsPlate2.transform.Find("6").gameObject;
+            Image slotImage = slot.GetComponent<Image>();
 
 
-            Color sI6 = mS6.color;
-            sI6.a = 1f;
-            mS6.color = sI6;
-            ssS6.GetComponent<RectTransform>().sizeDelta = new Vector2(baseSizes.sizeDelta.x * 0.8f, baseSizes.sizeDelta.y * 0.8f);
+            Color slotColor = slotImage.color;
+            slotColor.a = 1f;
+            slotImage.color = slotColor;
+            slot.GetComponent<RectTransform>().sizeDelta = new Vector2(baseSizes.sizeDelta.x * 0.8f, baseSizes.sizeDelta.y * 0.8f);
         }
 
 
