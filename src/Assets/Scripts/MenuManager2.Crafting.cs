@@ -55,22 +55,22 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
 
             if (LootMaker.menuXgame == 50)
             {
-                GameObject сoreA = Inv.transform.Find("1/used").gameObject;
-                ChosenCores.Add(сoreA);
-                GameObject сoreB = Inv.transform.Find("2/used").gameObject;
-                ChosenCores.Add(сoreB);
-                GameObject сoreC = Inv.transform.Find("3/used").gameObject;
-                ChosenCores.Add(сoreC);
-                GameObject сoreD = Inv.transform.Find("4/used").gameObject;
-                ChosenCores.Add(сoreD);
-                GameObject сoreE = Inv.transform.Find("5/used").gameObject;
-                ChosenCores.Add(сoreE);
-                GameObject сoreF = Inv.transform.Find("6/used").gameObject;
-                ChosenCores.Add(сoreF);
-                GameObject сoreG = Inv.transform.Find("7/used").gameObject;
-                ChosenCores.Add(сoreG);
-                GameObject сoreH = Inv.transform.Find("8/used").gameObject;
-                ChosenCores.Add(сoreH);
+                GameObject coreUsedA = Inv.transform.Find("1/used").gameObject;
+                ChosenCores.Add(coreUsedA);
+                GameObject coreUsedB = Inv.transform.Find("2/used").gameObject;
+                ChosenCores.Add(coreUsedB);
+                GameObject coreUsedC = Inv.transform.Find("3/used").gameObject;
+                ChosenCores.Add(coreUsedC);
+                GameObject coreUsedD = Inv.transform.Find("4/used").gameObject;
+                ChosenCores.Add(coreUsedD);
+                GameObject coreUsedE = Inv.transform.Find("5/used").gameObject;
+                ChosenCores.Add(coreUsedE);
+                GameObject coreUsedF = Inv.transform.Find("6/used").gameObject;
+                ChosenCores.Add(coreUsedF);
+                GameObject coreUsedG = Inv.transform.Find("7/used").gameObject;
+                ChosenCores.Add(coreUsedG);
+                GameObject coreUsedH = Inv.transform.Find("8/used").gameObject;
+                ChosenCores.Add(coreUsedH);
                 foreach (GameObject a in ChosenCores)
                 {
                 if(a!= null)
@@ -104,8 +104,8 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
                 Inv.transform.Find("8/item").gameObject.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("items/core" + cell8);
                 if (myCorePos != 0)
                 {
-                    GameObject сoreI = Inv.transform.Find(myCorePos + "/used").gameObject;
-                    ChosenCoresX.Add(сoreI);
+                    GameObject coreUsedI = Inv.transform.Find(myCorePos + "/used").gameObject;
+                    ChosenCoresX.Add(coreUsedI);
                 }
                 foreach (GameObject b in ChosenCoresX)
                 {
@@ -130,7 +130,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
         cInvOnOff = 1;
         StartCoroutine(coreA());
         yield return new WaitForSeconds(0.1f);
-        string tempCell = "core" + buttonNameN + "a";
+        string tempCellax = "core" + buttonNameN + "a";
         string tempCellbx = "core" + buttonNameN + "b";
         string tempCellcx = "core" + buttonNameN + "c";
         string tempCelldx = "core" + buttonNameN + "d";
@@ -148,7 +148,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
         Debug.Log("rarity3: " + rarity3+"");
         Debug.Log("tCountb: " + tCountb);
         Debug.Log("tempCellb: " + MenuManager2.tempCellb+"");
-        SaveScore2(tempCell, 1);
+        SaveScore2(tempCellax, 1);
         SaveScore2(tempCellbx, rarity1);
         SaveScore2(tempCellcx, rarity2);
         SaveScore2(tempCelldx, rarity3);
@@ -158,8 +158,8 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
         SaveScore2(tCountd, rarity3X);
 
         GameObject Inv = newMain.transform.Find("coreInv").gameObject;
-        GameObject sac = Inv.transform.Find(buttonNameN+"").gameObject;
-        GameObject newC = Instantiate(newMain.transform.Find("create eff").gameObject, sac.transform.position, Quaternion.identity);
+        GameObject coreCell = Inv.transform.Find(buttonNameN+"").gameObject;
+        GameObject newC = Instantiate(newMain.transform.Find("create eff").gameObject, coreCell.transform.position, Quaternion.identity);
         newC.transform.rotation = this.gameObject.transform.rotation;
         newC.transform.parent = newMain.transform;
         newC.SetActive(true);
@@ -358,22 +358,22 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
         I3.color = A3;
 
 
-        string tempCella = "core" + buttonName + "a";
-        string tempCellb = "core" + buttonName + "b";
-        string tempCellc = "core" + buttonName + "c";
-        string tempCelld = "core" + buttonName + "d";
-        string tempCountb = "coreC" + buttonName + "b";
-        string tempCountc = "coreC" + buttonName + "c";
-        string tempCountd = "coreC" + buttonName + "d";
+        string cellaKey = "core" + buttonName + "a";
+        string cellbKey = "core" + buttonName + "b";
+        string cellcKey = "core" + buttonName + "c";
+        string celldKey = "core" + buttonName + "d";
+        string countbKey = "coreC" + buttonName + "b";
+        string countcKey = "coreC" + buttonName + "c";
+        string countdKey = "coreC" + buttonName + "d";
 
-        MenuManager2.tempCella = LoadScore2(tempCella);
-        MenuManager2.tempCellb = LoadScore2(tempCellb);
-        MenuManager2.tempCellc = LoadScore2(tempCellc);
-        MenuManager2.tempCelld = LoadScore2(tempCelld);
+        MenuManager2.tempCella = LoadScore2(cellaKey);
+        MenuManager2.tempCellb = LoadScore2(cellbKey);
+        MenuManager2.tempCellc = LoadScore2(cellcKey);
+        MenuManager2.tempCelld = LoadScore2(celldKey);
 
-        MenuManager2.tempCountb = LoadScore2(tempCountb);
-        MenuManager2.tempCountc = LoadScore2(tempCountc);
-        MenuManager2.tempCountd = LoadScore2(tempCountd);
+        MenuManager2.tempCountb = LoadScore2(countbKey);
+        MenuManager2.tempCountc = LoadScore2(countcKey);
+        MenuManager2.tempCountd = LoadScore2(countdKey);
 
         StartCoroutine(coreA());
         StartCoroutine(coreDescs());
