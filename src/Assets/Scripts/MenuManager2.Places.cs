@@ -218,9 +218,9 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
             StartCoroutine(Ldescs());
             GameObject character = newMain.transform.Find("char" + myPlace).gameObject;
             myColl = character.GetComponent<CapsuleCollider2D>();
-            GameObject ddwdd = newMain.transform.Find("dialogue frame 1").gameObject;
-            GameObject ooee = newMain.transform.Find("dialogue frame 2").gameObject;
-            ddwdd.transform.position = ooee.transform.position;
+            GameObject dialogueFrame1 = newMain.transform.Find("dialogue frame 1").gameObject;
+            GameObject dialogueFrame2 = newMain.transform.Find("dialogue frame 2").gameObject;
+            dialogueFrame1.transform.position = dialogueFrame2.transform.position;
             hp4 = initialHP;
 
             StartCoroutine(placecC());
@@ -260,9 +260,9 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
             StartCoroutine(Ldescs());
             GameObject character = newMain.transform.Find("char" + myPlace).gameObject;
             myColl = character.GetComponent<CapsuleCollider2D>();
-            GameObject ddwdd = newMain.transform.Find("dialogue frame 1").gameObject;
-            GameObject ooee = newMain.transform.Find("dialogue frame 2").gameObject;
-            ddwdd.transform.position = ooee.transform.position;
+            GameObject dialogueFrame1 = newMain.transform.Find("dialogue frame 1").gameObject;
+            GameObject dialogueFrame2 = newMain.transform.Find("dialogue frame 2").gameObject;
+            dialogueFrame1.transform.position = dialogueFrame2.transform.position;
             hp5 = initialHP;
 
             StartCoroutine(placecC());
@@ -302,9 +302,9 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
             StartCoroutine(Ldescs());
             GameObject character = newMain.transform.Find("char" + myPlace).gameObject;
             myColl = character.GetComponent<CapsuleCollider2D>();
-            GameObject ddwdd = newMain.transform.Find("dialogue frame 1").gameObject;
-            GameObject ooee = newMain.transform.Find("dialogue frame 2").gameObject;
-            ddwdd.transform.position = ooee.transform.position;
+            GameObject dialogueFrame1 = newMain.transform.Find("dialogue frame 1").gameObject;
+            GameObject dialogueFrame2 = newMain.transform.Find("dialogue frame 2").gameObject;
+            dialogueFrame1.transform.position = dialogueFrame2.transform.position;
             hp6 = initialHP;
 
             StartCoroutine(placecC());
