@@ -17,9 +17,9 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
         buttonName = System.Convert.ToString(UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject.name);
         buttonNameN = int.Parse(buttonName);
 
-        GameObject menuX = newMain.transform.Find("coreInv").gameObject;
-        GameObject menuX2 = menuX.transform.Find("itemDesc").gameObject;
-        GameObject menuX3 = menuX.transform.Find("chosen").gameObject;
+        GameObject coreInvMenu = newMain.transform.Find("coreInv").gameObject;
+        GameObject coreItemDesc = coreInvMenu.transform.Find("itemDesc").gameObject;
+        GameObject chosenFrame = coreInvMenu.transform.Find("chosen").gameObject;
 
         GameObject createB = newMain.transform.Find("core platform/createB").gameObject;
         GameObject useBx = newMain.transform.Find("core platform/useBx").gameObject;
@@ -27,7 +27,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
         soundX = "s" + 1.ToString();
         StartCoroutine(addSoundxC());
         string myCellX = buttonNameN.ToString() + "/cell";
-        GameObject selCore = menuX.transform.Find(myCellX).gameObject;
+        GameObject selCore = coreInvMenu.transform.Find(myCellX).gameObject;
         StartCoroutine(coreA());
 
         string tempCoreStr1 = "core" + buttonName + "a";
@@ -51,7 +51,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
             StartCoroutine(coreDescs());
             CCheck = 1;
             UCheck = 0;
-            menuX2.SetActive(true);
+            coreItemDesc.SetActive(true);
 
             Image createBC = createB.GetComponent<Image>();
             Color createBC1 = createBC.color;
@@ -70,8 +70,8 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
         }
 
 
-        menuX3.SetActive(true);
-        menuX3.transform.position = selCore.transform.position;
+        chosenFrame.SetActive(true);
+        chosenFrame.transform.position = selCore.transform.position;
 
         useCheck = 0;
 
@@ -91,7 +91,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
             createBC1.a = 1f;
             createBC.color = createBC1;
 
-            menuX2.SetActive(false);
+            coreItemDesc.SetActive(false);
             CCheck = 0;
             UCheck = 1;
         }
@@ -188,7 +188,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
     public void destrCore(){
         soundX = "s" + 4.ToString();
         StartCoroutine(addSoundxC());
-        GameObject menuX2 = newMain.transform.Find("coreInv").gameObject.transform.Find("itemDesc").gameObject;
+        GameObject coreItemDesc = newMain.transform.Find("coreInv").gameObject.transform.Find("itemDesc").gameObject;
 
         string tempCoreStr1 = "core" + buttonName + "a";
         string tempCoreStr2 = "core" + buttonName + "b";
@@ -216,14 +216,14 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
             SaveScore2("myCoreC2", 0);
             SaveScore2("myCoreC3", 0);
             StartCoroutine(useX());
-            foreach (var ChosenCoresD in ChosenCoresX){
-                if(ChosenCoresD != null){ ChosenCoresD.SetActive(false);}
+            foreach (var chosenCore in ChosenCoresX){
+                if(chosenCore != null){ chosenCore.SetActive(false);}
             }
         }
 
         StartCoroutine(coreA());
 
-        menuX2.SetActive(false);
+        coreItemDesc.SetActive(false);
 
         GameObject useBx = newMain.transform.Find("core platform/useBx").gameObject;
         Image useBxC = useBx.GetComponent<Image>();
@@ -291,12 +291,12 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
         if(LootMaker.menuXgame != 100){
             myChar = LootMaker.chosenRobot;
             GameObject sk1 = midleJoystick.transform.Find("skill1").gameObject;
-            string bbb = "ui/skill" + myChar.ToString();
-            sk1.GetComponent<Image>().sprite = Resources.Load<Sprite>(bbb);
+            string sk1Path = "ui/skill" + myChar.ToString();
+            sk1.GetComponent<Image>().sprite = Resources.Load<Sprite>(sk1Path);
 
             GameObject sk2 = midleJoystick.transform.Find("skill2").gameObject;
-            string ccc = "ui/skill" + (myChar + 3).ToString();
-            sk2.GetComponent<Image>().sprite = Resources.Load<Sprite>(ccc);
+            string sk2Path = "ui/skill" + (myChar + 3).ToString();
+            sk2.GetComponent<Image>().sprite = Resources.Load<Sprite>(sk2Path);
             StartCoroutine(inventoryA());
             if(LootMaker.menuXgame == 0){
                 StartCoroutine(useX());
@@ -456,12 +456,12 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
             }
         }
         if(LootMaker.menuXgame == 0){
-            Text bttx = iDesc.GetComponentInChildren<Text>();
+            Text iDescText = iDesc.GetComponentInChildren<Text>();
             if (language == 2){
-                bttx.text = "Оберіть своє спорядження:";
+                iDescText.text = "Оберіть своє спорядження:";
             }
             if (language == 1){
-                bttx.text = "Choose your equipment:";
+                iDescText.text = "Choose your equipment:";
             }
         }
     }
