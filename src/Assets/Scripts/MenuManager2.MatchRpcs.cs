@@ -117,11 +117,11 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
                     myUI.SetActive(false);
                     newMain.transform.Find("Gubby").gameObject.transform.Rotate(0f, 180f, 0f);
                     GameObject myMessage = newMain.transform.Find("dialogue frame 1").gameObject;
-                    GameObject egg3 = newMain.transform.Find("dialogue frame 3").gameObject;
-                    GameObject eggSkip = myMessage.transform.Find("skip").gameObject;
-                    myMessage.transform.position = egg3.transform.position;
+                    GameObject dialogueFrame3 = newMain.transform.Find("dialogue frame 3").gameObject;
+                    GameObject skipButton = myMessage.transform.Find("skip").gameObject;
+                    myMessage.transform.position = dialogueFrame3.transform.position;
                     myMessage.SetActive(true);
-                    eggSkip.SetActive(true);
+                    skipButton.SetActive(true);
                     masageCheck = 5;
                     StartCoroutine(TypeText());
                 }
@@ -142,11 +142,11 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
                     myUI.SetActive(false);
                     newMain.transform.Find("Gubby2").gameObject.transform.Rotate(0f, 180f, 0f);
                     GameObject myMessage = newMain.transform.Find("dialogue frame 1").gameObject;
-                    GameObject egg2 = newMain.transform.Find("dialogue frame 2").gameObject;
-                    GameObject eggSkip = myMessage.transform.Find("skip").gameObject;
-                    myMessage.transform.position = egg2.transform.position;
+                    GameObject dialogueFrame2 = newMain.transform.Find("dialogue frame 2").gameObject;
+                    GameObject skipButton = myMessage.transform.Find("skip").gameObject;
+                    myMessage.transform.position = dialogueFrame2.transform.position;
                     myMessage.SetActive(true);
-                    eggSkip.SetActive(true);
+                    skipButton.SetActive(true);
                     masageCheck = 5;
                     StartCoroutine(TypeText());
                 }
@@ -154,43 +154,43 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
         }
     }
     [PunRPC]
-    void viruses(int tempMe, int par1, int par2, int par3, int par4, int par5)
+    void viruses(int tempMe, int virusNumber, int stepX, int stepY, int direction, int sizeStep)
     {
-        if (par2 < 4)
+        if (stepX < 4)
         {
-            vDx = -0.5f * par2;
+            vDx = -0.5f * stepX;
         }
         else
         {
-            vDx = 0.5f * (par2 - 3); ;
+            vDx = 0.5f * (stepX - 3); ;
         }
-        if (par3 < 4)
+        if (stepY < 4)
         {
-            vDy = 0.5f * par3;
+            vDy = 0.5f * stepY;
         }
         else
         {
-            vDy = 0.5f * (par3-3); ;
+            vDy = 0.5f * (stepY-3); ;
         }
 
         GameObject tempTarget = newMain.transform.Find("char" + tempMe).gameObject;
-        GameObject findInfo = newMain.transform.Find("virus" + par1).gameObject;
-        GameObject newInfo = Instantiate(findInfo, tempTarget.transform.position 
+        GameObject virusTemplate = newMain.transform.Find("virus" + virusNumber).gameObject;
+        GameObject newVirus = Instantiate(virusTemplate, tempTarget.transform.position 
             + Vector3.right * vDx 
             + Vector3.up * vDy, Quaternion.identity);
-        newInfo.transform.rotation = tempTarget.transform.rotation;
+        newVirus.transform.rotation = tempTarget.transform.rotation;
 
-        if (par4 == 2)
+        if (direction == 2)
         {
-            newInfo.transform.Rotate(0f, 180f, 0f);
+            newVirus.transform.Rotate(0f, 180f, 0f);
         }
 
-        newInfo.transform.parent = newMain.transform;
-        newInfo.tag = par4 + "";
+        newVirus.transform.parent = newMain.transform;
+        newVirus.tag = direction + "";
         tScale = 0.1f;
-        tScale = tScale * par5;
-        newInfo.transform.localScale = new Vector3(0.4f + tScale, 0.4f + tScale, 0.4f + tScale);
-        newInfo.SetActive(true);
+        tScale = tScale * sizeStep;
+        newVirus.transform.localScale = new Vector3(0.4f + tScale, 0.4f + tScale, 0.4f + tScale);
+        newVirus.SetActive(true);
     }
 
     IEnumerator hostAFK()
@@ -201,14 +201,14 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
         GameObject myPowerButton = info.transform.Find("off").gameObject;
 
         myName.GetComponentInChildren<UnityEngine.UI.Text>().text = "";
-        UnityEngine.UI.Text text4 = myDesc.GetComponentInChildren<UnityEngine.UI.Text>();
+        UnityEngine.UI.Text descText = myDesc.GetComponentInChildren<UnityEngine.UI.Text>();
         if (language == 1)
         {
-            text4.text = "<color=#EC5B81>Lost connection because the host is AFK.</color>";
+            descText.text = "<color=#EC5B81>Lost connection because the host is AFK.</color>";
         }
         if (language == 2)
         {
-            text4.text = "<color=#EC5B81>Зв язок був втрачений через AFK хоста.</color>";
+            descText.text = "<color=#EC5B81>Зв язок був втрачений через AFK хоста.</color>";
         }
         yield return new WaitForSeconds(1f);
         StartCoroutine(LeaveC());
