@@ -226,13 +226,13 @@ public partial class actions : MonoBehaviourPunCallbacks
 
     public void ilvlRefresh0()
     {
-        var chel1xx = MainBlock.transform.Find("xPlayer1/Top/pic/frame/lvl").gameObject;
+        var chel1 = MainBlock.transform.Find("xPlayer1/Top/pic/frame/lvl").gameObject;
         var chel2 = MainBlock.transform.Find("xPlayer2/Top/pic/frame/lvl").gameObject;
         var chel3 = MainBlock.transform.Find("xPlayer3/Top/pic/frame/lvl").gameObject;
         var chel4 = MainBlock.transform.Find("xPlayer4/Top/pic/frame/lvl").gameObject;
         var chel5 = MainBlock.transform.Find("xPlayer5/Top/pic/frame/lvl").gameObject;
         var chel6 = MainBlock.transform.Find("xPlayer6/Top/pic/frame/lvl").gameObject;
-        if ((chel1xx == iLVL) && (MenuManager2.started == 1))
+        if ((chel1 == iLVL) && (MenuManager2.started == 1))
         {
 
             iLVL1 = (int)PhotonNetwork.CurrentRoom.CustomProperties["iLVL1x"];
@@ -273,13 +273,13 @@ public partial class actions : MonoBehaviourPunCallbacks
 
     public void ilvlRefresh()
     {
-        var chel1xx = MainBlock.transform.Find("xPlayer1/Top/pic/frame/lvl").gameObject;
+        var chel1 = MainBlock.transform.Find("xPlayer1/Top/pic/frame/lvl").gameObject;
         var chel2 = MainBlock.transform.Find("xPlayer2/Top/pic/frame/lvl").gameObject;
         var chel3 = MainBlock.transform.Find("xPlayer3/Top/pic/frame/lvl").gameObject;
         var chel4 = MainBlock.transform.Find("xPlayer4/Top/pic/frame/lvl").gameObject;
         var chel5 = MainBlock.transform.Find("xPlayer5/Top/pic/frame/lvl").gameObject;
         var chel6 = MainBlock.transform.Find("xPlayer6/Top/pic/frame/lvl").gameObject;
-        if ((chel1xx == iLVL) && (MenuManager2.started == 1))
+        if ((chel1 == iLVL) && (MenuManager2.started == 1))
         {
             Text lvl = iLVL.GetComponentInChildren<Text>();
 
@@ -405,32 +405,32 @@ public partial class actions : MonoBehaviourPunCallbacks
         string Y = "Y" + MenuManager2.myPlace;
         string X = "X" + MenuManager2.myPlace;
         string D = "D" + MenuManager2.myPlace;
-        float buttD = (float)PhotonNetwork.CurrentRoom.CustomProperties[Y];
-        float buttDX = (float)PhotonNetwork.CurrentRoom.CustomProperties[X];
+        float posY = (float)PhotonNetwork.CurrentRoom.CustomProperties[Y];
+        float posX = (float)PhotonNetwork.CurrentRoom.CustomProperties[X];
         if (MenuManager2.buttonName == "up")
         {
-            var posChange = new ExitGames.Client.Photon.Hashtable { { Y, buttD + powSpeed } };
+            var posChange = new ExitGames.Client.Photon.Hashtable { { Y, posY + powSpeed } };
             PhotonNetwork.CurrentRoom.SetCustomProperties(posChange);
             var posChange1 = new ExitGames.Client.Photon.Hashtable { { D, 180f } };
             PhotonNetwork.CurrentRoom.SetCustomProperties(posChange1);
         }
         if (MenuManager2.buttonName == "down")
         {
-            var posChange = new ExitGames.Client.Photon.Hashtable { { Y, buttD - powSpeed } };
+            var posChange = new ExitGames.Client.Photon.Hashtable { { Y, posY - powSpeed } };
             PhotonNetwork.CurrentRoom.SetCustomProperties(posChange);
             var posChange1 = new ExitGames.Client.Photon.Hashtable { { D, 0f } };
             PhotonNetwork.CurrentRoom.SetCustomProperties(posChange1);
         }
         if (MenuManager2.buttonName == ">")
         {
-            var posChange = new ExitGames.Client.Photon.Hashtable { { X, buttDX + powSpeed } };
+            var posChange = new ExitGames.Client.Photon.Hashtable { { X, posX + powSpeed } };
             PhotonNetwork.CurrentRoom.SetCustomProperties(posChange);
             var posChange1 = new ExitGames.Client.Photon.Hashtable { { D, 90f } };
             PhotonNetwork.CurrentRoom.SetCustomProperties(posChange1);
         }
         if (MenuManager2.buttonName == "<")
         {
-            var posChange = new ExitGames.Client.Photon.Hashtable { { X, buttDX - powSpeed } };
+            var posChange = new ExitGames.Client.Photon.Hashtable { { X, posX - powSpeed } };
             PhotonNetwork.CurrentRoom.SetCustomProperties(posChange);
             var posChange1 = new ExitGames.Client.Photon.Hashtable { { D, -90f } };
             PhotonNetwork.CurrentRoom.SetCustomProperties(posChange1);
@@ -497,7 +497,7 @@ public partial class actions : MonoBehaviourPunCallbacks
         var loot = "lootBox" + mobNumber;
 
         var mobs = newMain.transform.Find(mob).gameObject;
-        var loott = newMain.transform.Find(loot).gameObject;
+        var lootBox = newMain.transform.Find(loot).gameObject;
 
 
 
@@ -505,8 +505,8 @@ public partial class actions : MonoBehaviourPunCallbacks
         if ((gameObject == mobs))
         {
 
-            loott.transform.position = gameObject.transform.position;
-            loott.SetActive(true);
+            lootBox.transform.position = gameObject.transform.position;
+            lootBox.SetActive(true);
 
             if ((PhotonNetwork.IsMasterClient))
 
@@ -770,8 +770,8 @@ public partial class actions : MonoBehaviourPunCallbacks
             float powSpeedX = 2.5f;
             string Y = "Y" + MenuManager2.myPlace;
             string X = "X" + MenuManager2.myPlace;
-            float buttD = (float)PhotonNetwork.CurrentRoom.CustomProperties[Y];
-            float buttDX = (float)PhotonNetwork.CurrentRoom.CustomProperties[X];
+            float posY = (float)PhotonNetwork.CurrentRoom.CustomProperties[Y];
+            float posX = (float)PhotonNetwork.CurrentRoom.CustomProperties[X];
             string D = "D" + MenuManager2.myPlace;
             float currentRotation = (float)typeof(MenuManager2).GetField(D).GetValue(null);
 
@@ -779,22 +779,22 @@ public partial class actions : MonoBehaviourPunCallbacks
             var col1 = newMain.transform.Find(colCheck).gameObject;
             if (currentRotation == 180f)
             {
-                var posChange1 = new ExitGames.Client.Photon.Hashtable { { Y, buttD + powSpeedX } };
+                var posChange1 = new ExitGames.Client.Photon.Hashtable { { Y, posY + powSpeedX } };
                 PhotonNetwork.CurrentRoom.SetCustomProperties(posChange1);
             }
             if (currentRotation == 0f)
             {
-                var posChange1 = new ExitGames.Client.Photon.Hashtable { { Y, buttD - powSpeedX } };
+                var posChange1 = new ExitGames.Client.Photon.Hashtable { { Y, posY - powSpeedX } };
                 PhotonNetwork.CurrentRoom.SetCustomProperties(posChange1);
             }
             if (currentRotation == 90f)
             {
-                var posChange1 = new ExitGames.Client.Photon.Hashtable { { X, buttDX + powSpeedX } };
+                var posChange1 = new ExitGames.Client.Photon.Hashtable { { X, posX + powSpeedX } };
                 PhotonNetwork.CurrentRoom.SetCustomProperties(posChange1);
             }
             if (currentRotation == -90f)
             {
-                var posChange1 = new ExitGames.Client.Photon.Hashtable { { X, buttDX - powSpeedX } };
+                var posChange1 = new ExitGames.Client.Photon.Hashtable { { X, posX - powSpeedX } };
                 PhotonNetwork.CurrentRoom.SetCustomProperties(posChange1);
             }
         }
@@ -803,9 +803,9 @@ public partial class actions : MonoBehaviourPunCallbacks
 
     public void rushX()
     {
-        var mob11 = newMain.transform.Find("char"+ MenuManager2.myPlace).gameObject;
+        var ownChar = newMain.transform.Find("char"+ MenuManager2.myPlace).gameObject;
 
-        if (gameObject == mob11)
+        if (gameObject == ownChar)
 
         {
             
