@@ -14,8 +14,8 @@ public partial class actions : MonoBehaviourPunCallbacks
         newF.SetActive(true);
 
         // get data of parent
-        GameObject front_sightP = gameObject.transform.Find("box/body/handR/weapon").gameObject;
-        GameObject gate_titleP = gameObject.transform.Find("front sight").gameObject;
+        GameObject weapon = gameObject.transform.Find("box/body/handR/weapon").gameObject;
+        GameObject frontSight = gameObject.transform.Find("front sight").gameObject;
 
         GameObject tempChar1 = newMain.transform.Find("char1").gameObject;
         GameObject tempChar2 = newMain.transform.Find("char2").gameObject;
@@ -35,7 +35,7 @@ public partial class actions : MonoBehaviourPunCallbacks
         if (gameObject == tempChar4) { tempSdmg = (int)PhotonNetwork.CurrentRoom.CustomProperties["skillDMG4"]; tempDMG = MenuManager2.DMG4 + tempSdmg; tempNumber = 4; }
         if (gameObject == tempChar5) { tempSdmg = (int)PhotonNetwork.CurrentRoom.CustomProperties["skillDMG5"]; tempDMG = MenuManager2.DMG5 + tempSdmg; tempNumber = 5; }
         if (gameObject == tempChar6) { tempSdmg = (int)PhotonNetwork.CurrentRoom.CustomProperties["skillDMG6"]; tempDMG = MenuManager2.DMG6 + tempSdmg; tempNumber = 6; }
-        foreach (Collider2D hit in Physics2D.OverlapCircleAll(front_sightP.transform.position, 1.3f))
+        foreach (Collider2D hit in Physics2D.OverlapCircleAll(weapon.transform.position, 1.3f))
         { //targeting
             if (hit.gameObject.name == "mob1") mobNumber = 1;
             if (hit.gameObject.name == "mob2") mobNumber = 2;
@@ -170,10 +170,10 @@ public partial class actions : MonoBehaviourPunCallbacks
             GameObject tempChar6 = newMain.transform.Find("char6").gameObject;
 
             tempSdmg = 0;
-            GameObject gate_title = newMain.transform.Find("char" + gameObject.tag + "/front sight").gameObject;
+            GameObject frontSight = newMain.transform.Find("char" + gameObject.tag + "/front sight").gameObject;
             newMain.transform.Find("point" + gameObject.tag).gameObject.GetComponent<SpriteRenderer>().enabled =false;
-            GameObject ttt = newMain.transform.Find("char" + gameObject.tag).gameObject;
-            Animator animaChar = gate_title.GetComponent<Animator>();
+            GameObject casterChar = newMain.transform.Find("char" + gameObject.tag).gameObject;
+            Animator animaChar = frontSight.GetComponent<Animator>();
             tempDamager = MenuManager2.myPlace;
 
             tempSdmg = MenuManager2.skillAddDMG;
@@ -203,7 +203,7 @@ public partial class actions : MonoBehaviourPunCallbacks
                   
                     rushCheck = 0;
                 }
-                if (hit.gameObject.CompareTag("team2") && hit.gameObject != gameObject && !ttt.gameObject.CompareTag("team2"))
+                if (hit.gameObject.CompareTag("team2") && hit.gameObject != gameObject && !casterChar.gameObject.CompareTag("team2"))
                 {
                     if (hit.gameObject == tempChar4)
                     {
@@ -230,7 +230,7 @@ public partial class actions : MonoBehaviourPunCallbacks
                     }
                     rushCheck = 0;
                 }
-                if (hit.gameObject.CompareTag("team1") && hit.gameObject != gameObject && !ttt.gameObject.CompareTag("team1"))
+                if (hit.gameObject.CompareTag("team1") && hit.gameObject != gameObject && !casterChar.gameObject.CompareTag("team1"))
                 {
                     if (hit.gameObject == tempChar1)
                     {
@@ -273,10 +273,10 @@ public partial class actions : MonoBehaviourPunCallbacks
             GameObject tempChar6 = newMain.transform.Find("char6").gameObject;
 
             tempSdmg = 0;
-            GameObject gate_title = newMain.transform.Find("char" + gameObject.tag + "/front sight").gameObject;
+            GameObject frontSight = newMain.transform.Find("char" + gameObject.tag + "/front sight").gameObject;
             newMain.transform.Find("point" + gameObject.tag).gameObject.GetComponent<SpriteRenderer>().enabled=false;
-            GameObject ttt = newMain.transform.Find("char" + gameObject.tag).gameObject;
-            Animator animaChar = gate_title.GetComponent<Animator>();
+            GameObject casterChar = newMain.transform.Find("char" + gameObject.tag).gameObject;
+            Animator animaChar = frontSight.GetComponent<Animator>();
             animaChar.Play("target");
             tempDamager = MenuManager2.myPlace;
             MenuManager2.toxicBombCheck = 0;
@@ -311,7 +311,7 @@ public partial class actions : MonoBehaviourPunCallbacks
                     photonView.RPC("rDMG", RpcTarget.All, tempHP, tempDMG, tempTarget, tempDamager);
                     rushCheck = 0;
                 }
-                if (hit.gameObject.CompareTag("team2") && hit.gameObject != gameObject && !ttt.gameObject.CompareTag("team2"))
+                if (hit.gameObject.CompareTag("team2") && hit.gameObject != gameObject && !casterChar.gameObject.CompareTag("team2"))
                 {
                     if (hit.gameObject == tempChar4)
                     {
@@ -338,7 +338,7 @@ public partial class actions : MonoBehaviourPunCallbacks
                     }
                     rushCheck = 0;
                 }
-                if (hit.gameObject.CompareTag("team1") && hit.gameObject != gameObject && !ttt.gameObject.CompareTag("team1"))
+                if (hit.gameObject.CompareTag("team1") && hit.gameObject != gameObject && !casterChar.gameObject.CompareTag("team1"))
                 {
                     if (hit.gameObject == tempChar1)
                     {
