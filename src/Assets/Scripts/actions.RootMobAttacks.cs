@@ -82,9 +82,9 @@ public partial class actions : MonoBehaviourPunCallbacks
                     tempHP = MenuManager2.hp1 - tempDMG;
                     if (tempNumber == MenuManager2.myPlace)
                     {
-                        Hashtable DelayHash = new Hashtable();
-                        DelayHash.Add("p1HP", tempHP);
-                        PhotonNetwork.CurrentRoom.SetCustomProperties(DelayHash);
+                        Hashtable roomProperties = new Hashtable();
+                        roomProperties.Add("p1HP", tempHP);
+                        PhotonNetwork.CurrentRoom.SetCustomProperties(roomProperties);
                     }
                 }
                 if (obj.gameObject == char2)
@@ -93,9 +93,9 @@ public partial class actions : MonoBehaviourPunCallbacks
                     tempHP = MenuManager2.hp2 - tempDMG;
                     if (tempNumber == MenuManager2.myPlace)
                     {
-                        Hashtable DelayHash = new Hashtable();
-                        DelayHash.Add("p2HP", tempHP);
-                        PhotonNetwork.CurrentRoom.SetCustomProperties(DelayHash);
+                        Hashtable roomProperties = new Hashtable();
+                        roomProperties.Add("p2HP", tempHP);
+                        PhotonNetwork.CurrentRoom.SetCustomProperties(roomProperties);
                     }
                 }
                 if (obj.gameObject == char3)
@@ -104,9 +104,9 @@ public partial class actions : MonoBehaviourPunCallbacks
                     tempHP = MenuManager2.hp3 - tempDMG;
                     if (tempNumber == MenuManager2.myPlace)
                     {
-                        Hashtable DelayHash = new Hashtable();
-                        DelayHash.Add("p3HP", tempHP);
-                        PhotonNetwork.CurrentRoom.SetCustomProperties(DelayHash);
+                        Hashtable roomProperties = new Hashtable();
+                        roomProperties.Add("p3HP", tempHP);
+                        PhotonNetwork.CurrentRoom.SetCustomProperties(roomProperties);
                     }
                 }
                 GameObject dmgRoot1;
@@ -128,9 +128,9 @@ public partial class actions : MonoBehaviourPunCallbacks
                     tempHP = MenuManager2.hp4 - tempDMG;
                     if (tempNumber == MenuManager2.myPlace)
                     {
-                        Hashtable DelayHash = new Hashtable();
-                        DelayHash.Add("p4HP", tempHP);
-                        PhotonNetwork.CurrentRoom.SetCustomProperties(DelayHash);
+                        Hashtable roomProperties = new Hashtable();
+                        roomProperties.Add("p4HP", tempHP);
+                        PhotonNetwork.CurrentRoom.SetCustomProperties(roomProperties);
                     }
                 }
                 if (obj.gameObject == char5)
@@ -139,9 +139,9 @@ public partial class actions : MonoBehaviourPunCallbacks
                     tempHP = MenuManager2.hp5 - tempDMG;
                     if (tempNumber == MenuManager2.myPlace)
                     {
-                        Hashtable DelayHash = new Hashtable();
-                        DelayHash.Add("p5HP", tempHP);
-                        PhotonNetwork.CurrentRoom.SetCustomProperties(DelayHash);
+                        Hashtable roomProperties = new Hashtable();
+                        roomProperties.Add("p5HP", tempHP);
+                        PhotonNetwork.CurrentRoom.SetCustomProperties(roomProperties);
                     }
                 }
                 if (obj.gameObject == char6)
@@ -150,9 +150,9 @@ public partial class actions : MonoBehaviourPunCallbacks
                     tempHP = MenuManager2.hp6 - tempDMG;
                     if (tempNumber == MenuManager2.myPlace)
                     {
-                        Hashtable DelayHash = new Hashtable();
-                        DelayHash.Add("p6HP", tempHP);
-                        PhotonNetwork.CurrentRoom.SetCustomProperties(DelayHash);
+                        Hashtable roomProperties = new Hashtable();
+                        roomProperties.Add("p6HP", tempHP);
+                        PhotonNetwork.CurrentRoom.SetCustomProperties(roomProperties);
                     }
                 }
                 GameObject dmgRoot1;
@@ -181,9 +181,9 @@ public partial class actions : MonoBehaviourPunCallbacks
                     int mobHP = (int)temp - tempDMG;
                     if (tempNumber == MenuManager2.myPlace)
                     {
-                        Hashtable DelayHash = new Hashtable();
-                        DelayHash.Add(s1, mobHP);
-                        PhotonNetwork.CurrentRoom.SetCustomProperties(DelayHash);
+                        Hashtable roomProperties = new Hashtable();
+                        roomProperties.Add(s1, mobHP);
+                        PhotonNetwork.CurrentRoom.SetCustomProperties(roomProperties);
                     }
                     dmgRoot1 = Instantiate(newMain.transform.Find("rootEff2").gameObject, tempMob.transform.position, Quaternion.identity);
                     dmgRoot1.transform.rotation = this.gameObject.transform.rotation;
@@ -208,24 +208,24 @@ public partial class actions : MonoBehaviourPunCallbacks
         tempChar = newMain.transform.Find(s).gameObject;
         if (this.gameObject == tempChar)
         {
-            int token;
+            int roll;
             using (var rng = new RNGCryptoServiceProvider())
             {
                 var bytes = new byte[4];
                 rng.GetBytes(bytes);
-                token = Mathf.Abs(System.BitConverter.ToInt32(bytes, 0)) % 100 + 1;
-                Debug.Log("proc: " + token.ToString());
-                if (token < 31)
+                roll = Mathf.Abs(System.BitConverter.ToInt32(bytes, 0)) % 100 + 1;
+                Debug.Log("proc: " + roll.ToString());
+                if (roll < 31)
                 {
-                    Hashtable DelayHash = new Hashtable();
-                    DelayHash.Add("root" + MenuManager2.myPlace.ToString(), 1);
-                    PhotonNetwork.CurrentRoom.SetCustomProperties(DelayHash);
+                    Hashtable roomProperties = new Hashtable();
+                    roomProperties.Add("root" + MenuManager2.myPlace.ToString(), 1);
+                    PhotonNetwork.CurrentRoom.SetCustomProperties(roomProperties);
                 }
                 else
                 {
-                    Hashtable DelayHash = new Hashtable();
-                    DelayHash.Add("root" + MenuManager2.myPlace.ToString(), 0);
-                    PhotonNetwork.CurrentRoom.SetCustomProperties(DelayHash);
+                    Hashtable roomProperties = new Hashtable();
+                    roomProperties.Add("root" + MenuManager2.myPlace.ToString(), 0);
+                    PhotonNetwork.CurrentRoom.SetCustomProperties(roomProperties);
                 }
             }
         }
@@ -373,9 +373,9 @@ public partial class actions : MonoBehaviourPunCallbacks
                     if (MenuManager2.buff1 == 2)
                         mobDMG = mobDMG / 2;
                     int newHP = MenuManager2.hp1 - mobDMG;
-                    Hashtable DelayHash = new Hashtable();
-                    DelayHash.Add("p1HP", newHP);
-                    PhotonNetwork.CurrentRoom.SetCustomProperties(DelayHash);
+                    Hashtable roomProperties = new Hashtable();
+                    roomProperties.Add("p1HP", newHP);
+                    PhotonNetwork.CurrentRoom.SetCustomProperties(roomProperties);
 
                     tempHpBar = UI.transform.Find("hpBar1").gameObject;
                     GameObject dmgEff1;
@@ -391,9 +391,9 @@ public partial class actions : MonoBehaviourPunCallbacks
                     if (MenuManager2.buff2 == 2)
                         mobDMG = mobDMG / 2;
                     int newHP = MenuManager2.hp2 - mobDMG;
-                    Hashtable DelayHash = new Hashtable();
-                    DelayHash.Add("p2HP", newHP);
-                    PhotonNetwork.CurrentRoom.SetCustomProperties(DelayHash);
+                    Hashtable roomProperties = new Hashtable();
+                    roomProperties.Add("p2HP", newHP);
+                    PhotonNetwork.CurrentRoom.SetCustomProperties(roomProperties);
                     GameObject tempBlast1;
                     tempBlast1 = Instantiate(newMain.transform.Find("blastEff").gameObject, char2.transform.position, Quaternion.identity);
                     tempBlast1.transform.rotation = this.gameObject.transform.rotation;
@@ -413,9 +413,9 @@ public partial class actions : MonoBehaviourPunCallbacks
                     if (MenuManager2.buff3 == 2)
                         mobDMG = mobDMG / 2;
                     int newHP = MenuManager2.hp3 - mobDMG;
-                    Hashtable DelayHash = new Hashtable();
-                    DelayHash.Add("p3HP", newHP);
-                    PhotonNetwork.CurrentRoom.SetCustomProperties(DelayHash);
+                    Hashtable roomProperties = new Hashtable();
+                    roomProperties.Add("p3HP", newHP);
+                    PhotonNetwork.CurrentRoom.SetCustomProperties(roomProperties);
                     tempHpBar = UI.transform.Find("hpBar3").gameObject;
                     GameObject dmgEff1;
                     dmgEff1 = Instantiate(dmg01, tempHpBar.transform.position, Quaternion.identity);
@@ -432,9 +432,9 @@ public partial class actions : MonoBehaviourPunCallbacks
                     if (MenuManager2.buff4 == 2)
                         mobDMG = mobDMG / 2;
                     int newHP = MenuManager2.hp4 - mobDMG;
-                    Hashtable DelayHash = new Hashtable();
-                    DelayHash.Add("p4HP", newHP);
-                    PhotonNetwork.CurrentRoom.SetCustomProperties(DelayHash);
+                    Hashtable roomProperties = new Hashtable();
+                    roomProperties.Add("p4HP", newHP);
+                    PhotonNetwork.CurrentRoom.SetCustomProperties(roomProperties);
                     tempHpBar = UI.transform.Find("hpBar4").gameObject;
                     GameObject dmgEff1;
                     dmgEff1 = Instantiate(dmg01, tempHpBar.transform.position, Quaternion.identity);
@@ -448,9 +448,9 @@ public partial class actions : MonoBehaviourPunCallbacks
                     if (MenuManager2.buff5 == 2)
                         mobDMG = mobDMG / 2;
                     int newHP = MenuManager2.hp5 - mobDMG;
-                    Hashtable DelayHash = new Hashtable();
-                    DelayHash.Add("p5HP", newHP);
-                    PhotonNetwork.CurrentRoom.SetCustomProperties(DelayHash);
+                    Hashtable roomProperties = new Hashtable();
+                    roomProperties.Add("p5HP", newHP);
+                    PhotonNetwork.CurrentRoom.SetCustomProperties(roomProperties);
                     tempHpBar = UI.transform.Find("hpBar5").gameObject;
                     GameObject dmgEff1;
                     dmgEff1 = Instantiate(dmg01, tempHpBar.transform.position, Quaternion.identity);
@@ -464,9 +464,9 @@ public partial class actions : MonoBehaviourPunCallbacks
                     if (MenuManager2.buff6 == 2)
                         mobDMG = mobDMG / 2;
                     int newHP = MenuManager2.hp6 - mobDMG;
-                    Hashtable DelayHash = new Hashtable();
-                    DelayHash.Add("p6HP", newHP);
-                    PhotonNetwork.CurrentRoom.SetCustomProperties(DelayHash);
+                    Hashtable roomProperties = new Hashtable();
+                    roomProperties.Add("p6HP", newHP);
+                    PhotonNetwork.CurrentRoom.SetCustomProperties(roomProperties);
                     tempHpBar = UI.transform.Find("hpBar6").gameObject;
                     GameObject dmgEff1;
                     dmgEff1 = Instantiate(dmg01, tempHpBar.transform.position, Quaternion.identity);
