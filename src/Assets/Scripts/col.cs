@@ -384,13 +384,12 @@ public class col : MonoBehaviour
         tempHpBar = UI.transform.Find("hpMob" + mobNumber).gameObject;
         if (myNumber == MenuManager2.myPlace)
         {
-            int a;
-            string b = "mobHP0" + mobNumber;
-            a = (int)typeof(MenuManager2).GetField(b).GetValue(null) - tempDMG;
+            int newHp;
+            string hpField = "mobHP0" + mobNumber;
+            newHp = (int)typeof(MenuManager2).GetField(hpField).GetValue(null) - tempDMG;
             ExitGames.Client.Photon.Hashtable ht = new ExitGames.Client.Photon.Hashtable();
-            ht["mobHP0" + mobNumber] = a;
-            ExitGames.Client.Photon.Hashtable setValue = ht;
-            Photon.Pun.PhotonNetwork.CurrentRoom.SetCustomProperties(setValue);
+            ht["mobHP0" + mobNumber] = newHp;
+            Photon.Pun.PhotonNetwork.CurrentRoom.SetCustomProperties(ht);
         }
 
         GameObject Eff = Instantiate(newMain.transform.Find("dmgEff").gameObject, tempTarget.transform.position, Quaternion.identity);
@@ -408,13 +407,13 @@ public class col : MonoBehaviour
         int tempNumber = col.tempNumber, myNumber = col.myNumber, tempDMG = col.tempDMG; GameObject tempTarget = this.tempTarget; // this hit's, before a later collision changes them
         yield return new WaitForSeconds(0);
         {
-            float a;
-            float A;
-            string b = "D" + tempNumber;
-            a = (float)typeof(MenuManager2).GetField(b).GetValue(null);
-            string B = "D" + myNumber;
-            A = (float)typeof(MenuManager2).GetField(B).GetValue(null);
-            if (a == A)
+            float targetRotation;
+            float myRotation;
+            string targetField = "D" + tempNumber;
+            targetRotation = (float)typeof(MenuManager2).GetField(targetField).GetValue(null);
+            string myField = "D" + myNumber;
+            myRotation = (float)typeof(MenuManager2).GetField(myField).GetValue(null);
+            if (targetRotation == myRotation)
             {
                 tempDMG = tempDMG * 2;
             }
@@ -422,13 +421,12 @@ public class col : MonoBehaviour
 
         if (myNumber == MenuManager2.myPlace)
         {
-            int a;
-            string b = "hp" + tempNumber;
-            a = (int)typeof(MenuManager2).GetField(b).GetValue(null) - tempDMG;
+            int newHp;
+            string hpField = "hp" + tempNumber;
+            newHp = (int)typeof(MenuManager2).GetField(hpField).GetValue(null) - tempDMG;
             ExitGames.Client.Photon.Hashtable ht = new ExitGames.Client.Photon.Hashtable();
-            ht["p" + tempNumber + "HP"] = a;
-            ExitGames.Client.Photon.Hashtable setValue = ht;
-            Photon.Pun.PhotonNetwork.CurrentRoom.SetCustomProperties(setValue);
+            ht["p" + tempNumber + "HP"] = newHp;
+            Photon.Pun.PhotonNetwork.CurrentRoom.SetCustomProperties(ht);
         }
 
         tempHpBar = UI.transform.Find("hpBar" + tempNumber).gameObject;
@@ -448,13 +446,13 @@ public class col : MonoBehaviour
         int tempNumber = col.tempNumber, myNumber = col.myNumber, tempDMG = col.tempDMG; GameObject tempTarget = this.tempTarget; // this hit's, before a later collision changes them
         yield return new WaitForSeconds(0);
         {
-            float a;
-            float A;
-            string b = "D" + tempNumber;
-            a = (float)typeof(MenuManager2).GetField(b).GetValue(null);
-            string B = "D" + myNumber;
-            A = (float)typeof(MenuManager2).GetField(B).GetValue(null);
-            if (a == A)
+            float targetRotation;
+            float myRotation;
+            string targetField = "D" + tempNumber;
+            targetRotation = (float)typeof(MenuManager2).GetField(targetField).GetValue(null);
+            string myField = "D" + myNumber;
+            myRotation = (float)typeof(MenuManager2).GetField(myField).GetValue(null);
+            if (targetRotation == myRotation)
             {
                 tempDMG = tempDMG * 2;
             }
@@ -462,13 +460,12 @@ public class col : MonoBehaviour
 
         if (myNumber == MenuManager2.myPlace)
         {
-            int a;
-            string b = "hp" + tempNumber;
-            a = (int)typeof(MenuManager2).GetField(b).GetValue(null) - tempDMG;
+            int newHp;
+            string hpField = "hp" + tempNumber;
+            newHp = (int)typeof(MenuManager2).GetField(hpField).GetValue(null) - tempDMG;
             ExitGames.Client.Photon.Hashtable ht = new ExitGames.Client.Photon.Hashtable();
-            ht["p" + tempNumber + "HP"] = a;
-            ExitGames.Client.Photon.Hashtable setValue = ht;
-            Photon.Pun.PhotonNetwork.CurrentRoom.SetCustomProperties(setValue);
+            ht["p" + tempNumber + "HP"] = newHp;
+            Photon.Pun.PhotonNetwork.CurrentRoom.SetCustomProperties(ht);
         }
 
         tempHpBar = UI.transform.Find("hpBar" + tempNumber).gameObject;
