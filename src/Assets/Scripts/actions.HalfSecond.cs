@@ -137,29 +137,29 @@ public partial class actions : MonoBehaviourPunCallbacks
             
             if (gameObject.name == "char"+MenuManager2.myPlace)
             {
-                GameObject rb1 = newMain.transform.Find("BLOCKS/elevator1").gameObject;
-                GameObject rb2 = newMain.transform.Find("BLOCKS/elevator2").gameObject;
+                GameObject elevatorBlock1 = newMain.transform.Find("BLOCKS/elevator1").gameObject;
+                GameObject elevatorBlock2 = newMain.transform.Find("BLOCKS/elevator2").gameObject;
                     
-                float traceRB1 = Mathf.Abs(gameObject.transform.position.y - rb1.transform.position.y);
-                float traceRB2 = Mathf.Abs(gameObject.transform.position.y - rb2.transform.position.y);
+                float elevatorDistance1 = Mathf.Abs(gameObject.transform.position.y - elevatorBlock1.transform.position.y);
+                float elevatorDistance2 = Mathf.Abs(gameObject.transform.position.y - elevatorBlock2.transform.position.y);
                     
-                if (traceRB1 > 2.0f)
+                if (elevatorDistance1 > 2.0f)
                 {
-                    dusts.Remove(rb1.gameObject);
+                    dusts.Remove(elevatorBlock1.gameObject);
                 }
                 
-                if (traceRB2 > 2.0f)
+                if (elevatorDistance2 > 2.0f)
                 {
-                    dusts.Remove(rb2.gameObject);
+                    dusts.Remove(elevatorBlock2.gameObject);
                 }
                     
             }
             
             if (gameObject.name == "bullet(Clone)")
             {
-                GameObject parent = newMain.transform.Find("char" + gameObject.tag).gameObject;  
+                GameObject ownerChar = newMain.transform.Find("char" + gameObject.tag).gameObject;  
                 
-                    if (Vector2.Distance(gameObject.transform.position, parent.transform.position) > 5.8f)
+                    if (Vector2.Distance(gameObject.transform.position, ownerChar.transform.position) > 5.8f)
                     {
                         gameObject.GetComponent<Animator>().Play("bulletX");
                     }
