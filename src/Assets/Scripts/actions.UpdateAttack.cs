@@ -137,22 +137,22 @@ gameObject.GetComponent<Animator>().Play("boom");
 
     public void useX()
          {
-             GameObject bala = Instantiate(newMain.transform.Find("sound1").gameObject, gameObject.transform.position, Quaternion.identity );
-             bala.SetActive(true);
-             bala.transform.Find("s9").gameObject.SetActive(true);
+             GameObject soundClone = Instantiate(newMain.transform.Find("sound1").gameObject, gameObject.transform.position, Quaternion.identity );
+             soundClone.SetActive(true);
+             soundClone.transform.Find("s9").gameObject.SetActive(true);
          }
 
     public void fooh()
          {
-             GameObject bala = Instantiate(newMain.transform.Find("fooh").gameObject, gameObject.transform.position, Quaternion.identity );
-             bala.SetActive(true);
+             GameObject foohClone = Instantiate(newMain.transform.Find("fooh").gameObject, gameObject.transform.position, Quaternion.identity );
+             foohClone.SetActive(true);
          }
 
 
 public void attackDMG()
          {
-            GameObject fooh =  Instantiate(newMain.transform.Find("fooh").gameObject, gameObject.transform.position, Quaternion.identity );
-             fooh.SetActive(true);
+            GameObject foohClone =  Instantiate(newMain.transform.Find("fooh").gameObject, gameObject.transform.position, Quaternion.identity );
+             foohClone.SetActive(true);
              GameObject attack = gameObject.transform.Find("front sight").gameObject;
              GameObject char1 = newMain.transform.Find("char1").gameObject;
              GameObject char2 = newMain.transform.Find("char2").gameObject;
