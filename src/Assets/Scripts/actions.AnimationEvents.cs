@@ -46,21 +46,21 @@ public partial class actions : MonoBehaviourPunCallbacks
     {
         if (gameObject.name == "mob1")
         {
-            GameObject instantiatedNeedle = Instantiate(newMain.transform.Find("blast").gameObject, gameObject.transform.position + Vector3.right * 0.23f + Vector3.up * 2.5f, Quaternion.identity);
-            instantiatedNeedle.transform.rotation = gameObject.transform.rotation;
-            instantiatedNeedle.transform.parent = newMain.transform;
-            instantiatedNeedle.SetActive(true);
-            rb = instantiatedNeedle.GetComponent<Rigidbody2D>();
+            GameObject instantiatedBlast = Instantiate(newMain.transform.Find("blast").gameObject, gameObject.transform.position + Vector3.right * 0.23f + Vector3.up * 2.5f, Quaternion.identity);
+            instantiatedBlast.transform.rotation = gameObject.transform.rotation;
+            instantiatedBlast.transform.parent = newMain.transform;
+            instantiatedBlast.SetActive(true);
+            rb = instantiatedBlast.GetComponent<Rigidbody2D>();
             rb.AddForce(transform.up * 45, ForceMode2D.Impulse);
             rb.AddForce(transform.right * 13, ForceMode2D.Impulse);
         }
         if (gameObject.name == "mob2")
         {
-            GameObject instantiatedNeedle = Instantiate(newMain.transform.Find("blast").gameObject, gameObject.transform.position + Vector3.right * -0.23f + Vector3.up * 2.5f, Quaternion.identity);
-            instantiatedNeedle.transform.rotation = gameObject.transform.rotation;
-            instantiatedNeedle.transform.parent = newMain.transform;
-            instantiatedNeedle.SetActive(true);
-            rb = instantiatedNeedle.GetComponent<Rigidbody2D>();
+            GameObject instantiatedBlast = Instantiate(newMain.transform.Find("blast").gameObject, gameObject.transform.position + Vector3.right * -0.23f + Vector3.up * 2.5f, Quaternion.identity);
+            instantiatedBlast.transform.rotation = gameObject.transform.rotation;
+            instantiatedBlast.transform.parent = newMain.transform;
+            instantiatedBlast.SetActive(true);
+            rb = instantiatedBlast.GetComponent<Rigidbody2D>();
             rb.AddForce(transform.up * 45, ForceMode2D.Impulse);
             rb.AddForce(transform.right * 13, ForceMode2D.Impulse);
         }
@@ -226,8 +226,7 @@ public partial class actions : MonoBehaviourPunCallbacks
     }
     public void create()
     {
-        Vector3 characterPosition = transform.position;
-        GameObject attackPointObject = Instantiate(damagePrefab, characterPosition, Quaternion.identity);
+        GameObject attackPointObject = Instantiate(damagePrefab, transform.position, Quaternion.identity);
         attackPointObject.transform.parent = transform;
     }
     public void arrowsMove()
