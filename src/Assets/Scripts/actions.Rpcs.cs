@@ -215,8 +215,7 @@ public partial class actions : MonoBehaviourPunCallbacks
         float tempi = tempGO.transform.position.y;
         if(tempIR > tempi+0.8f || tempIR < tempi-0.8f)
         {
-            Vector2 tempvv = new Vector2(tempGO.transform.position.x, tempIR);
-            tempGO.transform.position = tempvv;
+            tempGO.transform.position = new Vector2(tempGO.transform.position.x, tempIR);
         }
     }
 
@@ -525,9 +524,9 @@ public partial class actions : MonoBehaviourPunCallbacks
                 PhotonNetwork.CurrentRoom.SetCustomProperties(customRoomProperties);
 
                 GameObject charN = newMain.transform.Find("char"+MenuManager2.myPlace).gameObject;
-                GameObject twC = charN.transform.Find("front sight").gameObject;
-                Animator twA = twC.GetComponent<Animator>();
-                twA.Play("target");
+                GameObject frontSight = charN.transform.Find("front sight").gameObject;
+                Animator frontSightA = frontSight.GetComponent<Animator>();
+                frontSightA.Play("target");
                 
                 MenuManager2.skillStop = 0;
             }
