@@ -137,12 +137,12 @@ public partial class actions : MonoBehaviourPunCallbacks {
     }
     [PunRPC]
     private void Kills(int tempMe, int tempParameter) {
-        GameObject broadcasterKlls;
+        GameObject broadcasterKills;
         GameObject broadcaster = UI.transform.Find("hpBar"+tempMe.ToString()+"/kills").gameObject;
         broadcaster.SetActive (true);
         gameObject.GetComponent<Animator>().Play ("kills",0,0f);
-        broadcasterKlls = broadcaster.GetComponentInChildren<Text> ().gameObject;
-        broadcasterKlls.GetComponent<Text>().text = tempParameter.ToString();
+        broadcasterKills = broadcaster.GetComponentInChildren<Text> ().gameObject;
+        broadcasterKills.GetComponent<Text>().text = tempParameter.ToString();
     }
 
     [PunRPC]
@@ -150,8 +150,8 @@ public partial class actions : MonoBehaviourPunCallbacks {
         if (tempTarget < 7 && tempTarget > 0) {
             int tempKHP;
             tempKHP = (int)typeof(MenuManager2).GetField("hp" + tempTarget.ToString()).GetValue(null);
-            GameObject target;
-            target = newMain.transform.Find("char" + MenuManager2.myPlace.ToString())?.gameObject;
+            GameObject ownChar;
+            ownChar = newMain.transform.Find("char" + MenuManager2.myPlace.ToString())?.gameObject;
             Debug.Log ("killed "+killed);
             Debug.Log ("tempTarget "+tempTarget);
             Debug.Log ("tempDamager "+tempDamager);
@@ -214,10 +214,10 @@ public partial class actions : MonoBehaviourPunCallbacks {
             }
             if (tempHP < 1) {
                 MenuManager2.mobHP01=0;
-                GameObject ch2,ch1;
-                ch1 = newMain.transform.Find ("char" + tempDamager).gameObject;
-                ch2 = newMain.transform.Find ("char" + MenuManager2.myPlace).gameObject;
-                if (ch1.tag == ch2.tag && MenuManager2.lootLimit1 == 1) {
+                GameObject ownChar,damagerChar;
+                damagerChar = newMain.transform.Find ("char" + tempDamager).gameObject;
+                ownChar = newMain.transform.Find ("char" + MenuManager2.myPlace).gameObject;
+                if (damagerChar.tag == ownChar.tag && MenuManager2.lootLimit1 == 1) {
                     float size = 1.75f;
                     MenuManager2.lootLimit1 = 0;
                     using (var rng = new System.Security.Cryptography.RNGCryptoServiceProvider ()) {
@@ -234,12 +234,12 @@ public partial class actions : MonoBehaviourPunCallbacks {
                             gear.transform.localScale = new Vector3 (size, size, size);
                         }
                         if (luk == 2) {
-                            GameObject php;
-                            php = newMain.transform.Find ("chip 0").gameObject;
-                            GameObject hp = Instantiate (php, rushTarget.gameObject.transform.position, Quaternion.identity);
-                            hp.transform.parent = newMain.transform;
-                            hp.SetActive (true);
-                            hp.transform.localScale = new Vector3 (size, size, size);
+                            GameObject pchip;
+                            pchip = newMain.transform.Find ("chip 0").gameObject;
+                            GameObject chip = Instantiate (pchip, rushTarget.gameObject.transform.position, Quaternion.identity);
+                            chip.transform.parent = newMain.transform;
+                            chip.SetActive (true);
+                            chip.transform.localScale = new Vector3 (size, size, size);
                         }
                         if (luk == 3) {
                             GameObject phand;
@@ -270,10 +270,10 @@ public partial class actions : MonoBehaviourPunCallbacks {
             }
             if (tempHP < 1) {
                 MenuManager2.mobHP02=0;
-                GameObject ch2,ch1;
-                ch1 = newMain.transform.Find ("char" + tempDamager).gameObject;
-                ch2 = newMain.transform.Find ("char" + MenuManager2.myPlace).gameObject;
-                if (ch1.tag == ch2.tag && MenuManager2.lootLimit2 == 1) {
+                GameObject ownChar,damagerChar;
+                damagerChar = newMain.transform.Find ("char" + tempDamager).gameObject;
+                ownChar = newMain.transform.Find ("char" + MenuManager2.myPlace).gameObject;
+                if (damagerChar.tag == ownChar.tag && MenuManager2.lootLimit2 == 1) {
                     float size = 1.75f;
                     MenuManager2.lootLimit2 = 0;
                     using (var rng = new System.Security.Cryptography.RNGCryptoServiceProvider ()) {
@@ -289,12 +289,12 @@ public partial class actions : MonoBehaviourPunCallbacks {
                             gear.transform.localScale = new Vector3 (size, size, size);
                         }
                         if (luk == 2) {
-                            GameObject php;
-                            php = newMain.transform.Find ("chip 0").gameObject;
-                            GameObject hp = Instantiate (php, rushTarget.gameObject.transform.position, Quaternion.identity);
-                            hp.transform.parent = newMain.transform;
-                            hp.SetActive (true);
-                            hp.transform.localScale = new Vector3 (size, size, size);
+                            GameObject pchip;
+                            pchip = newMain.transform.Find ("chip 0").gameObject;
+                            GameObject chip = Instantiate (pchip, rushTarget.gameObject.transform.position, Quaternion.identity);
+                            chip.transform.parent = newMain.transform;
+                            chip.SetActive (true);
+                            chip.transform.localScale = new Vector3 (size, size, size);
                         }
                         if (luk == 3) {
                             GameObject phand;
@@ -394,11 +394,11 @@ public partial class actions : MonoBehaviourPunCallbacks {
         }
         GameObject pvamp;
         pvamp = newMain.transform.Find("vamp").gameObject;
-        GameObject targetPos;
-        targetPos=newMain.transform.Find("char"+tempMe).gameObject;
+        GameObject targetChar;
+        targetChar=newMain.transform.Find("char"+tempMe).gameObject;
         GameObject vamp = Instantiate (pvamp, rushTarget.gameObject.transform.position+ Vector3.up * 0.3f, Quaternion.identity);
-        vamp.transform.rotation = targetPos.transform.rotation;
-        vamp.transform.parent = targetPos.transform;
+        vamp.transform.rotation = targetChar.transform.rotation;
+        vamp.transform.parent = targetChar.transform;
         vamp.SetActive (true);
         GameObject DMG = Instantiate (dmg02, tempHPbar.transform.position, Quaternion.identity);
         DMG.transform.localScale = new Vector3 (0.003f,0.003f,0.003f);
