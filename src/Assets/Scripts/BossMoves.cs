@@ -319,7 +319,7 @@ public class BossMoves : MonoBehaviour
             }
             if(p2animStart > 2){
                Acolor -= 0.02f;
-                GameObject figure = (GameObject)Player2.transform.Find("sprite").gameObject;
+                GameObject figure = Player2.transform.Find("sprite").gameObject;
                 
                 spriteRenderer = figure.GetComponent<SpriteRenderer>();
 
@@ -335,25 +335,25 @@ public class BossMoves : MonoBehaviour
             }
             if(p2animStart == 4){
                 Acolor2 -= 0.02f;
-                GameObject figure2 = (GameObject)Robot.transform.Find("Char/head").gameObject;
+                GameObject figure2 = Robot.transform.Find("Char/head").gameObject;
                 spriteRenderer = figure2.GetComponent<SpriteRenderer>();
                 spriteRenderer.color = new Color(1, 1, 1, Acolor2);
-                GameObject figure3 = (GameObject)Robot.transform.Find("Char/shoulder R").gameObject;
+                GameObject figure3 = Robot.transform.Find("Char/shoulder R").gameObject;
                 spriteRenderer = figure3.GetComponent<SpriteRenderer>();
                 spriteRenderer.color = new Color(1, 1, 1, Acolor2);
-                GameObject figure4 = (GameObject)Robot.transform.Find("Char/shoulder R/arm R").gameObject;
+                GameObject figure4 = Robot.transform.Find("Char/shoulder R/arm R").gameObject;
                 spriteRenderer = figure4.GetComponent<SpriteRenderer>();
                 spriteRenderer.color = new Color(1, 1, 1, Acolor2);
-                GameObject figure5 = (GameObject)Robot.transform.Find("Char/shoulder L").gameObject;
+                GameObject figure5 = Robot.transform.Find("Char/shoulder L").gameObject;
                 spriteRenderer = figure5.GetComponent<SpriteRenderer>();
                 spriteRenderer.color = new Color(1, 1, 1, Acolor2);
-                GameObject figure6 = (GameObject)Robot.transform.Find("Char/shoulder L/arm L").gameObject;
+                GameObject figure6 = Robot.transform.Find("Char/shoulder L/arm L").gameObject;
                 spriteRenderer = figure6.GetComponent<SpriteRenderer>();
                 spriteRenderer.color = new Color(1, 1, 1, Acolor2);                
-                GameObject figure7 = (GameObject)Robot.transform.Find("Char/body").gameObject;
+                GameObject figure7 = Robot.transform.Find("Char/body").gameObject;
                 spriteRenderer = figure7.GetComponent<SpriteRenderer>();
                 spriteRenderer.color = new Color(1, 1, 1, Acolor2);
-                GameObject figure8 = (GameObject)Robot.transform.Find("legs").gameObject;
+                GameObject figure8 = Robot.transform.Find("legs").gameObject;
                 spriteRenderer = figure8.GetComponent<SpriteRenderer>();
                 spriteRenderer.color = new Color(1, 1, 1, Acolor2);
             }
@@ -875,7 +875,7 @@ public class BossMoves : MonoBehaviour
                             alarm.SetActive(true);
                             interactive.SetActive(false);
                             alarm.GetComponent<Animator>().Play("interactive", 0, 0f);
-                            GameObject alarmV = (GameObject)alarm.transform.Find("v").gameObject;
+                            GameObject alarmV = alarm.transform.Find("v").gameObject;
                             alarmV.SetActive(true);
                             alarm.transform.Find("x").gameObject.SetActive(false);
                             if(alarm0 == 0){alarm0 = 1;
@@ -889,7 +889,7 @@ public class BossMoves : MonoBehaviour
                             alarm.SetActive(true);
                             interactive.SetActive(false);
                             alarm.GetComponent<Animator>().Play("interactive", 0, 0f);
-                            GameObject alarmV = (GameObject)alarm.transform.Find("v").gameObject;
+                            GameObject alarmV = alarm.transform.Find("v").gameObject;
                             alarmV.SetActive(true);
                             alarm.transform.Find("x").gameObject.SetActive(false);
                             if(alarm0 == 1){alarm0 = 0;
