@@ -999,8 +999,7 @@ public class BossMoves : MonoBehaviour
         warning6.SetActive(false);
         warning7.SetActive(false);
         warningD.SetActive(false);
-        Vector3 spawnPositionB = this.transform.position;
-        GameObject chest = Instantiate(Chest, spawnPositionB, Quaternion.identity);
+        GameObject chest = Instantiate(Chest, this.transform.position, Quaternion.identity);
         chest.transform.parent = Chest.transform;
         chest.transform.localScale = new Vector3(1.0f, 1.0f, 1.0f);
         LootLine.indicator = 100;
