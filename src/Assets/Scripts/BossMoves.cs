@@ -385,19 +385,19 @@ public class BossMoves : MonoBehaviour
                 Collider2D plCol = Player.GetComponent<Collider2D>();
                 Vector2 distance = Player.transform.position - transform.position;
                 Vector2 distance2 = Player.transform.position - drone.transform.position;
-                Collider2D plCol2 = point01.GetComponent<Collider2D>();
-                Collider2D plCol3 = point02.GetComponent<Collider2D>();
+                Collider2D point01Collider = point01.GetComponent<Collider2D>();
+                Collider2D point02Collider = point02.GetComponent<Collider2D>();
                 Collider2D collider = gameObject.GetComponent<Collider2D>();
-                Collider2D collider2 = point04.GetComponent<Collider2D>();
+                Collider2D point04Collider = point04.GetComponent<Collider2D>();
                 
-                float dist22 = Vector2.Distance(plCol2.bounds.center, collider.bounds.min);
-                float dist23 = Vector2.Distance(plCol3.bounds.center, collider.bounds.min);
-                float dist33 = Vector2.Distance(plCol2.bounds.center, plCol.bounds.min);
-                float dist34 = Vector2.Distance(plCol3.bounds.center, plCol.bounds.min);
-                float dist43 = Vector2.Distance(plCol.bounds.min, collider2.bounds.center);
-                float dist421 = Vector2.Distance(plCol.bounds.center, collider.bounds.center);
+                float bossToPoint01 = Vector2.Distance(point01Collider.bounds.center, collider.bounds.min);
+                float bossToPoint02 = Vector2.Distance(point02Collider.bounds.center, collider.bounds.min);
+                float playerToPoint01 = Vector2.Distance(point01Collider.bounds.center, plCol.bounds.min);
+                float playerToPoint02 = Vector2.Distance(point02Collider.bounds.center, plCol.bounds.min);
+                float playerToPoint04 = Vector2.Distance(plCol.bounds.min, point04Collider.bounds.center);
+                float playerToBoss = Vector2.Distance(plCol.bounds.center, collider.bounds.center);
                 float direction = Mathf.Sign(transform.localScale.x);
-                Collider2D collider3 = BossAttack.GetComponent<Collider2D>();
+                Collider2D bossAttackCollider = BossAttack.GetComponent<Collider2D>();
                 if(demonicCast == 1){
                     if(Vector2.Distance(plCol.bounds.center, collider.bounds.center) < 1.3 && controller.AirAttackCheck != 1 && controller.shieldCheck != 1 && RSCheck == 0 && HidenChar == 0)
                     {
@@ -425,7 +425,7 @@ public class BossMoves : MonoBehaviour
                     }
                 }
                 if(RotateSkill == 1){
-                    if(Vector2.Distance(plCol.bounds.center, collider3.bounds.center) < 1.3 && controller.AirAttackCheck != 1 && controller.shieldCheck != 1 && RSCheck == 0 && HidenChar == 0)
+                    if(Vector2.Distance(plCol.bounds.center, bossAttackCollider.bounds.center) < 1.3 && controller.AirAttackCheck != 1 && controller.shieldCheck != 1 && RSCheck == 0 && HidenChar == 0)
                     {
                         if(Player.GetComponent<Animator>() != null && HidenChar == 0){
                             HealthBarBlue.PlayerHP = HealthBarBlue.PlayerHP - 30;
@@ -457,7 +457,7 @@ public class BossMoves : MonoBehaviour
                     Cdmg.SetActive(true);
                     if(direction > 0){
                         
-                        if(Vector2.Distance(plCol.bounds.center, collider3.bounds.center + Vector3.right * -0.3f) < 1f && controller.AirAttackCheck != 1 && controller.shieldCheck != 1 && MSCheck == 0 && HidenChar == 0)
+                        if(Vector2.Distance(plCol.bounds.center, bossAttackCollider.bounds.center + Vector3.right * -0.3f) < 1f && controller.AirAttackCheck != 1 && controller.shieldCheck != 1 && MSCheck == 0 && HidenChar == 0)
                         {
                             if(Player.GetComponent<Animator>() != null && HidenChar == 0){
                                 HealthBarBlue.PlayerHP = HealthBarBlue.PlayerHP - 30;
@@ -483,7 +483,7 @@ public class BossMoves : MonoBehaviour
                     }
                     if(direction < 0){
                         
-                        if(Vector2.Distance(plCol.bounds.center, collider3.bounds.center + Vector3.right * 0.3f) < 1f && controller.AirAttackCheck != 1 && controller.shieldCheck != 1 && MSCheck == 0 && HidenChar == 0)
+                        if(Vector2.Distance(plCol.bounds.center, bossAttackCollider.bounds.center + Vector3.right * 0.3f) < 1f && controller.AirAttackCheck != 1 && controller.shieldCheck != 1 && MSCheck == 0 && HidenChar == 0)
                         {
                             if(Player.GetComponent<Animator>() != null && HidenChar == 0){
                                 HealthBarBlue.PlayerHP = HealthBarBlue.PlayerHP - 30;
@@ -509,7 +509,7 @@ public class BossMoves : MonoBehaviour
                     }
                 }
 
-                if(dist43 > 5.3){
+                if(playerToPoint04 > 5.3){
                     Placed = false;
                     Aggressed = false;
                     
@@ -525,7 +525,7 @@ public class BossMoves : MonoBehaviour
                     Placed = true;
                 }
                 if(Charge == false && mover == 3 && Aggressed == false){
-                    if(dist22 > 1 && direction < 0)
+                    if(bossToPoint01 > 1 && direction < 0)
                     {
                         Vector3 targetDirection = transform.right * Mathf.Sign(transform.localScale.x);
                         Vector3 moveTarget = transform.position + targetDirection;
@@ -545,7 +545,7 @@ public class BossMoves : MonoBehaviour
                         }
                         
                     }
-                    if(dist22 < 1 && direction < 0){
+                    if(bossToPoint01 < 1 && direction < 0){
                         Animator animator = gameObject.GetComponent<Animator>();
                         if(AnimChoice == 1){
                             animator.Play("BossIdle");
@@ -564,7 +564,7 @@ public class BossMoves : MonoBehaviour
                             smokebreakCheck = 2;
                         }
                     }
-                    if(dist23 > 1 && direction > 0)
+                    if(bossToPoint02 > 1 && direction > 0)
                     {
                         Vector3 targetDirection = transform.right * Mathf.Sign(transform.localScale.x);
                         Vector3 moveTarget = transform.position + targetDirection;
@@ -584,7 +584,7 @@ public class BossMoves : MonoBehaviour
                         }
                         
                     }
-                    if(dist23 < 1 && direction > 0){
+                    if(bossToPoint02 < 1 && direction > 0){
                         Animator animator = gameObject.GetComponent<Animator>();
                         if(AnimChoice == 1){
                             animator.Play("BossIdle");
@@ -630,7 +630,7 @@ public class BossMoves : MonoBehaviour
                     {
                         drone.transform.localScale = (new Vector3(Mathf.Abs(drone.transform.localScale.x)  * -1, drone.transform.localScale.y, drone.transform.localScale.z));
                     }
-                    if(Charge == false && dist421 > 2 && chargeCheck == 1)
+                    if(Charge == false && playerToBoss > 2 && chargeCheck == 1)
                     {
                         Vector3 targetDirection = transform.right * Mathf.Sign(transform.localScale.x);
                         Vector3 moveTarget = transform.position + targetDirection;
@@ -648,7 +648,7 @@ public class BossMoves : MonoBehaviour
                         if(AnimChoice == 4){
                             animator.Play("BossWalk3");
                         }
-                        if(shooter == 1 && dist421 > 2 && Charge == false){
+                        if(shooter == 1 && playerToBoss > 2 && Charge == false){
                             shooter = 0;
                             using (var rngCsp = new RNGCryptoServiceProvider()){
                                 var randomBytes = new byte[4];
@@ -703,7 +703,7 @@ public class BossMoves : MonoBehaviour
                             }
                         }
                     }
-                    if(Charge == false && dist421 <= 2 && chargeCheck == 1){
+                    if(Charge == false && playerToBoss <= 2 && chargeCheck == 1){
                         Charge = true;
                         using (var rngCsp = new RNGCryptoServiceProvider()){
                             var randomBytes = new byte[4];
@@ -870,7 +870,7 @@ public class BossMoves : MonoBehaviour
                         
                         StartCoroutine(repairC());
                         alarmCheck = 0;
-                        if(dist33 < dist34 && direction < 0){
+                        if(playerToPoint01 < playerToPoint02 && direction < 0){
                             
                             alarm.SetActive(true);
                             interactive.SetActive(false);
@@ -884,7 +884,7 @@ public class BossMoves : MonoBehaviour
                             
                             
                         }
-                        if(dist34 < dist33 && direction > 0){
+                        if(playerToPoint02 < playerToPoint01 && direction > 0){
                             
                             alarm.SetActive(true);
                             interactive.SetActive(false);
@@ -901,10 +901,10 @@ public class BossMoves : MonoBehaviour
                 if(Placed && demonicCast == 1){
                     controller.demonicCast0 = 1;
                 }
-                if(dist33 < dist34 && direction < 0 && Placed){
+                if(playerToPoint01 < playerToPoint02 && direction < 0 && Placed){
                         Aggressed = true;
                     }
-                    if(dist34 < dist33 && direction > 0 && Placed){
+                    if(playerToPoint02 < playerToPoint01 && direction > 0 && Placed){
                         Aggressed = true;
                     
                 }
@@ -1077,8 +1077,8 @@ private IEnumerator onecesond()
         
     }
     if(MoveSkill == 1){
-        Vector2 directionToStaticObject = Player.transform.position - transform.position;
-        if (directionToStaticObject.x > 0f)
+        Vector2 directionToPlayer = Player.transform.position - transform.position;
+        if (directionToPlayer.x > 0f)
         {
             transform.localScale = (new Vector3(Mathf.Abs(transform.localScale.x), transform.localScale.y, transform.localScale.z));
         }
@@ -1088,11 +1088,11 @@ private IEnumerator onecesond()
         }
     }
         Collider2D plCol = Player.GetComponent<Collider2D>();
-        Collider2D plCol2 = point01.GetComponent<Collider2D>();
-        Collider2D plCol3 = point02.GetComponent<Collider2D>();
+        Collider2D point01Collider = point01.GetComponent<Collider2D>();
+        Collider2D point02Collider = point02.GetComponent<Collider2D>();
         Collider2D collider = gameObject.GetComponent<Collider2D>();
-        Collider2D collider3 = BossAttack.GetComponent<Collider2D>();
-        Collider2D collider2 = point04.GetComponent<Collider2D>();
+        Collider2D bossAttackCollider = BossAttack.GetComponent<Collider2D>();
+        Collider2D point04Collider = point04.GetComponent<Collider2D>();
         
         StartCoroutine(onecesond());
 
@@ -1203,10 +1203,10 @@ private IEnumerator onecesond()
         if(DEATH != 1 && controller.death == 0){
         Charge = true;
 
-        GameObject[] enemies25 = GameObject.FindGameObjectsWithTag("missile");
-        foreach (GameObject enemy in enemies25)
+        GameObject[] missiles = GameObject.FindGameObjectsWithTag("missile");
+        foreach (GameObject missile in missiles)
         {
-            Destroy(enemy);
+            Destroy(missile);
         }
         Vector3 spawnPosition = transform.position;
         float direction = Mathf.Sign(transform.localScale.x);
@@ -1326,16 +1326,16 @@ private IEnumerator onecesond()
                 yield break;
             }
         BossAttack.SetActive(true);
-        Collider2D collider3 = BossAttack.GetComponent<Collider2D>();
+        Collider2D bossAttackCollider = BossAttack.GetComponent<Collider2D>();
         GameObject[] enemies = GameObject.FindGameObjectsWithTag("MainChar");
         foreach (GameObject enemy in enemies)
         {
             Collider2D plCol = enemy.GetComponent<Collider2D>();
-            if(Vector2.Distance(collider3.bounds.center, plCol.bounds.center) < 1 && controller.AirAttackCheck != 1 && controller.shieldCheck != 1)
+            if(Vector2.Distance(bossAttackCollider.bounds.center, plCol.bounds.center) < 1 && controller.AirAttackCheck != 1 && controller.shieldCheck != 1)
             {
-                Animator plScript = enemy.GetComponent<Animator>();
-                if(plScript != null && HidenChar == 0){
-                    plScript.Play("hurt");
+                Animator plAnimator = enemy.GetComponent<Animator>();
+                if(plAnimator != null && HidenChar == 0){
+                    plAnimator.Play("hurt");
                     HealthBarBlue.PlayerHP = HealthBarBlue.PlayerHP - 30;
                     playerDamage.SetActive(true);
                     
@@ -1389,16 +1389,16 @@ private IEnumerator onecesond()
                     yield break;
                 }
             BossAttack.SetActive(true);
-        Collider2D collider3 = BossAttack.GetComponent<Collider2D>();
+        Collider2D bossAttackCollider = BossAttack.GetComponent<Collider2D>();
         GameObject[] enemies = GameObject.FindGameObjectsWithTag("MainChar");
         foreach (GameObject enemy in enemies)
         {
             Collider2D plCol = enemy.GetComponent<Collider2D>();
-            if(Vector2.Distance(collider3.bounds.center, plCol.bounds.center) < 1 && controller.AOtherAnimC != 1 && controller.shieldCheck != 1)
+            if(Vector2.Distance(bossAttackCollider.bounds.center, plCol.bounds.center) < 1 && controller.AOtherAnimC != 1 && controller.shieldCheck != 1)
             {
-                Animator plScript = enemy.GetComponent<Animator>();
-                if(plScript != null && HidenChar == 0){
-                    plScript.Play("hurt");
+                Animator plAnimator = enemy.GetComponent<Animator>();
+                if(plAnimator != null && HidenChar == 0){
+                    plAnimator.Play("hurt");
                     HealthBarBlue.PlayerHP = HealthBarBlue.PlayerHP - 30;
                     playerDamage.SetActive(true);
                 }
@@ -1527,12 +1527,12 @@ private IEnumerator onecesond()
     }
     private IEnumerator SkillC2(){
         droneGun.GetComponent<Animator>().Play("gunShoot0");
-        Collider2D plCol2 = point01.GetComponent<Collider2D>();
-        Collider2D plCol3 = point02.GetComponent<Collider2D>();
+        Collider2D point01Collider = point01.GetComponent<Collider2D>();
+        Collider2D point02Collider = point02.GetComponent<Collider2D>();
         Collider2D collider = gameObject.GetComponent<Collider2D>();
-        float dist22 = Vector2.Distance(plCol2.bounds.center, collider.bounds.min);
-        float dist23 = Vector2.Distance(plCol3.bounds.center, collider.bounds.min);
-        if(dist22 > dist23){
+        float bossToPoint01 = Vector2.Distance(point01Collider.bounds.center, collider.bounds.min);
+        float bossToPoint02 = Vector2.Distance(point02Collider.bounds.center, collider.bounds.min);
+        if(bossToPoint01 > bossToPoint02){
             dStartDir = 2;
         } else {
             dStartDir = 1;
