@@ -433,8 +433,7 @@ public class BossMoves2 : MonoBehaviour
         if (controller.death == 0 && DEATH!=1) {
           StartCoroutine(sevensecond());
         }
-         GameObject[] Mills = GameObject.FindGameObjectsWithTag(targetTag);
-           if (Mills.Length + GameObject.FindGameObjectsWithTag("mob2").Length < 5 && DEATH!=1) {
+           if (GameObject.FindGameObjectsWithTag(targetTag).Length + GameObject.FindGameObjectsWithTag("mob2").Length < 5 && DEATH!=1) {
             Vector3 spawnPosition = Player.GetComponent<CapsuleCollider2D>().bounds.center;
             spawnPosition +=  transform.up * 7.0f;
             var random = new System.Random();
