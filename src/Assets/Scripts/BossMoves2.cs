@@ -419,9 +419,9 @@ public class BossMoves2 : MonoBehaviour
           warning7.SetActive(false);
           warningD.SetActive(false);
           spawnPositionDeath =  transform.position;
-          GameObject cm = Instantiate(Chest, spawnPositionDeath, Quaternion.identity);
-          cm.transform.parent = Chest.transform;
-          cm.transform.localScale = new Vector3(1f, 1f, 1f);
+          GameObject chest = Instantiate(Chest, spawnPositionDeath, Quaternion.identity);
+          chest.transform.parent = Chest.transform;
+          chest.transform.localScale = new Vector3(1f, 1f, 1f);
           LootLine.indicator = 100;
 
           yield return new WaitForSeconds(1f);
