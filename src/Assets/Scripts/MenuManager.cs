@@ -249,26 +249,26 @@ public class MenuManager : MonoBehaviourPunCallbacks
             PhotonNetwork.CurrentRoom.SetCustomProperties(p1Dir);
             
 
-            int p1XX = (int)Player.transform.position.x;
-            int p1YY = (int)Player.transform.position.y;
+            int p1X = (int)Player.transform.position.x;
+            int p1Y = (int)Player.transform.position.y;
             ExitGames.Client.Photon.Hashtable p1PosX = new ExitGames.Client.Photon.Hashtable();
-            p1PosX["p1PosX"] = p1XX;
+            p1PosX["p1PosX"] = p1X;
             PhotonNetwork.CurrentRoom.SetCustomProperties(p1PosX);
             ExitGames.Client.Photon.Hashtable p1PosY = new ExitGames.Client.Photon.Hashtable();
-            p1PosY["p1PosY"] = p1YY;
+            p1PosY["p1PosY"] = p1Y;
             PhotonNetwork.CurrentRoom.SetCustomProperties(p1PosY);
 
 
         }
         if (PlayerCheck == 2)
         {
-            int p2XX = (int)PhotonNetwork.CurrentRoom.CustomProperties["p1PosX"];
-            int p2YY = (int)PhotonNetwork.CurrentRoom.CustomProperties["p1PosY"];
+            int receivedX = (int)PhotonNetwork.CurrentRoom.CustomProperties["p1PosX"];
+            int receivedY = (int)PhotonNetwork.CurrentRoom.CustomProperties["p1PosY"];
             int p1X = (int)Player.transform.position.x;
             int p1Y = (int)Player.transform.position.y;
 
-            int p2move = (int)PhotonNetwork.CurrentRoom.CustomProperties["p1Move"];
-            int p2dir = (int)PhotonNetwork.CurrentRoom.CustomProperties["p1Dir"];
+            int receivedMove = (int)PhotonNetwork.CurrentRoom.CustomProperties["p1Move"];
+            int receivedDir = (int)PhotonNetwork.CurrentRoom.CustomProperties["p1Dir"];
             if (BossMoves2.jumpcheck != 2)
             {
                 BossMoves2.jumpcheck = (int)PhotonNetwork.CurrentRoom.CustomProperties["p1Jump"];
@@ -278,28 +278,28 @@ public class MenuManager : MonoBehaviourPunCallbacks
             int dX = 0;
             int dY = 0;
 
-            if (p2XX > p1X) { dX = p2XX - p1X; }
-            else { dX = p1X - p2XX; }
-            if (p2YY > p1Y) { dY = p2YY - p1Y; }
-            else { dY = p1Y - p2YY; }
+            if (receivedX > p1X) { dX = receivedX - p1X; }
+            else { dX = p1X - receivedX; }
+            if (receivedY > p1Y) { dY = receivedY - p1Y; }
+            else { dY = p1Y - receivedY; }
 
             if (dX >= 2 || dY >= 2)
             {
-                Vector3 newPosition = new Vector3(p2XX, p2YY, 0);
+                Vector3 newPosition = new Vector3(receivedX, receivedY, 0);
                 Player.transform.position = newPosition;
                 Debug.Log("teleport");
             }
 
-            if (p2dir == 1)
+            if (receivedDir == 1)
             {
                 Player.transform.localScale = new Vector3(Mathf.Abs(Player.transform.localScale.x), Player.transform.localScale.y, Player.transform.localScale.z);
             }
-            if (p2dir == 2)
+            if (receivedDir == 2)
             {
                 Player.transform.localScale = new Vector3(Mathf.Abs(Player.transform.localScale.x) * -1, Player.transform.localScale.y, Player.transform.localScale.z);
             }
 
-            if (p2move != 0)
+            if (receivedMove != 0)
             {
                 BossMoves2.mover = 3;
             }
@@ -308,8 +308,8 @@ public class MenuManager : MonoBehaviourPunCallbacks
                 BossMoves2.mover = 0;
             }
 
-            timeX = p2XX;
-            timeY = p2YY;
+            timeX = receivedX;
+            timeY = receivedY;
         }
 
     }
@@ -1379,17 +1379,17 @@ public class MenuManager : MonoBehaviourPunCallbacks
     {
         if (LobbyV == 1)
         {
-            int cell3 = (int)PhotonNetwork.CurrentRoom.CustomProperties["cell2"];
-            int cell4 = (int)PhotonNetwork.CurrentRoom.CustomProperties["cell1"];
+            int cell2 = (int)PhotonNetwork.CurrentRoom.CustomProperties["cell2"];
+            int cell1 = (int)PhotonNetwork.CurrentRoom.CustomProperties["cell1"];
             int server01 = (int)PhotonNetwork.CurrentRoom.CustomProperties["server"];
-            if (cell3 == 0 && inServer == 0 && server01 < 6)
+            if (cell2 == 0 && inServer == 0 && server01 < 6)
             {
                 ExitGames.Client.Photon.Hashtable myHashtable = new ExitGames.Client.Photon.Hashtable();
                 myHashtable["cell2"] = 1;
                 PhotonNetwork.CurrentRoom.SetCustomProperties(myHashtable);
 
                 inServer = 1;
-                if (cell4 == 0)
+                if (cell1 == 0)
                 {
                     ServerKing = 1;
                     int serverX = (int)PhotonNetwork.CurrentRoom.CustomProperties["server"];
@@ -1425,7 +1425,7 @@ public class MenuManager : MonoBehaviourPunCallbacks
                 StartCoroutine(inCheckC());
             }
 
-            if (cell3 != 0 && cell4 != 0 && inServer == 1 && StartGameCheck == 0)
+            if (cell2 != 0 && cell1 != 0 && inServer == 1 && StartGameCheck == 0)
             {
                 StartCoroutine(GameStart());
                 StartGameCheck = 1;
@@ -1534,15 +1534,15 @@ public class MenuManager : MonoBehaviourPunCallbacks
             if (ServerKing == 1 && (int)PhotonNetwork.CurrentRoom.CustomProperties["incheck0"] == 1)
             {
 
-                int inCheck01xx = (int)PhotonNetwork.CurrentRoom.CustomProperties["incheck1"];
-                inCheck01xx++;
+                int inCheck01 = (int)PhotonNetwork.CurrentRoom.CustomProperties["incheck1"];
+                inCheck01++;
 
-                ExitGames.Client.Photon.Hashtable myHashtable00xx = new ExitGames.Client.Photon.Hashtable();
-                myHashtable00xx["incheck1"] = inCheck01xx;
-                PhotonNetwork.CurrentRoom.SetCustomProperties(myHashtable00xx);
-                ExitGames.Client.Photon.Hashtable myHashtable01xx = new ExitGames.Client.Photon.Hashtable();
-                myHashtable01xx["incheck0"] = 0;
-                PhotonNetwork.CurrentRoom.SetCustomProperties(myHashtable01xx);
+                ExitGames.Client.Photon.Hashtable myHashtable00 = new ExitGames.Client.Photon.Hashtable();
+                myHashtable00["incheck1"] = inCheck01;
+                PhotonNetwork.CurrentRoom.SetCustomProperties(myHashtable00);
+                ExitGames.Client.Photon.Hashtable myHashtable01 = new ExitGames.Client.Photon.Hashtable();
+                myHashtable01["incheck0"] = 0;
+                PhotonNetwork.CurrentRoom.SetCustomProperties(myHashtable01);
             }
 
             if (cell1 == 1 && cell2 == 1 && inServer == 1 && StartGameCheck == 0)
@@ -1597,42 +1597,42 @@ public class MenuManager : MonoBehaviourPunCallbacks
         yield return new WaitForSeconds(1f);
 
 
-        ExitGames.Client.Photon.Hashtable my_CH_Hashtable = new ExitGames.Client.Photon.Hashtable();
-        my_CH_Hashtable["p1PosX"] = 0;
-        my_CH_Hashtable["p1PosY"] = 0;
-        my_CH_Hashtable["p1Dir"] = 0;
-        my_CH_Hashtable["p1Move"] = 0;
-        my_CH_Hashtable["p1Jump"] = 0;
+        ExitGames.Client.Photon.Hashtable roomProperties = new ExitGames.Client.Photon.Hashtable();
+        roomProperties["p1PosX"] = 0;
+        roomProperties["p1PosY"] = 0;
+        roomProperties["p1Dir"] = 0;
+        roomProperties["p1Move"] = 0;
+        roomProperties["p1Jump"] = 0;
 
-        my_CH_Hashtable["cell1"] = 0;
-        my_CH_Hashtable["cell2"] = 0;
-        my_CH_Hashtable["server"] = 0;
-        my_CH_Hashtable["server0"] = 0;
+        roomProperties["cell1"] = 0;
+        roomProperties["cell2"] = 0;
+        roomProperties["server"] = 0;
+        roomProperties["server0"] = 0;
 
-        my_CH_Hashtable["incheck0"] = 0;
-        my_CH_Hashtable["incheck1"] = 0;
-
-
-        my_CH_Hashtable["test0"] = "test";
+        roomProperties["incheck0"] = 0;
+        roomProperties["incheck1"] = 0;
 
 
-        my_CH_Hashtable["p1Crypto"] = 11111111;
-        my_CH_Hashtable["p2Crypto"] = 11111111;
+        roomProperties["test0"] = "test";
 
-        my_CH_Hashtable["p1Nick"] = "xxx";
-        my_CH_Hashtable["p2Nick"] = "xxx";
 
-        my_CH_Hashtable["p1RNick"] = "xxx";
-        my_CH_Hashtable["p2RNick"] = "xxx";
+        roomProperties["p1Crypto"] = 11111111;
+        roomProperties["p2Crypto"] = 11111111;
+
+        roomProperties["p1Nick"] = "xxx";
+        roomProperties["p2Nick"] = "xxx";
+
+        roomProperties["p1RNick"] = "xxx";
+        roomProperties["p2RNick"] = "xxx";
 
 
         RoomOptions ro = new RoomOptions();
 
-        Dictionary<string, int> mydctXXX = new Dictionary<string, int>();
-        mydctXXX.Add("C0", 1);
+        Dictionary<string, int> myDictionary = new Dictionary<string, int>();
+        myDictionary.Add("C0", 1);
 
         ro.CustomRoomPropertiesForLobby = new string[] { "Authority" };
-        ro.CustomRoomProperties = my_CH_Hashtable;
+        ro.CustomRoomProperties = roomProperties;
         ro.CustomRoomPropertiesForLobby = new string[] { "HPblue" };
         ro.CustomRoomPropertiesForLobby = new string[] { "Authority", "HPblue", "HPred" };
         ro.MaxPlayers = 5;
