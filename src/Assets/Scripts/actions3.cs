@@ -24,12 +24,12 @@ public class actions3 : MonoBehaviour
 
         if (gameObject.CompareTag("missiles"))
         {
-            GameObject[] food = GameObject.FindGameObjectsWithTag("player2");
-            foreach (GameObject f in food)
+            GameObject[] enemies = GameObject.FindGameObjectsWithTag("player2");
+            foreach (GameObject enemy in enemies)
             {
 
-                Collider2D foodCollider = f.GetComponent<Collider2D>();
-                if (Vector2.Distance(objectCollider.bounds.center, foodCollider.bounds.center) < 0.5)
+                Collider2D enemyCollider = enemy.GetComponent<Collider2D>();
+                if (Vector2.Distance(objectCollider.bounds.center, enemyCollider.bounds.center) < 0.5)
                 {
                     gameObject.tag = "boom";
                     gameObject.GetComponent<Animator>().Play("bullet0");
@@ -40,11 +40,11 @@ public class actions3 : MonoBehaviour
 
         if (gameObject.CompareTag("missiles2"))
         {
-            GameObject[] food = GameObject.FindGameObjectsWithTag("player1");
-            foreach (GameObject f in food)
+            GameObject[] enemies = GameObject.FindGameObjectsWithTag("player1");
+            foreach (GameObject enemy in enemies)
             {
-                Collider2D foodCollider = f.GetComponent<Collider2D>();
-                if (Vector2.Distance(objectCollider.bounds.center, foodCollider.bounds.center) < 0.5)
+                Collider2D enemyCollider = enemy.GetComponent<Collider2D>();
+                if (Vector2.Distance(objectCollider.bounds.center, enemyCollider.bounds.center) < 0.5)
                 {
                     gameObject.tag = "boom";
                     gameObject.GetComponent<Animator>().Play("bullet0");
