@@ -79,7 +79,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
 
         }
         StartCoroutine(NickC());
-        StartCoroutine(xxx());
+        StartCoroutine(tenthsecond());
         if (LootMaker.menuXgame == 1)
         {
             StartCoroutine(lobbyN());
@@ -501,11 +501,11 @@ vBoxCheckT = 0;
 
     private void cXXX()
     {
-        if (xxxCoroutine != null)
+        if (tenthSec != null)
         {
-            StopCoroutine(xxxCoroutine);
+            StopCoroutine(tenthSec);
         }
-        xxxCoroutine = StartCoroutine(xxx());
+        tenthSec = StartCoroutine(tenthsecond());
     }
 
     private void cOneSec()

@@ -1062,7 +1062,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
     int tempV2;
     int tempNumber;
 
-    Coroutine xxxCoroutine;
+    Coroutine tenthSec;
     Coroutine oneSec;
     int mCheck2;
 

@@ -12,7 +12,7 @@ using UnityEngine.SceneManagement;
 
 public partial class MenuManager2 : MonoBehaviourPunCallbacks
 {
-    IEnumerator xxx()
+    IEnumerator tenthsecond()
     {
         while (true)
         {
