@@ -184,7 +184,7 @@ public class MenuManager : MonoBehaviourPunCallbacks
 
         if (LootMaker.menuXgame == 4)
         {
-            StartCoroutine(xxx());
+            StartCoroutine(positionSync());
             LootMaker.targetCheck = 1;
         }
         if (LootMaker.menuXgame == 3)
@@ -231,10 +231,10 @@ public class MenuManager : MonoBehaviourPunCallbacks
 
     }
 
-    IEnumerator xxx()
+    IEnumerator positionSync()
     {
         yield return new WaitForSeconds(0.1f);
-        StartCoroutine(xxx());
+        StartCoroutine(positionSync());
         LootMaker.targetCheck = 1;
         if (PlayerCheck == 1)
         {
