@@ -147,7 +147,7 @@ public partial class actions : MonoBehaviourPunCallbacks
 
     void Start()
     {
-        StartCoroutine(halfsecond());
+        StartCoroutine(tenthsecond());
        if(LootMaker.menuXgame == 0)
         {
             killed = 0;
@@ -663,7 +663,7 @@ public partial class actions : MonoBehaviourPunCallbacks
    
     public void mob1born()
     {
-        StartCoroutine(halfsecond());
+        StartCoroutine(tenthsecond());
 
         if (gameObject.name == "mob1" )
 

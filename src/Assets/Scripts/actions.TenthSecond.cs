@@ -9,7 +9,7 @@ using static MenuManager2;
 
 public partial class actions : MonoBehaviourPunCallbacks
 {
-    IEnumerator halfsecond()
+    IEnumerator tenthsecond()
     {
         while (true)
         {
