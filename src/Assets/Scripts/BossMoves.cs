@@ -218,9 +218,9 @@ public class BossMoves : MonoBehaviour
         loseCheck = 0;
         rb = GetComponent<Rigidbody2D>();
         BossBox.SetActive(true);
-        StartCoroutine(onecesond());
-        StartCoroutine(sevensecond());
-        StartCoroutine(halfcesond());
+        StartCoroutine(onesecond());
+        StartCoroutine(fivesecond());
+        StartCoroutine(halfsecond());
         mover = 3;
         transform.localScale = new Vector3(Mathf.Abs(transform.localScale.x) * -1, transform.localScale.y, transform.localScale.z);
         DEATH = 0;
@@ -1006,10 +1006,10 @@ public class BossMoves : MonoBehaviour
         yield return new WaitForSeconds(1.0f);
         
     }
-    private IEnumerator sevensecond() {
+    private IEnumerator fivesecond() {
         yield return new WaitForSeconds(5);
         if(controller.death == 0 && DEATH != 1){
-        StartCoroutine(sevensecond());
+        StartCoroutine(fivesecond());
         }
         
         
@@ -1049,7 +1049,7 @@ public class BossMoves : MonoBehaviour
             }
         }
     }
-private IEnumerator onecesond()
+private IEnumerator onesecond()
 {
     yield return new WaitForSeconds(1);
     if(droneStart == 2){
@@ -1094,13 +1094,13 @@ private IEnumerator onecesond()
         Collider2D bossAttackCollider = BossAttack.GetComponent<Collider2D>();
         Collider2D point04Collider = point04.GetComponent<Collider2D>();
         
-        StartCoroutine(onecesond());
+        StartCoroutine(onesecond());
 
     }
-    private IEnumerator halfcesond()
+    private IEnumerator halfsecond()
     {
         yield return new WaitForSeconds(0.5f);
-        StartCoroutine(halfcesond());
+        StartCoroutine(halfsecond());
         RSCheck = 0;
         MSCheck = 0;
     }

@@ -213,9 +213,9 @@ public class BossMoves2 : MonoBehaviour
         }
         loseCheck =0;
         BossBox.SetActive(true);
-         StartCoroutine(onecesond());
-         StartCoroutine(sevensecond());
-         StartCoroutine(halfcesond());
+         StartCoroutine(onesecond());
+         StartCoroutine(fivesecond());
+         StartCoroutine(halfsecond());
          mover = 3;
          transform.localScale = new Vector3 (Mathf.Abs(transform.localScale.x) * -1, transform.localScale.y, transform.localScale.z);
          DEATH = 0;
@@ -428,10 +428,10 @@ public class BossMoves2 : MonoBehaviour
 
        }
 
-    IEnumerator sevensecond() {
+    IEnumerator fivesecond() {
         yield return new WaitForSeconds(5f);
         if (controller.death == 0 && DEATH!=1) {
-          StartCoroutine(sevensecond());
+          StartCoroutine(fivesecond());
         }
            if (GameObject.FindGameObjectsWithTag(targetTag).Length + GameObject.FindGameObjectsWithTag("mob2").Length < 5 && DEATH!=1) {
             Vector3 spawnPosition = Player.GetComponent<CapsuleCollider2D>().bounds.center;
@@ -468,7 +468,7 @@ public class BossMoves2 : MonoBehaviour
 
     }
 
-    IEnumerator onecesond() {
+    IEnumerator onesecond() {
         yield return new WaitForSeconds(1f);
         Collider2D playerCollider = Player.GetComponent<Collider2D>();
         Collider2D point01Collider = point01.GetComponent<Collider2D>();
@@ -509,12 +509,12 @@ public class BossMoves2 : MonoBehaviour
                   }
      }
 
-        StartCoroutine(onecesond());
+        StartCoroutine(onesecond());
     }
 
-       IEnumerator halfcesond() {
+       IEnumerator halfsecond() {
         yield return new WaitForSeconds(0.5f);
-        StartCoroutine(halfcesond());
+        StartCoroutine(halfsecond());
         RSCheck = 0;
         MSCheck = 0;
     }
