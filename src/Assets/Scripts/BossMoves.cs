@@ -87,7 +87,7 @@ public class BossMoves : MonoBehaviour
     public static int HidenChar;
     public static int spawnint;
     public static int DEATH;
-    public static int daetchCheck;
+    public static int deathCheck;
     public static int dirX;
     public static int ShooterCheck;
     public static int ShooterCheckX;
@@ -150,7 +150,7 @@ public class BossMoves : MonoBehaviour
         HidenChar = 0;
         spawnint = 0;
         DEATH = 0;
-        daetchCheck = 0;
+        deathCheck = 0;
         dirX = 0;
         ShooterCheck = 0;
         rd = 0;
@@ -224,7 +224,7 @@ public class BossMoves : MonoBehaviour
         mover = 3;
         transform.localScale = new Vector3(Mathf.Abs(transform.localScale.x) * -1, transform.localScale.y, transform.localScale.z);
         DEATH = 0;
-        daetchCheck = 0;
+        deathCheck = 0;
         HealthBarRed.BossHP = 100 * AnimChoice;
         HealthBarRed.maxHealth = 100 * AnimChoice;
         MoveSkill = 0;
@@ -367,9 +367,9 @@ public class BossMoves : MonoBehaviour
             
             DEATH = 1;
             
-            if(daetchCheck == 0){
+            if(deathCheck == 0){
                 StartCoroutine(bossDeath());
-                daetchCheck = 1;
+                deathCheck = 1;
             }
         }
 

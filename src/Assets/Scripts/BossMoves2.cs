@@ -90,7 +90,7 @@ public class BossMoves2 : MonoBehaviour
     public static int HidenChar = 0;
     public static int spawnint = 0;
     public static int DEATH = 0;
-    public static int daetchCheck = 0;
+    public static int deathCheck = 0;
     public static int dirX = 0;
     public static int ShooterCheck = 0;
     public static int ShooterCheckX = 0;
@@ -148,7 +148,7 @@ public class BossMoves2 : MonoBehaviour
          HidenChar = 0;
         spawnint=0;
         DEATH = 0;
-        daetchCheck = 0;
+        deathCheck = 0;
         dirX=0;
         ShooterCheck = 0;
         rd=0;
@@ -219,7 +219,7 @@ public class BossMoves2 : MonoBehaviour
          mover = 3;
          transform.localScale = new Vector3 (Mathf.Abs(transform.localScale.x) * -1, transform.localScale.y, transform.localScale.z);
          DEATH = 0;
-         daetchCheck = 0;
+         deathCheck = 0;
          HealthBarRed.BossHP = 100 * AnimChoice;
          HealthBarRed.maxHealth = 100 * AnimChoice;
          MoveSkill=0;
