@@ -54,7 +54,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks {
 								rng.GetBytes(buffer);
 								int result = BitConverter.ToInt32(buffer, 0);
 								result = Mathf.Abs(result);
-								par1 = result % 2+1;
+								virusRoll = result % 2+1;
 							  }
 
 							byte[] buffer2 =new byte[4];
@@ -62,7 +62,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks {
 								rng2.GetBytes(buffer2);
 								int result2 = BitConverter.ToInt32(buffer2, 0);
 								result2 = Mathf.Abs(result2);
-								par3 = result2 % 6+1;
+								stepYRoll = result2 % 6+1;
 							  }
 
 							byte[] buffer3 =new byte[4];
@@ -70,7 +70,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks {
 								rng3.GetBytes(buffer3);
 								int result3 = BitConverter.ToInt32(buffer3, 0);
 								result3 = Mathf.Abs(result3);
-								par2 = result3 % 6+1;
+								stepXRoll = result3 % 6+1;
 							  }
 
 							byte[] buffer4 =new byte[4];
@@ -78,7 +78,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks {
 								rng4.GetBytes(buffer4);
 								int result4 = BitConverter.ToInt32(buffer4, 0);
 								result4 = Mathf.Abs(result4);
-								par4 = result4 % 2+1;
+								directionRoll = result4 % 2+1;
 							  }
 
 							  byte[] buffer5 =new byte[4];
@@ -86,14 +86,14 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks {
 								rng5.GetBytes(buffer5);
 								int result5 = BitConverter.ToInt32(buffer5, 0);
 								result5 = Mathf.Abs(result5);
-								par5 = result5 % 4+1;
+								sizeStepRoll = result5 % 4+1;
 							  }
 
 							tempMe = myPlace;
 
-							par2 += 4;
-							par3 += 4;
-							photonView.RPC("viruses", RpcTarget.All, tempMe, par1, par2, par3, par4, par5);
+							stepXRoll += 4;
+							stepYRoll += 4;
+							photonView.RPC("viruses", RpcTarget.All, tempMe, virusRoll, stepXRoll, stepYRoll, directionRoll, sizeStepRoll);
 
 
 							byte[] buffer6 =new byte[4];

@@ -1081,11 +1081,11 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
     public static int vBoxCheckT;
     int virusCheck;
 
-    int par1;
-    int par2;
-    int par3;
-    int par4;
-    int par5;
+    int virusRoll;
+    int stepXRoll;
+    int stepYRoll;
+    int directionRoll;
+    int sizeStepRoll;
     int par6;
 
     float tScale;
