@@ -140,7 +140,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
         string tCountd = "coreC" + buttonNameN + "d";
 
 
-        StartCoroutine(СoreRarity1());
+        StartCoroutine(CoreRarity1());
         yield return new WaitForSeconds(0.5f);
 
         Debug.Log("rarity1: " + rarity1+"");
@@ -649,7 +649,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
 
     }
 
-    IEnumerator СoreRarity1()
+    IEnumerator CoreRarity1()
     {
         yield return new WaitForSeconds(0f);
 
@@ -692,9 +692,9 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
             rarity1X = Mathf.Abs(BitConverter.ToInt32(randomNumber, 0)) % proc + procX;
         }
 
-        StartCoroutine(СoreRarity2());
+        StartCoroutine(CoreRarity2());
     }
-    IEnumerator СoreRarity2()
+    IEnumerator CoreRarity2()
     {
         yield return new WaitForSeconds(0f);
 
@@ -744,9 +744,9 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
             rarity2X = Mathf.Abs(BitConverter.ToInt32(randomNumber, 0)) % proc + procX;
         }
 
-        StartCoroutine(СoreRarity3());
+        StartCoroutine(CoreRarity3());
     }
-    IEnumerator СoreRarity3()
+    IEnumerator CoreRarity3()
     {
         yield return new WaitForSeconds(0f);
 
