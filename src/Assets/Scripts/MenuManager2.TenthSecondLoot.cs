@@ -1252,7 +1252,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
 
                 }
 
-                if (col.zero == 100)
+                if (col.touching == 100)
                 {
                     float aSpeed = -0.1f;
                     string Y = "Y" + myPlace;

@@ -5,19 +5,19 @@ using UnityEngine;
 public class col : MonoBehaviour
 {
     public Collider2D targetCollider;
-    public static int zero1;
-    public static int zero2;
-    public static int zero3;
-    public static int zero4;
-    public static int zero5;
-    public static int zero6;
+    public static int touching1;
+    public static int touching2;
+    public static int touching3;
+    public static int touching4;
+    public static int touching5;
+    public static int touching6;
     List<GameObject> rushCheckList1 = new List<GameObject>();
     List<GameObject> rushCheckList2 = new List<GameObject>();
     List<GameObject> rushCheckList3 = new List<GameObject>();
     List<GameObject> rushCheckList4 = new List<GameObject>();
     List<GameObject> rushCheckList5 = new List<GameObject>();
     List<GameObject> rushCheckList6 = new List<GameObject>();
-    public static int zero;
+    public static int touching;
     public static int tempDMG;
     public static int tempSdmg;
     public GameObject UI;
@@ -131,42 +131,42 @@ public class col : MonoBehaviour
         {
             if (collision.gameObject.name != "char1")
             {
-                zero = 1;
+                touching = 1;
             }
         }
         if (MenuManager2.myPlace == 2 && this.gameObject.name == "col2")
         {
             if (collision.gameObject.name != "char2")
             {
-                zero = 1;
+                touching = 1;
             }
         }
         if (MenuManager2.myPlace == 3 && this.gameObject.name == "col3")
         {
             if (collision.gameObject.name != "char3")
             {
-                zero = 1;
+                touching = 1;
             }
         }
         if (MenuManager2.myPlace == 4 && this.gameObject.name == "col4")
         {
             if (collision.gameObject.name != "char4")
             {
-                zero = 1;
+                touching = 1;
             }
         }
         if (MenuManager2.myPlace == 5 && this.gameObject.name == "col5")
         {
             if (collision.gameObject.name != "char5")
             {
-                zero = 1;
+                touching = 1;
             }
         }
         if (MenuManager2.myPlace == 6 && this.gameObject.name == "col6")
         {
             if (collision.gameObject.name != "char6")
             {
-                zero = 1;
+                touching = 1;
             }
         }
         if (rushCheckList1.Contains(collision.gameObject) == false && MenuManager2.A1 == "skill1" && this.gameObject.name == "col1")
@@ -251,42 +251,42 @@ public class col : MonoBehaviour
         {
             if (collision.gameObject.name != "char1")
             {
-                zero1 = 1;
+                touching1 = 1;
             }
         }
         if (this.gameObject.name == "col2")
         {
             if (collision.gameObject.name != "char2")
             {
-                zero2 = 1;
+                touching2 = 1;
             }
         }
         if (this.gameObject.name == "col3")
         {
             if (collision.gameObject.name != "char3")
             {
-                zero3 = 1;
+                touching3 = 1;
             }
         }
         if (this.gameObject.name == "col4")
         {
             if (collision.gameObject.name != "char4")
             {
-                zero4 = 1;
+                touching4 = 1;
             }
         }
         if (this.gameObject.name == "col5")
         {
             if (collision.gameObject.name != "char5")
             {
-                zero5 = 1;
+                touching5 = 1;
             }
         }
         if (this.gameObject.name == "col6")
         {
             if (collision.gameObject.name != "char6")
             {
-                zero6 = 1;
+                touching6 = 1;
             }
         }
     }
@@ -296,84 +296,84 @@ public class col : MonoBehaviour
         {
             if (collision.gameObject.name != "char1")
             {
-                zero = 0;
+                touching = 0;
             }
         }
         if (MenuManager2.myPlace == 2 && this.gameObject.name == "col2")
         {
             if (collision.gameObject.name != "char2")
             {
-                zero = 0;
+                touching = 0;
             }
         }
         if (MenuManager2.myPlace == 3 && this.gameObject.name == "col3")
         {
             if (collision.gameObject.name != "char3")
             {
-                zero = 0;
+                touching = 0;
             }
         }
         if (MenuManager2.myPlace == 4 && this.gameObject.name == "col4")
         {
             if (collision.gameObject.name != "char4")
             {
-                zero = 0;
+                touching = 0;
             }
         }
         if (MenuManager2.myPlace == 5 && this.gameObject.name == "col5")
         {
             if (collision.gameObject.name != "char5")
             {
-                zero = 0;
+                touching = 0;
             }
         }
         if (MenuManager2.myPlace == 6 && this.gameObject.name == "col6")
         {
             if (collision.gameObject.name != "char6")
             {
-                zero = 0;
+                touching = 0;
             }
         }
         if (this.gameObject.name == "col1")
         {
             if (collision.gameObject.name != "char1")
             {
-                zero1 = 0;
+                touching1 = 0;
             }
         }
         if (this.gameObject.name == "col2")
         {
             if (collision.gameObject.name != "char2")
             {
-                zero2 = 0;
+                touching2 = 0;
             }
         }
         if (this.gameObject.name == "col3")
         {
             if (collision.gameObject.name != "char3")
             {
-                zero3 = 0;
+                touching3 = 0;
             }
         }
         if (this.gameObject.name == "col4")
         {
             if (collision.gameObject.name != "char4")
             {
-                zero4 = 0;
+                touching4 = 0;
             }
         }
         if (this.gameObject.name == "col5")
         {
             if (collision.gameObject.name != "char5")
             {
-                zero5 = 0;
+                touching5 = 0;
             }
         }
         if (this.gameObject.name == "col6")
         {
             if (collision.gameObject.name != "char6")
             {
-                zero6 = 0;
+                touching6 = 0;
             }
         }
     }
