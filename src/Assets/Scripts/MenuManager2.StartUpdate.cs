@@ -278,7 +278,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
         card02 = 0;
         card03 = 0;
         changerChecker = 0;
-        raunds = 0;
+        rounds = 0;
         delay = 0;
         dead = 0;
         started = 0;

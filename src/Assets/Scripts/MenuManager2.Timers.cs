@@ -409,7 +409,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks {
 						pw.text = "<color=#C1EC5A>Перемога!</color>";
 
 					}
-							if(raunds > 5){
+							if(rounds > 5){
 							gift.SetActive(true);
 							}
 							if(winCheck == 0){
@@ -443,7 +443,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks {
 						pw.text = "<color=#C1EC5A>Перемога!</color>";
 
 					}
-							if(raunds > 5){
+							if(rounds > 5){
 							gift.SetActive(true);
 							}
 												if(winCheck == 0){

@@ -544,7 +544,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
     int spawnCheck5;
     int spawnCheck6;
     int tempBonus;
-    int raunds;
+    int rounds;
     int tchar1;
     int tchar2;
     int thp1;

@@ -245,7 +245,7 @@ public partial class actions : MonoBehaviourPunCallbacks
         dinamicBlock2.GetComponent<BoxCollider2D>().transform.position = new Vector3(db1Center.x, db1Center.y, targetTransform.position.z);
     }
     
-    private IEnumerator hiden()
+    private IEnumerator hidden()
     {
         yield return new WaitForSeconds(0);
         Desc.fontSize = 35;
@@ -269,7 +269,7 @@ public partial class actions : MonoBehaviourPunCallbacks
         if (infoCheck == 2)
         {
             Name.text = MenuManager2.iName1;
-            StartCoroutine(hiden());
+            StartCoroutine(hidden());
         }
     }
     private IEnumerator itemD2()
@@ -283,7 +283,7 @@ public partial class actions : MonoBehaviourPunCallbacks
         if (infoCheck == 2)
         {
             Name.text = MenuManager2.iName2;
-            StartCoroutine(hiden());
+            StartCoroutine(hidden());
         }
     }
     private IEnumerator itemD3()
@@ -297,7 +297,7 @@ public partial class actions : MonoBehaviourPunCallbacks
         if (infoCheck == 2)
         {
             Name.text = MenuManager2.iName3;
-            StartCoroutine(hiden());
+            StartCoroutine(hidden());
         }
     }
     private IEnumerator itemD4()
@@ -311,7 +311,7 @@ public partial class actions : MonoBehaviourPunCallbacks
         if (infoCheck == 2)
         {
             Name.text = MenuManager2.iName4;
-            StartCoroutine(hiden());
+            StartCoroutine(hidden());
         }
     }
     private IEnumerator itemD5()
@@ -346,7 +346,7 @@ public partial class actions : MonoBehaviourPunCallbacks
         if (infoCheck == 2)
         {
             Name.text = MenuManager2.iName6;
-            StartCoroutine(hiden());
+            StartCoroutine(hidden());
         }
     }
     private IEnumerator itemD7()
@@ -360,7 +360,7 @@ public partial class actions : MonoBehaviourPunCallbacks
         if (infoCheck == 2)
         {
             Name.text = MenuManager2.iName7;
-            StartCoroutine(hiden());
+            StartCoroutine(hidden());
         }
     }
     private IEnumerator itemD8()
@@ -374,7 +374,7 @@ public partial class actions : MonoBehaviourPunCallbacks
         if (infoCheck == 2)
         {
             Name.text = MenuManager2.iName8;
-            StartCoroutine(hiden());
+            StartCoroutine(hidden());
         }
     }
     private IEnumerator itemD9()
@@ -389,7 +389,7 @@ public partial class actions : MonoBehaviourPunCallbacks
         if (infoCheck == 2)
         {
             Name.text = MenuManager2.iName9;
-            StartCoroutine(hiden());
+            StartCoroutine(hidden());
         }
     }
     private IEnumerator itemD10()
@@ -403,7 +403,7 @@ public partial class actions : MonoBehaviourPunCallbacks
         if (infoCheck == 2)
         {
             Name.text = MenuManager2.iName10;
-            StartCoroutine(hiden());
+            StartCoroutine(hidden());
         }
     }
     private IEnumerator itemD11()
@@ -417,7 +417,7 @@ public partial class actions : MonoBehaviourPunCallbacks
         if (infoCheck == 2)
         {
             Name.text = MenuManager2.iName11;
-            StartCoroutine(hiden());
+            StartCoroutine(hidden());
         }
     }
     private IEnumerator itemD12()
@@ -431,7 +431,7 @@ public partial class actions : MonoBehaviourPunCallbacks
         if (infoCheck == 2)
         {
             Name.text = MenuManager2.iName12;
-            StartCoroutine(hiden());
+            StartCoroutine(hidden());
         }
     }
     private IEnumerator itemD88()
