@@ -55,9 +55,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
             if (speedBcheck != 100)
             {
                 StartCoroutine(shieldBuff());
-                int dop = speedBcheck;
-                dop++;
-                speedBcheck = dop;
+                speedBcheck++;
             }
         }
 
