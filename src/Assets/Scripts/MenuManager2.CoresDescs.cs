@@ -14,7 +14,7 @@ using Firebase.Auth;
 public partial class MenuManager2 : MonoBehaviourPunCallbacks
 {
     public void cores(){
-        buttonName = System.Convert.ToString(UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject.name);
+        buttonName = UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject.name;
         buttonNameN = int.Parse(buttonName);
 
         GameObject coreInvMenu = newMain.transform.Find("coreInv").gameObject;
