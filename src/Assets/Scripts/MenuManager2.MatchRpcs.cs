@@ -162,7 +162,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
         }
         else
         {
-            vDx = 0.5f * (stepX - 3); ;
+            vDx = 0.5f * (stepX - 3);
         }
         if (stepY < 4)
         {
@@ -170,7 +170,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
         }
         else
         {
-            vDy = 0.5f * (stepY-3); ;
+            vDy = 0.5f * (stepY-3);
         }
 
         GameObject tempTarget = newMain.transform.Find("char" + tempMe).gameObject;
