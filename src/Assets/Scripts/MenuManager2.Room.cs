@@ -12,7 +12,6 @@ using Firebase.Auth;
 
 public partial class MenuManager2 : MonoBehaviourPunCallbacks
 {
-    #region Unchanged Variables
     public static int tCrypto1 = 111111;
     public static int pCrypto1 = 111111;
     public static int tCrypto2 = 111111;
@@ -24,7 +23,6 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
     public static int checker = 1;
     public static float X1 = -26, X2 = -26, X3 = -26;
     public static string A1 = "x", A2 = "idle", A3 = "idle";
-    #endregion
 
     IEnumerator CreateRoom()
     {
