@@ -496,7 +496,7 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
     {
         yield return new WaitForSeconds(0f);
         int tempLength = 8;
-        GameObject respR = ui.transform.Find("joystick 3/finds reroll/pic").gameObject.gameObject;
+        GameObject respR = ui.transform.Find("joystick 3/finds reroll/pic").gameObject;
         respR.GetComponent<Animator>().Play("findsR", 0, 0f);
 
         foreach (Transform child in newMain.transform.Find("finds").gameObject.transform)
