@@ -147,7 +147,7 @@ public partial class actions : MonoBehaviourPunCallbacks
 
             if (MenuManager2.myPlace != 0 && newMain.transform.Find("char" + MenuManager2.myPlace).gameObject == gameObject)
             {
-                tempIR = gameObject.gameObject.transform.position.y;
+                tempIR = gameObject.transform.position.y;
                 tempDamager = MenuManager2.myPlace;
                 photonView.RPC("IR", RpcTarget.All, tempIR, tempDamager);
             }
