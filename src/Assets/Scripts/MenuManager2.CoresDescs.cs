@@ -130,30 +130,24 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
         cDesc2 = "";
         cDesc3 = "";
         if (tempCellb != 0){
-            var tempCoreDesc1 = typeof(MenuManager2).GetField("tempDesc" + tempCellb.ToString()).GetValue(null);
-            string tempCoreDesc1S = (string)tempCoreDesc1;
-            var tempCoreDesc1x = typeof(MenuManager2).GetField("tempDesc" + tempCellb.ToString() + "x").GetValue(null);
-            string tempCoreDesc1Sx = (string)tempCoreDesc1x;
+            string tempCoreDesc1S = (string)typeof(MenuManager2).GetField("tempDesc" + tempCellb.ToString()).GetValue(null);
+            string tempCoreDesc1Sx = (string)typeof(MenuManager2).GetField("tempDesc" + tempCellb.ToString() + "x").GetValue(null);
 
             if (tempCellb < 6){
                 cDesc1 = "<color=#D1FF64>" + tempCoreDesc1S + tempCountb.ToString() + tempCoreDesc1Sx + "</color>";
             }
         }
         if (tempCellc != 0){
-            var tempCoreDesc2 = typeof(MenuManager2).GetField("tempDesc" + tempCellc.ToString()).GetValue(null);
-            string tempCoreDesc2S = (string)tempCoreDesc2;
-            var tempCoreDesc2x = typeof(MenuManager2).GetField("tempDesc" + tempCellc.ToString() + "x").GetValue(null);
-            string tempCoreDesc2Sx = (string)tempCoreDesc2x;
+            string tempCoreDesc2S = (string)typeof(MenuManager2).GetField("tempDesc" + tempCellc.ToString()).GetValue(null);
+            string tempCoreDesc2Sx = (string)typeof(MenuManager2).GetField("tempDesc" + tempCellc.ToString() + "x").GetValue(null);
 
             if (tempCellc < 6){
                 cDesc2 = "<color=#64BEFF>" + tempCoreDesc2S + tempCountc.ToString() + tempCoreDesc2Sx + "</color>";
             }
         }
         if (tempCelld != 0){
-            var tempCoreDesc3 = typeof(MenuManager2).GetField("tempDesc" + tempCelld.ToString()).GetValue(null);
-            string tempCoreDesc3S = (string)tempCoreDesc3;
-            var tempCoreDesc3x = typeof(MenuManager2).GetField("tempDesc" + tempCelld.ToString() + "x").GetValue(null);
-            string tempCoreDesc3Sx = (string)tempCoreDesc3x;
+            string tempCoreDesc3S = (string)typeof(MenuManager2).GetField("tempDesc" + tempCelld.ToString()).GetValue(null);
+            string tempCoreDesc3Sx = (string)typeof(MenuManager2).GetField("tempDesc" + tempCelld.ToString() + "x").GetValue(null);
             if (tempCelld < 6){
                 cDesc3 = "<color=#A064FF>" + tempCoreDesc3S + tempCountd.ToString() + tempCoreDesc3Sx + "</color>";
             }
@@ -491,20 +485,17 @@ public partial class MenuManager2 : MonoBehaviourPunCallbacks
         rDesc3 = "";
         if (tempCellc != 0){
             string tempS = "tempDesc" + tempCellc.ToString();
-            var tempDesc = typeof(MenuManager2).GetField(tempS).GetValue(null);
-            string tempDescR = (string)tempDesc;
+            string tempDescR = (string)typeof(MenuManager2).GetField(tempS).GetValue(null);
             rDesc1 = "<color=#D1FF64>" + tempDescR + "</color>";
         }
         if (tempCelld != 0){
             string tempS = "tempDesc" + tempCelld.ToString();
-            var tempDesc = typeof(MenuManager2).GetField(tempS).GetValue(null);
-            string tempDescR = (string)tempDesc;
+            string tempDescR = (string)typeof(MenuManager2).GetField(tempS).GetValue(null);
             rDesc2 = "<color=#64BEFF>" + tempDescR + "</color>";
         }
         if (tempCelle != 0){
             string tempS = "tempDesc" + tempCelle.ToString();
-            var tempDesc = typeof(MenuManager2).GetField(tempS).GetValue(null);
-            string tempDescR = (string)tempDesc;
+            string tempDescR = (string)typeof(MenuManager2).GetField(tempS).GetValue(null);
             rDesc3 = "<color=#A064FF>" + tempDescR + "</color>";
         }
 
