@@ -62,9 +62,8 @@ public partial class actions : MonoBehaviourPunCallbacks
                 if (gameObject.CompareTag("mob"))
                 {
                     Debug.Log("colававввввввввввввввввввввввввввввввввввeObject.tag: ");
-                    var hp = typeof(MenuManager2).GetField("mobHP0" + mobNumber.ToString()).GetValue(null);
                     tempHpBar =  UI.transform.Find("hpMob" + mobNumber.ToString()).gameObject;
-                    tempHP = (int)hp - tempDMG;
+                    tempHP = (int)typeof(MenuManager2).GetField("mobHP0" + mobNumber.ToString()).GetValue(null) - tempDMG;
                     tempTarget = mobNumber + 6;
                     photonView.RPC("bulletRPC", RpcTarget.All, tempHP, tempDMG, tempTarget, tempDamager);
                     rushCheck = 0;

@@ -177,8 +177,7 @@ public partial class actions : MonoBehaviourPunCallbacks
                     s1 = "hpMob" + mobNumber.ToString();
                     mobHpBar = UI.transform.Find(s1).gameObject;
                     s1 = "mobHP0" + mobNumber.ToString();
-                    var temp = typeof(MenuManager2).GetField(s1).GetValue(null);
-                    int mobHP = (int)temp - tempDMG;
+                    int mobHP = (int)typeof(MenuManager2).GetField(s1).GetValue(null) - tempDMG;
                     if (tempNumber == MenuManager2.myPlace)
                     {
                         Hashtable roomProperties = new Hashtable();
