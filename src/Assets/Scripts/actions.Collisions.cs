@@ -453,7 +453,6 @@ public partial class actions : MonoBehaviourPunCallbacks
             CapsuleCollider2D col = GetComponent<CapsuleCollider2D>();
             if (col == null) return;
 
-            Vector2 feet = col.bounds.center - new Vector3(0, col.bounds.extents.y, 0);
             if (collision.gameObject.CompareTag("block")) // an exit carries no contact points: leaving a block leaves the ground
             {
                 Hashtable roomProperties = new Hashtable();
