@@ -1631,9 +1631,7 @@ public class MenuManager : MonoBehaviourPunCallbacks
         Dictionary<string, int> myDictionary = new Dictionary<string, int>();
         myDictionary.Add("C0", 1);
 
-        ro.CustomRoomPropertiesForLobby = new string[] { "Authority" };
         ro.CustomRoomProperties = roomProperties;
-        ro.CustomRoomPropertiesForLobby = new string[] { "HPblue" };
         ro.CustomRoomPropertiesForLobby = new string[] { "Authority", "HPblue", "HPred" };
         ro.MaxPlayers = 5;
 
